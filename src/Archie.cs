@@ -1,0 +1,31 @@
+using UnityEngine;
+using System.Collections.Generic;
+using LitJson;
+
+/// <summary>
+/// The trophy achievement list, saved as JSON under the GAMEARCHIE key.
+/// </summary>
+public class Archie
+{
+    public Archie(List<GameArchie> L)
+    {
+        archies = L;
+    }
+    public Archie()
+    {
+    }
+
+    public List<GameArchie> archies { get; set; }
+
+    public void init()
+    {
+        // Replaces the list with the one TASKDEFINE supplies.
+        Archie archie = TASKDEFINE.getListArchie();
+        archies = archie.archies;
+    }
+
+    public void saveData()
+    {
+        PlayerPrefs.SetString("GAMEARCHIE", JsonMapper.ToJson(this));
+    }
+}

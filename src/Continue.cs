@@ -1,0 +1,62 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// The continue popup countdown: the text count and the fill ring both start from 6 seconds.
+/// </summary>
+public class Continue : MonoBehaviour {
+
+    [SerializeField]
+    private Text txtTime;
+    public bool isStart = false;
+    [SerializeField]
+    private int time = 6;
+    [SerializeField]
+    private Image imgFillRotate;
+    private float time2 = 6;
+    // Use this for initialization
+    void OnEnable () {
+        if (isStart)
+        {
+            // The countdown only starts when enabled after reset() has set isStart.
+            this.StartCoroutine(CalTime());
+        }
+    }
+
+    private void Update()
+    {
+        if (isStart)
+        {
+            this.time2 -= Time.deltaTime;
+            // Divides by the fixed 6, not by the time field; time2 is never reset, so the ring
+            // keeps draining across uses.
+            this.imgFillRotate.fillAmount = this.time2 / 6;
+        }
+    }
+
+    /// <summary>
+    /// Counts down once a second and closes the popup when it reaches zero, e.g. 6 → 0 after six
+    /// seconds.
+    /// </summary>
+    IEnumerator CalTime()
+    {
+        yield return new WaitForSeconds(1);
+        if (time >= 1)
+        {
+            time--;
+            this.StartCoroutine(CalTime());
+            if(time == 0)
+            {
+                GUIInGame.ins.closeContinue(GUIInGame.ins.continuePopup);
+            }
+        }
+    }
+
+    public void reset()
+    {
+        time = 6;
+        isStart = true;
+    }
+}

@@ -1,0 +1,476 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using LitJson;
+using UnityEngine;
+
+
+public class DataHelper : YMonobehaviour
+{
+    private const string HOST_BACKUP = "http://ads.gamestudio.example/bomberman/saveData.php?game_id=bomberman";
+    private const string HOST_RESTORE = "http://ads.gamestudio.example/bomberman/getData.php?game_id=bomberman";
+    private const string DEVICE_ID = "&device_id=";
+    private const string DATAHANDER = "&dataSave=";
+    private string deviceid = string.Empty;
+
+    List<Player> listHero;
+    List<Pet> listPet;
+    List<Item> listHeroCard;
+    List<Item> listBox;
+    List<Item> listItem;
+    List<Card> listPower;
+    List<Item> listType;
+    List<Item> listEffect;
+
+    public List<string> LstrHero;
+    public List<string> LstrPet;
+    public List<string> LstrHeroCard;
+    public List<string> LstrBox;
+    public List<string> LstrItem;
+    public List<string> LstrPower;
+    public List<string> LstrType;
+    public List<string> LstrEffect;
+    public List<string> LstrCampain;
+    public BackupUI backUI;
+
+    string dataFull = string.Empty;
+
+    Dictionary<int, string> infoMap = new Dictionary<int, string>
+    {
+        {1,"NUMLEVELOFMAP_1"},
+        {2,"NUMLEVELOFMAP_2"},
+        {3,"NUMLEVELOFMAP_3"},
+        {4,"NUMLEVELOFMAP_4"},
+        {5,"NUMLEVELOFMAP_5"},
+    };
+
+    Coroutine co;
+
+    void Start()
+    {
+        deviceid = SystemInfo.deviceUniqueIdentifier;
+    }
+
+    bool checkConnection()
+    {
+        if (Application.internetReachability == NetworkReachability.NotReachable)
+        {
+            return false;
+        }
+        return true;
+    }
+
+    void getHero()
+    {
+        string listheo = PlayerPrefs.GetString("BAGHERO");
+        BagHero heroes = new BagHero();
+        heroes.init();
+        listHero = heroes.LISTOWRNEDHERO;
+        if (listHero.Count > 0)
+        {
+            foreach (Player item in listHero)
+            {
+                dataFull = dataFull + castDataHero(item) + "/";
+            }
+        }
+        dataFull = "Hero=" + dataFull + "*" + "Pet=";
+    }
+
+    void getPet()
+    {
+        string listpwowerup = PlayerPrefs.GetString("BAGPET");
+        BagPet pets = new BagPet();
+        pets.init();
+        listPet = pets.LISTOWRNEDPET;
+        if (listPet.Count > 0)
+        {
+            foreach (Pet item in listPet)
+            {
+                dataFull = dataFull + item.name + ("_");
+            }
+        }
+        dataFull = dataFull + "*" + "HeroCard=";
+    }
+
+    void getHeroCard()
+    {
+        string listCardhero = PlayerPrefs.GetString("BAGHEROCARD");
+        BagHeroCard cardHero = new BagHeroCard();
+        cardHero.init();
+        listHeroCard = cardHero.LISTOWRNEDHEROCARD;
+        if (listHeroCard.Count > 0)
+        {
+            foreach (Item item in listHeroCard)
+            {
+                if (item.amount >= 1)
+                {
+                    dataFull = dataFull + item.code + ":" + item.amount + "|";
+                }
+            }
+        }
+        dataFull = dataFull + "*" + "Box=";
+    }
+
+    void getBox()
+    {
+        string listbagBox = PlayerPrefs.GetString("BAGHBOX");
+        BagBox box = new BagBox();
+        box.init();
+        listBox = box.LISTOWRNED;
+        if (listBox.Count > 0)
+        {
+            foreach (Item item in listBox)
+            {
+                if (item.amount > 0)
+                {
+                    dataFull = dataFull + item.code + ":" + item.amount + "|";
+                }
+            }
+        }
+        dataFull = dataFull + "*" + "Item=";
+    }
+
+    void getItem()
+    {
+        string listbagItem = PlayerPrefs.GetString("BAGHITEM");
+        BagItem itemSpecial = new BagItem();
+        itemSpecial.init();
+        listItem = itemSpecial.LISTOWRNED;
+        if (listItem.Count > 0)
+        {
+            foreach (Item item in listItem)
+            {
+                if (item.amount > 0)
+                {
+                    dataFull = dataFull + item.code + ":" + item.amount + "|";
+                }
+            }
+        }
+        dataFull = dataFull + "*" + "Power=";
+    }
+
+    void getPower()
+    {
+        string listbagPower = PlayerPrefs.GetString("BAGPOWER");
+        BagPower power = new BagPower();
+        power.init();
+        listPower = power.LISTOWRNED;
+        if (listPower.Count > 0)
+        {
+            foreach (Card item in listPower)
+            {
+                if (item.quantity > 0)
+                {
+                    dataFull = dataFull + item.code + ":" + item.quantity + "|";
+                }
+            }
+        }
+        dataFull = dataFull + "*" + "Type=";
+    }
+
+    void getType()
+    {
+        string listbagTypeBoom = PlayerPrefs.GetString("BAGTYPE");
+        BagType type = new BagType();
+        type.init();
+        listType = type.LISTOWRNEDHEROCARD;
+        if (listType.Count > 0)
+        {
+            foreach (Item item in listType)
+            {
+                dataFull = dataFull + item.code + "|";
+            }
+        }
+        dataFull = dataFull + "*" + "Effect=";
+    }
+
+    void getEffect()
+    {
+        string listEff = PlayerPrefs.GetString("BAGEFFECT");
+        BagEffect effect = new BagEffect();
+        effect.init();
+        listEffect = effect.LISTOWRNEDHEROCARD;
+        if (effect.LISTOWRNEDHEROCARD.Count > 0)
+        {
+            foreach (Item item in listEffect)
+            {
+                dataFull = dataFull + item.code + "|";
+            }
+        }
+        dataFull = dataFull + "*" + "Campain=";
+    }
+
+    void getCampain()
+    {
+        string campain = string.Empty;
+        int gold = UIController.ins.getCurrentGold();
+        int diamond = UIController.ins.getCurentDiamond();
+        for (int index = 1; index < 6; index++)
+        {
+            campain = campain + index + "_" + PlayerPrefs.GetInt(infoMap[index]) + "|";
+
+        }
+        dataFull = dataFull + campain + "*" + "Gold=" + gold + "*" + "Diamond=" + diamond + "*";
+    }
+
+    public void save()
+    {
+        dataFull = string.Empty;
+        getHero();
+        getPet();
+        getHeroCard();
+        getBox();
+        getItem();
+        getPower();
+        getType();
+        getEffect();
+        getCampain();
+        Debug.Log("data: " + dataFull);
+
+        Dictionary<string, string> dic = new Dictionary<string, string>();
+        dic.Add("game_id", "bomberman");
+        dic.Add("device_id", SystemInfo.deviceUniqueIdentifier.ToString());
+        dic.Add("dataSave", dataFull);
+
+        POST(HOST_BACKUP, dic, onBackupSuccess, onBackupFail, 10f, null);
+    }
+
+    void onBackupSuccess(string res)
+    {
+        backUI.backUpSuccess(true);
+        timeoutHandler(false);
+        listHero = null;
+        listPower = null;
+        listPet = null;
+        listItem = null;
+        listHeroCard = null;
+        listBox = null;
+        listType = null;
+        listEffect = null;
+        dataFull = string.Empty;
+    }
+
+    void onBackupFail(string res)
+    {
+        backUI.backUpSuccess(false);
+        timeoutHandler(false);
+    }
+
+    public void restore()
+    {
+        Dictionary<string, string> dic = new Dictionary<string, string>();
+        dic.Add("game_id", "bomberman");
+        dic.Add("device_id", SystemInfo.deviceUniqueIdentifier.ToString());
+        POST(HOST_RESTORE, dic, onRestoreSuccess, onRestoreFailed, 10f, null);
+    }
+
+    void onRestoreSuccess(string res)
+    {
+        backUI.RestoreSuccess(true);
+        timeoutHandler(false);
+        Dictionary<int, string> infoMap = new Dictionary<int, string>
+        {
+            {1,"NUMLEVELOFMAP_1"},
+            {2,"NUMLEVELOFMAP_2"},
+            {3,"NUMLEVELOFMAP_3"},
+            {4,"NUMLEVELOFMAP_4"},
+            {5,"NUMLEVELOFMAP_5"},
+        };
+
+        string[] values = res.Split('*');
+        splitNormalHero(values[0], LstrHero);
+        if (LstrHero.Count > 0)
+        {
+            for (int i = 0; i < LstrHero.Count; i++)
+            {
+                HERODEFINE.restore(castObjectHero(LstrHero[i]).name, castObjectHero(LstrHero[i]));
+            }
+        }
+        HERODEFINE.resetAll();
+        splitNormal(values[1], LstrPet);
+        if (LstrPet.Count > 0)
+        {
+            for (int index = 0; index < LstrPet.Count; index++)
+            {
+                PETDEFINE.restore("PET_" + LstrPet[index]);
+            }
+        }
+        PETDEFINE.restoreAll();
+        splitQuantity(values[2], LstrHeroCard);
+        if (LstrHeroCard.Count > 0)
+        {
+            for (int index = 0; index < LstrHeroCard.Count; index++)
+            {
+                string[] value = LstrHeroCard[index].Split(':');
+                HEROCARDDEFINE.restore((value[0]), int.Parse(value[1]));
+            }
+        }
+        HEROCARDDEFINE.restoreAll();
+        splitQuantity(values[3], LstrBox);
+        if (LstrBox.Count > 0)
+        {
+            for (int index = 0; index < LstrBox.Count; index++)
+            {
+                string[] value = LstrBox[index].Split(':');
+                BOXDEFINE.restore((value[0]), int.Parse(value[1]));
+            }
+        }
+        BOXDEFINE.restoreAll();
+        splitQuantity(values[4], LstrItem);
+        if (LstrItem.Count > 0)
+        {
+            for (int index = 0; index < LstrItem.Count; index++)
+            {
+                string[] value = LstrItem[index].Split(':');
+                ITEMDEFINE.restore((value[0]), int.Parse(value[1]));
+            }
+        }
+        ITEMDEFINE.restoreAll();
+        splitQuantity(values[5], LstrPower);
+        if (LstrPower.Count > 0)
+        {
+            for (int index = 0; index < LstrPower.Count; index++)
+            {
+                string[] value = LstrPower[index].Split(':');
+                CARDDEFINE.restore(value[0].Trim(' '), int.Parse(value[1]));
+            }
+        }
+        CARDDEFINE.restoreAll();
+        splitQuantity(values[6], LstrType);
+        if (LstrType.Count > 0)
+        {
+            for (int index = 0; index < LstrType.Count; index++)
+            {
+                TYPEBOOMDEFINE.restore(LstrType[index]);
+            }
+        }
+        TYPEBOOMDEFINE.restoreAll();
+        splitQuantity(values[7], LstrEffect);
+        if (LstrEffect.Count > 0)
+        {
+            for (int index = 0; index < LstrEffect.Count; index++)
+            {
+                EFFECTBOOMDEFINE.restore(LstrEffect[index]);
+            }
+        }
+        EFFECTBOOMDEFINE.restoreAll();
+        splitQuantity(values[8], LstrCampain);
+        for (int index = 0; index < LstrCampain.Count; index++)
+        {
+            string[] value = LstrCampain[index].Split('_');
+            PlayerPrefs.SetInt(infoMap[int.Parse(value[0])], int.Parse(value[1]));
+        }
+
+        string[] _gold = values[9].Split('=');
+        UIController.ins.updateTopGOLD(int.Parse(_gold[1]));
+
+        string[] _diamond = values[10].Split('=');
+        UIController.ins.updateTopDIAMOND(int.Parse(_diamond[1]));
+        Invoke("clear", 5f);
+    }
+
+    void clear()
+    {
+        LstrHero.Clear();
+        LstrPet.Clear();
+        LstrHeroCard.Clear();
+        LstrItem.Clear();
+        LstrPower.Clear();
+        LstrType.Clear();
+        LstrPower.Clear();
+        LstrBox.Clear();
+        LstrEffect.Clear();
+        LstrCampain.Clear();
+    }
+
+    void onRestoreFailed(string res)
+    {
+        backUI.RestoreSuccess(false);
+        timeoutHandler(false);
+    }
+
+    void splitNormalHero(string _values, List<string> listVaues)
+    {
+        string[] values = _values.Split('=');
+        string[] hero = values[1].Split('/');
+        for (int i = 0; i < hero.Length; i++)
+        {
+            if (hero[i] != null && hero[i] != string.Empty)
+            {
+                listVaues.Add(hero[i]);
+            }
+        }
+    }
+
+    void splitNormal(string _values, List<string> listVaues)
+    {
+        string[] values = _values.Split('=');
+        string[] hero = values[1].Split('_');
+        for (int i = 0; i < hero.Length; i++)
+        {
+            if (hero[i] != null && hero[i] != string.Empty)
+            {
+                listVaues.Add(hero[i]);
+            }
+        }
+    }
+
+    void splitQuantity(string _values, List<string> listVaues)
+    {
+        string[] values = _values.Split('=');
+
+        if (values[1] != null && values[1] != string.Empty)
+        {
+            string[] hero = values[1].Split('|');
+
+            for (int i = 0; i < hero.Length; i++)
+            {
+                if (hero[i] != null && hero[i] != string.Empty)
+                {
+                    listVaues.Add(hero[i]);
+                }
+            }
+        }
+    }
+
+    public void backUp()
+    {
+        save();
+        timeoutHandler(true);
+    }
+
+    public void Restore()
+    {
+        restore();
+        timeoutHandler(true);
+    }
+
+    IEnumerator requestTimeout()
+    {
+        yield return new WaitForSeconds(1022f);
+        backUI.requesTimeOut();
+    }
+
+    void timeoutHandler(bool start)
+    {
+        if (start)
+        {
+            co = StartCoroutine("requestTimeout");
+        }
+        else
+        {
+            if (co != null)
+                StopCoroutine(co);
+        }
+    }
+
+    string castDataHero(Player pl)
+    {
+        return JsonMapper.ToJson(pl);
+    }
+
+    Player castObjectHero(string jsonString)
+    {
+        return JsonMapper.ToObject<Player>(jsonString);
+    }
+}

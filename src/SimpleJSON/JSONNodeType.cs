@@ -1,0 +1,16 @@
+namespace SimpleJSON
+{
+    /// <summary>
+    /// Numbering starts at 1, so a zero value matches no member.
+    /// </summary>
+    public enum JSONNodeType
+    {
+        Array = 1,
+        Object = 2,
+        String = 3,
+        Number = 4,
+        NullValue = 5,
+        Boolean = 6,
+        None = 7,
+    }
+}

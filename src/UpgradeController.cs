@@ -1,0 +1,89 @@
+using UnityEngine;
+using UnityEngine.UI;
+/// <summary>
+/// Merges 15 power cards of one rarity into 1 card of the next rarity, for 1500 gold.
+/// </summary>
+public class UpgradeController : MonoBehaviour {
+	[SerializeField] private Sprite[] typeBgs;
+	[SerializeField] private UpgradeUI[] upgradeUI;
+	[SerializeField] private GameObject upgradeSuccessDialog;
+	public ItemShop itemBuy;
+	[SerializeField] private Text txtTypeFrom;
+	[SerializeField] private Text txtTypeTo;
+	string typeNext = string.Empty;
+	string itemNext = string.Empty;
+	string source = "Reward/PowerUp/";
+
+	void OnEnable() {
+		// Names must split on underscores into three or more parts, the third being the rarity.
+		// For example A_B_COMMON becomes A_B_RATE.
+		string[] arrStr = itemBuy.gameObject.name.Split('_');
+		if(arrStr[2].Equals("COMMON")) {
+			typeNext = "RATE";
+			//from
+			txtTypeFrom.GetComponent<Text>().color = new Color32(30,255,0,255);
+			txtTypeTo.color = new Color32(0,171,255,255);
+		}
+		// Only COMMON and RATE have a next rarity. For other names typeNext keeps its earlier
+		// value.
+		if(arrStr[2].Equals("RATE")) {
+			typeNext = "MYTHICAL";
+			//from
+			txtTypeFrom.color = new Color32(0, 171, 255, 255);
+			txtTypeTo.color = new Color32(255,13,218,255);
+		}
+		itemNext = arrStr[0]+"_"+arrStr[1]+"_"+typeNext;
+		string src1 = source+itemBuy.gameObject.name;
+		string src2 = source+itemNext;
+		// Sprites are loaded by name from Resources under Reward/PowerUp/.
+		upgradeUI[0].getImg(Resources.Load<Sprite>(src1), getSprites(arrStr[2]));
+		upgradeUI[1].getImg(Resources.Load<Sprite>(src2), getSprites(typeNext));
+		txtTypeFrom.text = arrStr[2]+"";
+		txtTypeTo.text = typeNext+"";
+	}
+
+	public void confirmYes() {
+		// The balance must be strictly above 1500, so exactly 1500 gold is refused.
+		if(UIController.ins.getCurrentGold() > 1500) {
+			UIController.ins.setGold(-1500);
+			upgradeSuccessDialog.SetActive(true);
+			AudioControl.ins.audioUpgradeSuccess();
+			Card card = new Card();
+			card.code = itemBuy.gameObject.name;
+			card.init();
+			// The 15-card requirement is not checked here; callers rely on btnUpgrade being shown
+			// only at 15 or more.
+			card.quantity -= 15;
+			card.saveData();
+			itemBuy.update_Amount(card.quantity);
+			Card itemCard = new Card();
+			itemCard.code = itemNext;
+			itemCard.init();
+			itemCard.quantity += 1;
+			itemCard.saveData();
+			// Updates the shop entry for the next rarity so its count is refreshed at once.
+			foreach(ItemShop child in	ShopController.ins.tablePowerCard) {
+				if(child.name.Equals(itemNext)) {
+					child.update_Amount(itemCard.quantity);
+					break;
+				}
+			}
+			ShopController.ins.btnUpgrade.SetActive(card.quantity >= 15);
+		}else{
+			AudioControl.ins.audioFailed();
+			ShopController.ins.notEnoughtGoldUpgradeDialog.SetActive(true);
+		}	
+	}
+
+	Sprite getSprites(string code) {
+		switch(code) {
+		case "COMMON":
+			return typeBgs[0];
+		case "RATE":
+			return typeBgs[1];
+		case "MYTHICAL":
+			return typeBgs[2];
+		}
+		return null;
+	}
+}

@@ -1,0 +1,72 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Slashes a player standing on the same grid cell, at most once per 3 seconds while they stay.
+/// </summary>
+public class ZombieSlash : MonoBehaviour
+{
+    public Enemy enemy;
+    public Animator animator;
+    bool checkSlash;
+    bool checkSlash2;
+    AudioSource source;
+    void Start()
+    {
+        source = GetComponent<AudioSource>(); 
+    }
+
+    private void OnTriggerStay2D(Collider2D coll)
+    {
+        if (coll.gameObject.tag == "Player")
+        {
+            PlayerNPC player = coll.GetComponent<PlayerNPC>();
+            // Checks the grid cell, not just the collider overlap; checkSlash2 keeps stay events
+            // from starting more slashes.
+            if (player.row == enemy.row && player.colt == enemy.colt && !checkSlash2)
+            {
+                this.checkSlash = true;
+                StartCoroutine(Slash(coll.GetComponent<PlayerNPC>(), 0));
+                Invoke("returnBools", 3);
+                checkSlash2 = true;
+            }
+        }
+    }
+
+    void returnBools()
+    {
+        checkSlash2 = false;
+    }
+
+    private void OnTriggerExit2D(Collider2D coll)
+    {
+        if (coll.gameObject.tag == "Player" && !GameSave.pauseGame)
+        {
+            // Leaving resets the cooldown, except while paused, so a re-entry can be slashed at
+            // once.
+            enemy.isAlive = true;
+            checkSlash = false;
+            checkSlash2 = false;
+        }
+    }
+
+    IEnumerator Slash(PlayerNPC player, float times)
+    {
+        yield return new WaitForSeconds(times);
+        if (checkSlash)
+        {
+            if (GameAudio.audioSound)
+            {
+                source.Play();
+            }
+            player.checkStatusDie();
+            enemy.isAlive = false;
+            animator.Play("slash_" + enemy.idle);
+            // The follow-up call after 1 second does nothing, because checkSlash is cleared just
+            // below before it resumes.
+            StartCoroutine(Slash(player, 1f));
+            checkSlash = false;
+        }
+    }
+}
