@@ -10,7 +10,7 @@ public class AI_Zombie_Fire : MonoBehaviour
     [SerializeField] GameObject pointG;
     [SerializeField] Enemy enemy;
     public Vector2 posVec;
-    AudioSource soucre;
+    protected AudioSource soucre;
     void Start()
     {
         soucre = GetComponent<AudioSource>();

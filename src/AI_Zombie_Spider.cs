@@ -12,7 +12,7 @@ public class AI_Zombie_Spider : MonoBehaviour
     [SerializeField] Animator thisAnimator;
     int index1;
     int index2;
-    AudioSource source;
+    protected AudioSource source;
     [SerializeField] AudioClip clipFire;
 
     void OnEnable()

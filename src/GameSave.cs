@@ -1,12 +1,10 @@
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using DG.Tweening;
 using System;
 using Random = UnityEngine.Random;
 using LitJson;
 using UnityEngine.UI;
-using Shop;
 
 public class GameSave : MonoBehaviour
 {

@@ -3,7 +3,6 @@ using UnityEngine.UI;
 using System.Collections.Generic;
 using System;
 using UnityEngine.SceneManagement;
-using UnityEngine.Events;
 
 /// <summary>
 /// Gold and diamond shop screen; ins points at the most recently awakened instance.
