@@ -21,4 +21,11 @@ static class World
 		Time.timeScale = 1;
 		GameSave.pauseGame = false;
 	}
+
+	// The game started as the player starts it: a fresh save, the menu scene, its first frames.
+	public static void Menu()
+	{
+		Fresh();
+		Program.Start();
+	}
 }
