@@ -59,42 +59,9 @@ namespace Facebook.Unity
             return new Result { Error = error, RawResult = raw, ResultDictionary = ParseObject(raw) };
         }
 
-        // Parses JSON text the way Facebook's MiniJSON does: objects as Dictionary<string, object>,
-        // arrays as List<object>, whole numbers as long, other numbers as double.
         private static Dictionary<string, object> ParseObject(string raw)
         {
-            using (JsonDocument doc = JsonDocument.Parse(raw))
-                return Convert(doc.RootElement) as Dictionary<string, object>;
-        }
-
-        private static object Convert(JsonElement e)
-        {
-            switch (e.ValueKind)
-            {
-                case JsonValueKind.Object:
-                    var dict = new Dictionary<string, object>();
-                    foreach (JsonProperty p in e.EnumerateObject())
-                        dict[p.Name] = Convert(p.Value);
-                    return dict;
-                case JsonValueKind.Array:
-                    var list = new List<object>();
-                    foreach (JsonElement item in e.EnumerateArray())
-                        list.Add(Convert(item));
-                    return list;
-                case JsonValueKind.String:
-                    return e.GetString();
-                case JsonValueKind.Number:
-                    long l;
-                    if (e.TryGetInt64(out l))
-                        return l;
-                    return e.GetDouble();
-                case JsonValueKind.True:
-                    return true;
-                case JsonValueKind.False:
-                    return false;
-                default:
-                    return null;
-            }
+            return Facebook.MiniJSON.Json.Deserialize(raw) as Dictionary<string, object>;
         }
     }
 }
