@@ -286,7 +286,9 @@ public class AdsManager : MonoBehaviour
     public void HandleRewardBasedVideoClosed(object sender, EventArgs args)
     {
         RequestRewardBasedVideo();
-        if (checkReward)
+        // The video is one for the whole app: the AdsManager of an earlier scene still hears it, so
+        // only the current one hands out the reward.
+        if (checkReward && ReferenceEquals(this, adsManager))
         {
             switch (PlayerPrefs.GetString("CONTINUE"))
             {

@@ -301,7 +301,7 @@ public class DailyGiftController : MonoBehaviour
 
     public void getRewardWatchVideo()
     {
-        getAmountChild(idSelected);
+        getAmountChild(idSelected - 1);
         AudioControl.ins.audioFBLoginTrue();
         randomGiftDialog.SetActive(true);
         OBX.showGift(idSelected);

@@ -73,7 +73,7 @@ public class EFFECTBOOMDEFINE {
 	};
 
 
-	public static List <string> listBackUp = listTYPE;
+	public static List <string> listBackUp = new List <string> (listTYPE);
 
 
 	/// <summary>
@@ -88,7 +88,7 @@ public class EFFECTBOOMDEFINE {
 	}
 
 	/// <summary>
-	/// Sets the amount of every code still in listTYPE to 0, then points listTYPE at listBackUp.
+	/// Sets the amount of every code still in listTYPE to 0, then refills listTYPE from listBackUp.
 	/// </summary>
 	public static void restoreAll()  {
 		for(int i = 0; i < listTYPE.Count; i++)  {
@@ -96,6 +96,6 @@ public class EFFECTBOOMDEFINE {
 			o.type = "EFFECTBOOM"; o.code = listTYPE[i]; o.init();
 			o.setAmound(0);
 		}
-		listTYPE = listBackUp;
+		listTYPE = new List <string> (listBackUp);
 	}
 }

@@ -1315,6 +1315,7 @@ public class GUIInGame : MonoBehaviour
     public void openShare()
     {
         PlayerPrefs.SetString("SHAREFB", "WIN");
+        PlayerPrefs.SetString("NAVIGATESHARE", "FREE");
         GameAudio.ins.audioMouseClick();
         LoginFBDialog.SetActive(true);
     }

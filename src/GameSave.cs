@@ -152,13 +152,13 @@ public class GameSave : MonoBehaviour
 
         nameHero = PlayerPrefs.GetString("SELECTED_HERO");
         string soundSet_M = PlayerPrefs.GetString("AUDIO_MUSIC");
-        // Only the exact string "True" turns a setting on. A missing key returns an empty string
-        // from PlayerPrefs, so a fresh install starts with music, sound and joystick off even
-        // though the fields default to true.
-        audioMusic = soundSet_M.Equals("True") ? true : false;
+        // Music and sound are on only for "ON", as AudioControl and SettingController write them;
+        // the joystick only for "True". A missing key returns an empty string from PlayerPrefs, so
+        // a fresh install starts with all three off even though the fields default to true.
+        audioMusic = soundSet_M.Equals("ON") ? true : false;
 
         string soundSet_S = PlayerPrefs.GetString("AUDIO_SOUND");
-        audioSound = soundSet_S.Equals("True") ? true : false;
+        audioSound = soundSet_S.Equals("ON") ? true : false;
 
 
         string soundSet_JOY = PlayerPrefs.GetString("USE_JOYSTICK");

@@ -55,6 +55,7 @@ public class GiftVQMMUI : MonoBehaviour
                 break;
             case "ITEMSPECIAL":
                 Item it = new Item();
+                it.type = "ITEMSPECIAL";
                 it.code = nameIcons;
                 it.init();
                 it.addAmount(amount);

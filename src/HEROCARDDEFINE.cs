@@ -86,7 +86,7 @@ public class HEROCARDDEFINE {
 		"CARD_TSUMUGAI"
 	};
 
-	public static List <string> listBackUp = listTYPE;
+	public static List <string> listBackUp = new List <string> (listTYPE);
 
 
 	/// <summary>
@@ -101,7 +101,7 @@ public class HEROCARDDEFINE {
 	}
 
 	/// <summary>
-	/// Sets every card still in listTYPE to amount 0, then points listTYPE at listBackUp.
+	/// Sets every card still in listTYPE to amount 0, then refills listTYPE from listBackUp.
 	/// </summary>
 	public static void restoreAll()  {
 		for(int i = 0; i < listTYPE.Count; i++)  {
@@ -109,7 +109,7 @@ public class HEROCARDDEFINE {
 			o.type = "HEROCARD"; o.code = listTYPE[i]; o.init();
 			o.setAmound(0);
 		}
-		listTYPE = listBackUp;
+		listTYPE = new List <string> (listBackUp);
 	}
 
 }

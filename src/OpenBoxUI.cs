@@ -65,6 +65,7 @@ public class OpenBoxUI : MonoBehaviour
                 break;
             case "ITEMSPECIAL":
                 Item it = new Item();
+                it.type = "ITEMSPECIAL";
                 it.code = nameIcons;
                 it.init();
                 it.addAmount(amount);

@@ -39,14 +39,13 @@ public class SelectHeroController : MonoBehaviour {
 	private string sourcePath = "Reward/Hero/";
 
 	/// <summary>
-	/// Horizontal scroll offset per hero name; keys must match the saved SELECTED_HERO after Trim,
-	/// including the trailing space on "TSUMUGAI ".
+	/// Horizontal scroll offset per hero name; keys must match the saved SELECTED_HERO after Trim.
 	/// </summary>
 	Dictionary<string,int> posHero = new Dictionary<string, int>(){
 		{"ROCKY",0},
 		{"LADY MOON",-230},
 		{"RED FAIRY",-460},
-		{"TSUMUGAI ",-690},
+		{"TSUMUGAI",-690},
 		{"SUPERHEROU",-920},
 		{"SPAIDEY",-1150},
 		{"BATMOON",-1380},
@@ -62,7 +61,7 @@ public class SelectHeroController : MonoBehaviour {
 		{"ROCKY",0},
 		{"LADY MOON",1},
 		{"RED FAIRY",2},
-		{"TSUMUGAI ",3},
+		{"TSUMUGAI",3},
 		{"SUPERHEROU",4},
 		{"SPAIDEY",5},
 		{"BATMOON",6},
@@ -203,9 +202,6 @@ public class SelectHeroController : MonoBehaviour {
 	public void confirmUnlock(){
 		// Unlike the fast path, exactly 2000 gold is enough here.
 		if (UIController.ins.getCurrentGold () >= 2000) {
-			int collectHero = PlayerPrefs.GetInt ("COLLECT_HERO") + 1;
-			PlayerPrefs.SetInt ("COLLECT_HERO", collectHero);
-
 			UIController.ins.setGold (-2000);
 
 			

@@ -535,10 +535,9 @@ public class ShopController : MonoBehaviour {
 			// Hero cards look up the player by the object's name with spaces trimmed.
 			pl.name = itemBuy.name.Trim(' ');
 			pl.init();
-			pl.addPercent(item.amount);
+			pl.addPercent(numBuy);
 			amountItem_Hero.text = item.amount.ToString();
-			// The item's whole new amount is passed here, not the number just bought.
-			UIController.ins.addCollectCardHero(item.amount);
+			UIController.ins.addCollectCardHero(numBuy);
 			break;
 		case "ITEMSPECIAL":
 			itemBuy.update_Amount(item.amount);
@@ -546,7 +545,7 @@ public class ShopController : MonoBehaviour {
 			PlayerPrefs.SetInt("COLLECT_SKILL", camp);
 			amountItem_PowerCard.text = item.amount.ToString();
 			amountItem.text = item.amount.ToString();
-			UIController.ins.addItemSupport(item.amount);
+			UIController.ins.addItemSupport(numBuy);
 			break;
 		case "TYPEBOOM":
 			itemBuy.showOwned();

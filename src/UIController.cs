@@ -424,6 +424,7 @@ public class UIController : MonoBehaviour
 		if (PlayerPrefs.GetString("FIRST_PLAYING").Equals("True"))
 		{
 			PlayerPrefs.SetString("USE_JOYSTICK", "True");
+			PlayerPrefs.SetString("FIRST_PLAYING", "False");
 		}
 	}
 
@@ -970,20 +971,21 @@ public class UIController : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Records the pet both on its own and in the pet bag; the bag method is named addNewHero but
-	/// takes the pet's name.
+	/// Records the pet both on its own, under its bare name (TURTLE, as PETDEFINE keys it; the
+	/// PET_ code keys its Item), and in the pet bag; the bag method is named addNewHero but takes
+	/// the pet's name.
 	/// </summary>
 	public void addCollectPET(int num, string name)
 	{
 		int num2 = PlayerPrefs.GetInt("COLLECT_PET") + num;
 		PlayerPrefs.SetInt("COLLECT_PET", num2);
 		Pet pet = new Pet();
-		pet.name = name;
+		pet.name = name.Replace("PET_", "");
 		pet.init();
 		pet.addPet();
 		BagPet bagPet = new BagPet();
 		bagPet.init();
-		bagPet.addNewHero(name);
+		bagPet.addNewHero(pet.name);
 	}
 
 	public void addCollectPower(int num)

@@ -15,9 +15,10 @@ public class UpgradeController : MonoBehaviour {
 	string source = "Reward/PowerUp/";
 
 	void OnEnable() {
-		// Names must split on underscores into three or more parts, the third being the rarity.
-		// For example A_B_COMMON becomes A_B_RATE.
+		// The last part of the name is the rarity and the rest its base, regrouped as base head,
+		// base rest, rarity: A_B_C_COMMON becomes A_B_C_RATE.
 		string[] arrStr = itemBuy.gameObject.name.Split('_');
+		arrStr = new[] { string.Join("_", arrStr, 0, arrStr.Length - 2), arrStr[arrStr.Length - 2], arrStr[arrStr.Length - 1] };
 		if(arrStr[2].Equals("COMMON")) {
 			typeNext = "RATE";
 			//from

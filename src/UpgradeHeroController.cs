@@ -162,6 +162,12 @@ public class UpgradeHeroController : MonoBehaviour {
 			requiredCardDialog.SetActive(false);
 			UIController.ins.setGold(-requiredGold);
 			pl.addPercent(requiredCard);
+			// The bought cards go to the HEROCARD item too, from which Upgrade takes them.
+			Item item = new Item();
+			item.type = "HEROCARD";
+			item.code = "CARD_"+nameHero;
+			item.init();
+			item.addAmount(requiredCard);
 			// The player is reloaded from storage so the labels show the saved count.
 			pl = new Player();
 			pl.name = nameHero+"";
@@ -169,10 +175,9 @@ public class UpgradeHeroController : MonoBehaviour {
 			txtNumberHave.text = pl.percent+"";
 			sliderCard.fillAmount = pl.percent/20f >= 1 ? 1 : pl.percent/20f;
 			txtQuantitySlider.text = pl.percent+"/20";
-			requiredCard = 0;
 			buySuccessDialog.SetActive(true);
-			// requiredCard is already 0 at this call.
 			UIController.ins.addCollectCardHero(requiredCard);
+			requiredCard = 0;
 			AudioControl.ins.audiobuySuucess();
 		}else {
 			AudioControl.ins.audioFailed();

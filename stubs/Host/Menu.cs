@@ -31,11 +31,14 @@ public static partial class Scene
 			HeroScreens(ui);
 			ShopScreens(ui);
 			ServerScreens(ui);
+			ServiceScreens(ui);
 		});
 	}
 
-	// Each group of jobs wires what its screens need: MenuHeroes.cs, MenuShop.cs, MenuServer.cs.
+	// Each group of jobs wires what its screens need: MenuHeroes.cs, MenuShop.cs, MenuServer.cs,
+	// MenuServices.cs.
 	static partial void HeroScreens(UIController ui);
 	static partial void ShopScreens(UIController ui);
 	static partial void ServerScreens(UIController ui);
+	static partial void ServiceScreens(UIController ui);
 }

@@ -89,6 +89,7 @@ public static class Program
 		if (type == typeof(int)) return int.Parse(text, CultureInfo.InvariantCulture);
 		if (type == typeof(float)) return float.Parse(text, CultureInfo.InvariantCulture);
 		if (type == typeof(string)) return text;
+		if (type == typeof(bool)) return bool.Parse(text);
 		int dot = text.LastIndexOf('.');
 		object value = Scene.Field(Find(text.Substring(0, dot)).GetType(), text.Substring(dot + 1)).GetValue(Find(text.Substring(0, dot)));
 		if (type == typeof(GameObject) && value is Component) return ((Component)value).gameObject;
@@ -96,11 +97,13 @@ public static class Program
 		return value;
 	}
 
-	// The scene's active object of the named class (an inactive one when none is active).
+	// The scene's active object of the named class (an inactive one when none is active);
+	// "Class:name" picks the one whose object has that name, as a player picks one button of a list.
 	public static MonoBehaviour Find(string className)
 	{
+		string[] parts = className.Split(':');
 		List<MonoBehaviour> all = Engine.SceneObjects().SelectMany(go => go.GetComponents<MonoBehaviour>())
-			.Where(s => s.GetType().Name == className).ToList();
+			.Where(s => s.GetType().Name == parts[0] && (parts.Length == 1 || s.name == parts[1])).ToList();
 		MonoBehaviour found = all.FirstOrDefault(s => s.gameObject.activeInHierarchy) ?? all.FirstOrDefault();
 		if (found == null) throw new ArgumentException("no " + className + " in the scene");
 		return found;

@@ -38,7 +38,8 @@ namespace UnityEngine.Networking
         [Obsolete("UnityWebRequest.GetTexture is obsolete. Use UnityWebRequestTexture.GetTexture instead")]
         public static UnityWebRequest GetTexture(string uri) { return new UnityWebRequest(uri, "GET", null, true); }
 
-        // The request is answered at once: the returned operation is already done.
+        // The request is answered at once; the returned operation is done from the next frame on, as a request
+        // over the network never completes in the frame that sent it.
         [Obsolete("UnityWebRequest.Send() has been deprecated. Use SendWebRequest() instead (UnityUpgradable) -> SendWebRequest()")]
         public AsyncOperation Send()
         {
@@ -59,11 +60,13 @@ namespace UnityEngine.Networking
         public void Dispose() { }
     }
 
-    // What Send() answers: an operation whose work is already complete.
+    // What Send() answers: an operation whose work is complete from the frame after it was sent.
     public class UnityWebRequestAsyncOperation : AsyncOperation
     {
-        public override bool isDone { get { return true; } }
-        public override float progress { get { return 1f; } }
+        private readonly int sentFrame = Engine.s_frame;
+
+        public override bool isDone { get { return Engine.s_frame != sentFrame; } }
+        public override float progress { get { return isDone ? 1f : 0.5f; } }
     }
 
     public class DownloadHandler : IDisposable

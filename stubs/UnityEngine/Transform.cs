@@ -28,11 +28,19 @@ namespace UnityEngine
 
         public Transform GetChild(int index) { return m_children[index]; }
 
-        // World position: the parent's position plus localPosition (no scale or rotation in the sum).
+        // World position: the parent's position plus localPosition turned by the parents' z rotation (no scale).
         public Vector3 position
         {
-            get { return (object)m_parent == null ? m_localPosition : m_parent.position + m_localPosition; }
-            set { m_localPosition = (object)m_parent == null ? value : value - m_parent.position; }
+            get { return (object)m_parent == null ? m_localPosition : m_parent.position + Turn(m_localPosition, m_parent.WorldEuler.z); }
+            set { m_localPosition = (object)m_parent == null ? value : Turn(value - m_parent.position, -m_parent.WorldEuler.z); }
+        }
+
+        static Vector3 Turn(Vector3 v, float degrees)
+        {
+            if (degrees == 0f) return v;
+            double rad = degrees * Math.PI / 180.0;
+            float cos = (float)Math.Cos(rad), sin = (float)Math.Sin(rad);
+            return new Vector3(v.x * cos - v.y * sin, v.x * sin + v.y * cos, v.z);
         }
 
         public Vector3 localPosition
