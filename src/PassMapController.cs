@@ -130,9 +130,8 @@ public class PassMapController : MonoBehaviour {
         numMap = PlayerPrefs.GetInt ("MAP");
 
         // Levels are counted in blocks of 30 per map. level 31 gives 1, level 45 gives 15, and a
-        // multiple of 30 such as 30 or 60 also gives 1, so the final-level branch below is never
-        // taken.
-        levelStandrad = (level % 30) == 0 ? 1 : (level % 30);
+        // multiple of 30 such as 30 or 60 gives 30, the final-level branch below.
+        levelStandrad = (level % 30) == 0 ? 30 : (level % 30);
         // numMap is used as a key into info, so a stored MAP outside 1..5, including the default
         // 0, throws KeyNotFoundException.
         numLevelOfMap = PlayerPrefs.GetInt (info[numMap]);

@@ -26,16 +26,16 @@ public static partial class Scene
 		Root<UnityAds>();
 		Root<GameSave>(save =>
 		{
-			save.objBonus = a["Effect/objBonus"];
-			save.effectEndGame = a["Effect/effectEndGame"];
-			save.effectEndGame_First = a["Effect/effectEndGame_First"];
-			save.effectEnemyDie = a["Effect/effectEnemyDie"];
-			save.effectPoison = a["Effect/effectPoison"];
-			save.prefabsPosBoomAuto = a["Effect/prefabsPosBoomAuto"];
-			save.prefabsBoomAuto = a["Effect/prefabsBoomAuto"];
-			save.listObject_Snow = new List<GameObject> { a["Effect/objSpecial"] };
-			save.listObject_Zombie = new List<GameObject> { a["Effect/objSpecial"] };
-			save.listObjecr_UFO = new List<GameObject> { a["Effect/objSpecial"] };
+			save.objBonus = a["Scene/objBonus"];
+			save.effectEndGame = a["Scene/effectEndGame"];
+			save.effectEndGame_First = a["Scene/effectEndGame_First"];
+			save.effectEnemyDie = a["Scene/effectEnemyDie"];
+			save.effectPoison = a["Scene/effectPoison"];
+			save.prefabsPosBoomAuto = a["Scene/prefabsPosBoomAuto"];
+			save.prefabsBoomAuto = a["Scene/prefabsBoomAuto"];
+			save.listObject_Snow = new List<GameObject> { a["Scene/objSpecial"] };
+			save.listObject_Zombie = new List<GameObject> { a["Scene/objSpecial"] };
+			save.listObjecr_UFO = new List<GameObject> { a["Scene/objSpecial"] };
 		});
 		Root<GameSetup>(setup =>
 		{

@@ -20,10 +20,12 @@ public static partial class Scene
 	static GameObject MatchResolve(string path)
 	{
 		GameObject found;
+		if (path.StartsWith("Tile/") || path.StartsWith("Scene/")) return null;
 		return MatchAssets().TryGetValue(path, out found) ? found : null;
 	}
 
-	// The prefabs by Resources path (tiles and effects under "Tile/" and "Effect/", as the scene sets them).
+	// The prefabs by Resources path, and those the scene sets in fields: tiles by GameSetup's field
+	// ("Tile/<field>") and effects ("Scene/<name>").
 	static Dictionary<string, GameObject> MatchAssets()
 	{
 		if (matchAssets != null) return matchAssets;
@@ -32,15 +34,15 @@ public static partial class Scene
 
 		GameObject wood = MatchAsset("objWoodExplosion", null, 0, typeof(WoodExplosionScript));
 		GameObject bonus = MatchBonus(wood);
-		a["Effect/objBonus"] = bonus;
-		a["Effect/objWoodExplosion"] = wood;
-		a["Effect/effectEndGame"] = MatchAsset("effectEndGame", "EndGame", MatchBox, typeof(SortingGroup));
-		a["Effect/effectEndGame_First"] = MatchAsset("effectEndGame_First", "EndGame", MatchBox, typeof(SortingGroup));
-		a["Effect/effectEnemyDie"] = MatchAsset("effectEnemyDie", null, 0, typeof(SortingGroup));
-		a["Effect/effectPoison"] = MatchAsset("effectPoison", "Poison_Die", MatchBox, typeof(SortingGroup));
-		a["Effect/prefabsPosBoomAuto"] = MatchAsset("prefabsPosBoomAuto", null, 0);
-		MatchChild<SpriteRenderer>(a["Effect/prefabsPosBoomAuto"], "sprite");
-		a["Effect/prefabsBoomAuto"] = MatchBomb("prefabsBoomAuto", true);
+		a["Scene/objBonus"] = bonus;
+		a["Scene/objWoodExplosion"] = wood;
+		a["Scene/effectEndGame"] = MatchAsset("effectEndGame", "EndGame", MatchBox, typeof(SortingGroup));
+		a["Scene/effectEndGame_First"] = MatchAsset("effectEndGame_First", "EndGame", MatchBox, typeof(SortingGroup));
+		a["Scene/effectEnemyDie"] = MatchAsset("effectEnemyDie", null, 0, typeof(SortingGroup));
+		a["Scene/effectPoison"] = MatchAsset("effectPoison", null, 0, typeof(SortingGroup));
+		a["Scene/prefabsPosBoomAuto"] = MatchAsset("prefabsPosBoomAuto", null, 0);
+		MatchChild<SpriteRenderer>(a["Scene/prefabsPosBoomAuto"], "sprite");
+		a["Scene/prefabsBoomAuto"] = MatchBomb("prefabsBoomAuto", true);
 
 		// Heroes, bombs, blasts and pets, by the names the code loads.
 		foreach (string hero in new[] { "ROCKY", "LADY MOON", "RED FAIRY", "TSUMUGAI", "SUPERHEROU", "SPAIDEY", "BATMOON", "ROBBINHUC", "MANCAP", "SONKUNKAI" })
@@ -53,7 +55,7 @@ public static partial class Scene
 			a["Pet/" + pet] = MatchAsset(pet, null, 0, typeof(Animator), typeof(SortingGroup));
 
 		// What the special bonus (id 11) spawns: an object that breaks blocks and hurts enemies.
-		a["Effect/objSpecial"] = MatchFilled(MatchAsset("objSpecial", "ItemObject", MatchBox, typeof(AIObject)));
+		a["Scene/objSpecial"] = MatchFilled(MatchAsset("objSpecial", "ItemObject", MatchBox, typeof(AIObject)));
 
 		MatchEnemies(a);
 		MatchTiles(a, wood, bonus);

@@ -4,7 +4,7 @@ using UnityEngine.Purchasing;
 using Xunit;
 
 // The outside services (issue 7): rewarded videos, ads, in-app purchases, Facebook, rating and
-// analytics, each driven from the menu as the host does.
+// analytics, each driven from the menu (and on into a match) as the host does.
 public class ServicesTests
 {
 	static void Tap(string line)
@@ -16,6 +16,22 @@ public class ServicesTests
 	{
 		MonoBehaviour script = Program.Find(className);
 		return ((GameObject)Scene.Field(script.GetType(), field).GetValue(script)).activeInHierarchy;
+	}
+
+	// A fresh game (with the matches finished before) taken from the menu into a level of the snow
+	// world, its item guide closed, then won (GUIInGame.WIN, what reaching the exit calls).
+	static void Win(int level, int finished = 0)
+	{
+		World.Menu();
+		PlayerPrefs.SetInt("NUMLEVELOFMAP_1", level);
+		PlayerPrefs.SetInt("NUM_RATE", finished);
+		foreach (string line in new[] { "UIController.getRewardFirst", "UIController.openHero", "SelectHeroUI.unlock SelectHeroUI.txtName",
+			"SelectHeroController.confirmUnlock", "SelectHeroController.back", "UIController.openCampain", "MapUI.register",
+			"SelectMapController.onSelected " + level, "ReadyPlayController.checkUnlockPlayer", "GUIInGame.showGuiItemSuccess" })
+			Tap(line);
+		Program.Command("wait 2");
+		Tap("GUIInGame.WIN");
+		Program.Command("wait 3");
 	}
 
 	[Fact]
@@ -57,6 +73,24 @@ public class ServicesTests
 		Tap("DailyGiftController.WatchVideo");
 		Assert.Equal("DAILY", PlayerPrefs.GetString("CONTINUE"));
 		Assert.True(Shown("DailyGiftController", "randomGiftDialog"));
+	}
+
+	[Fact]
+	public void AWinIsDoubledByAVideoAndNextGoesThroughAnInterstitial()
+	{
+		Win(1);
+		Assert.Equal(120, PlayerPrefs.GetInt("GOLD"));
+		Tap("Win.watchVideo");
+		Program.Command("wait 2");
+		Assert.Equal(240, PlayerPrefs.GetInt("GOLD"));
+		Assert.Contains("Win.goldX2: 120", Program.Screen());
+
+		Tap("Win.saveNavigate WIN_NEXT");
+		Tap("Win.showAds true");
+		Assert.Equal("main_1", Application.loadedLevelName);
+		Program.Command("wait 1");
+		Assert.Equal(Scene.Menu, Application.loadedLevelName);
+		Assert.Equal("MAP", PlayerPrefs.GetString("NAVIGATE_CONTROLMAP"));
 	}
 
 	[Fact]
@@ -105,6 +139,25 @@ public class ServicesTests
 		Tap("FBScripts.GetScore");
 		Assert.Contains("FriendName: Local Player", Program.Screen());
 		Assert.Contains(Program.Screen(), s => s.StartsWith("FriendScore: "));
+	}
+
+	[Fact]
+	public void AWinIsLoggedAsksForARatingAndIsSharedForGold()
+	{
+		// Nine matches finished before: this win of level 4 is the tenth and reaches level 5.
+		Win(4, 9);
+		Assert.Equal("event Campain/Level/MAP SNOW/5", GoogleAnalyticsV4.getInstance().hits.Last());
+		Assert.True(Shown("GUIInGame", "rate5Dialog"));
+		Tap("GUIInGame.btnRate5Star");
+		Assert.StartsWith("https://play.google.com/store/apps/details?id=", Application.lastOpenedURL);
+		Assert.Equal("TRUE", PlayerPrefs.GetString("DONE_RATE"));
+
+		int gold = PlayerPrefs.GetInt("GOLD");
+		Tap("GUIInGame.openShare");
+		Tap("FBScripts.FBlogin");
+		Tap("FBScripts.Share");
+		Assert.Equal(gold + 500, PlayerPrefs.GetInt("GOLD"));
+		Assert.True(Shown("GUIInGame", "shareFBSuccess"));
 	}
 
 	[Fact]

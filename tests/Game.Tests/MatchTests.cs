@@ -1,0 +1,304 @@
+using System;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// The match (issue 5): each level played from the menu as the host does, on the snake-shaped levels of
+// src/Resources/Map (odd rows are open, the wall rows between them open at alternate ends; the hero
+// starts at row 1, column 1, the first enemy at the far end, row 9, column 11).
+public class MatchTests
+{
+	static void Do(params string[] lines)
+	{
+		foreach (string line in lines) Program.Command(line);
+	}
+
+	static bool Shows(string text)
+	{
+		return Program.Screen().Contains(text);
+	}
+
+	static PlayerNPC Hero()
+	{
+		return GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerNPC>();
+	}
+
+	static T Get<T>(object owner, string field)
+	{
+		return (T)Scene.Field(owner.GetType(), field).GetValue(owner);
+	}
+
+	static bool Open(string field)
+	{
+		return Get<GameObject>(GUIInGame.ins, field).activeInHierarchy;
+	}
+
+	// The hero walks the whole snake from row 1, through every cell the exit can open on.
+	static readonly string[] Sweep = { "key A 5", "key D 5", "key W 1", "key A 5", "key W 1", "key D 5", "key W 1", "key A 5", "key W 1", "key D 5" };
+
+	// What the shop or a box would have given the player.
+	static void Own(string item, int amount)
+	{
+		if (item.Contains("INCREASE"))
+		{
+			Card card = new Card { code = item };
+			card.init();
+			card.addQuantity(amount);
+			return;
+		}
+		Item owned = new Item { type = "ITEMSPECIAL", code = item };
+		owned.init();
+		owned.addAmount(amount);
+	}
+
+	// A fresh game taken from the menu into the level: the starter gift, ROCKY unlocked, the level
+	// chosen (unlocked by what seed gives), the ready-screen taps, play; then the item guide shown on
+	// a first match is closed and the hero appears.
+	static void Play(int level, Action seed = null, params string[] ready)
+	{
+		World.Menu();
+		if (seed != null) seed();
+		Do("tap UIController.getRewardFirst", "tap UIController.openHero", "tap SelectHeroUI.unlock SelectHeroUI.txtName",
+			"tap SelectHeroController.confirmUnlock", "tap SelectHeroController.back", "tap UIController.openCampain",
+			"tap MapUI.register", "tap SelectMapController.onSelected " + level);
+		foreach (string line in ready) Do("tap " + line);
+		Do("tap ReadyPlayController.checkUnlockPlayer", "wait 1");
+		if (Open("guideItem")) Do("tap GUIInGame.showGuiItemSuccess");
+		Do("wait 2");
+	}
+
+	// What earlier matches leave: the item guide seen and the levels up to this one unlocked.
+	static Action Played(int map, int level)
+	{
+		return () =>
+		{
+			PlayerPrefs.SetString("GUIDEITEM", "YES");
+			PlayerPrefs.SetInt("NUMLEVELOFMAP_" + map, level);
+		};
+	}
+
+	[Fact]
+	public void ALevelOfEachThemeBuildsItsTilesHeroAndEnemies()
+	{
+		foreach ((int level, string world, int floor, string enemy) in new[] { (1, "MAP SNOW", 7, "P_8"), (61, "MAP HALLOWEEN", 1, "P_2"), (121, "MAP UFO", 30, "P_8") })
+		{
+			Play(level);
+			Assert.True(Shows("GUIInGame.txtNameMap: " + world));
+			Assert.Equal(44, GameSetup.listBg.Count);
+			Assert.Equal(40, GameSetup.listWall.Count);
+			Assert.Equal(floor, GameSetup.mapLoader[1, 5]);
+			Assert.Equal(new Vector2(128, 128), (Vector2)Hero().transform.localPosition);
+			Assert.Equal(enemy + "|9|11", GameSave.ins.listDetailsEnemy.Single());
+		}
+	}
+
+	[Fact]
+	public void TheHeroMovesByKeysAndDPadAndWallsStopIt()
+	{
+		Play(1);
+		PlayerNPC hero = Hero();
+		Do("key W 0.5");
+		Assert.True(hero.y < 150);
+		Do("key D 0.85");
+		Assert.Equal(3, hero.colt);
+		Do("tap GUIInGame.showSettting", "tap SettingController.controlTouch", "tap GUIInGame.closeSetting");
+		Assert.True(Open("dPard"));
+		Do("tap DPard.left", "wait 0.3", "tap DPard.endLeft", "wait 0.5");
+		Assert.Equal(1, hero.colt);
+		Do("tap DPard.left", "wait 0.5", "tap DPard.endLeft");
+		Assert.True(hero.x > 100);
+	}
+
+	[Fact]
+	public void ABombExplodesAfterItsFuseBreaksWoodNotTreesAndSetsOffTheBombBesideIt()
+	{
+		// A power card in the ready screen's slot gives the hero two more bombs.
+		Play(1, () => Own("INCREASE_BOOM_MYTHICAL", 1), "ReadyPlayController.openPower", "ReadyPlayController.onSelectedPower 4");
+		PlayerNPC hero = Hero();
+		Do("wait 1", "key D 2.55");
+		Assert.Equal(7, hero.colt);
+		Do("key Space", "key D 0.45", "key Space", "key D 0.85", "wait 0.3");
+		Assert.Equal(2, hero.countBomb);
+		Do("wait 0.3");
+		Assert.Equal(0, hero.countBomb);
+		Do("wait 1");
+		Assert.Equal(7, GameSetup.mapLoader[2, 7]);
+		Assert.Equal(12, GameSetup.mapLoader[2, 8]);
+		Assert.Equal(3, hero.totalLife);
+	}
+
+	[Fact]
+	public void ABrokenBlockDropsItsBonusAndTheHeroPicksItUp()
+	{
+		Play(1);
+		Do("key D 0.85", "key Space", "key D 0.9", "wait 2.5");
+		Assert.Equal(2, GameObject.FindGameObjectWithTag("Bonus").GetComponent<BonusScripts>().idBonus);
+		Do("key A 0.85", "key W 0.5");
+		Assert.True(Shows("GUIInGame.txtFire: 2"));
+		Assert.Equal(2, Hero().boomLength);
+		Assert.Null(GameObject.FindGameObjectWithTag("Bonus"));
+	}
+
+	[Fact]
+	public void ItemSkillsAndPowerCardsWorkInTheMatch()
+	{
+		Play(1, () => { Own("POWER_GHOST", 1); Own("CARD_HP", 1); Own("INCREASE_SPEED_MYTHICAL", 1); },
+			"ReadyPlayController.onSelectedSlotItem 1", "ReadyPlayController.openItem", "ReadyPlayController.onSelectedItem 2",
+			"ReadyPlayController.onSelectedSlotItem 2", "ReadyPlayController.openItem", "ReadyPlayController.onSelectedItem 6",
+			"ReadyPlayController.openPower", "ReadyPlayController.onSelectedPower 1");
+		Assert.Equal("1,2,6", PlayerPrefs.GetString("SLOTITEM"));
+		PlayerNPC hero = Hero();
+		Do("wait 1");
+		Assert.Equal(275f, hero.speedDefault);
+		Assert.Contains("\"quantity\":0,", PlayerPrefs.GetString("INCREASE_SPEED_MYTHICAL"));
+
+		// The alarm bomb (the hero's own skill, not charged) waits for the second press.
+		Do("tap GUIInGame.BOOM_ARLARM", "tap GUIInGame.pickBoom", "key D 0.9", "wait 3");
+		Assert.Equal(1, hero.countBomb);
+		Do("tap GUIInGame.pickBoom");
+		Assert.Equal(0, hero.countBomb);
+		Do("tap GUIInGame.CARD_HP");
+		Assert.True(Shows("GUIInGame.txtLife: 4"));
+		Do("tap GUIInGame.POWER_GHOST");
+		Assert.Empty(GameSave.ins.listEnemy);
+		Assert.Contains("\"amount\":0,", PlayerPrefs.GetString("POWER_GHOST"));
+		Assert.Contains("\"amount\":0,", PlayerPrefs.GetString("CARD_HP"));
+	}
+
+	[Fact]
+	public void EnemiesWalkTheGridAndKeepOutOfABombsReachOrDieInItsBlast()
+	{
+		// The hero waits at the end of row 1 and bombs it as the enemy comes round from row 3.
+		foreach ((int level, bool careful) in new[] { (7, true), (1, false) })
+		{
+			Play(level);
+			Enemy enemy = GameSave.ins.listEnemy.Single();
+			Do("key D 5", "wait 37");
+			Assert.Equal(3, enemy.row);
+			Do("key Space", "key A 1");
+			bool reached = false;
+			for (int i = 0; i < 20; i++)
+			{
+				Do("wait 0.1");
+				reached |= enemy.row == 2;
+			}
+			Do("wait 1");
+			Assert.Equal(careful, !reached);
+			Assert.Equal(careful, GameSave.ins.listEnemy.Contains(enemy));
+		}
+	}
+
+	[Fact]
+	public void ABossSpawnsFromTheLevelsBossLineAndShootsAlongItsRow()
+	{
+		Play(10, Played(1, 10));
+		GameObject boss = GameSave.ins.listBoss.Single();
+		Assert.Equal("BOSS_SNOW", boss.name);
+		Assert.Equal(new Vector2(768, 640), (Vector2)boss.transform.localPosition);
+		Do("key D 5", "key W 1", "key A 5", "wait 1");
+		Assert.Equal(3, Hero().totalLife);
+		Do("key W 1", "wait 2");
+		Assert.Equal(2, Hero().totalLife);
+	}
+
+	[Fact]
+	public void TheHeroLosesLivesDiesAndContinuesAndTheClockRunsOutAndContinues()
+	{
+		// A boss level: the boss stands in row 5, far from the hero's own bombs at row 1.
+		Play(20, Played(1, 20));
+		Do("key Space", "wait 3");
+		Assert.True(Shows("GUIInGame.txtLife: 2"));
+		Do("wait 3", "key Space", "wait 6", "key Space", "wait 6");
+		Assert.True(Open("continuePopup"));
+		Do("tap GUIInGame.useWatchVideo", "wait 1");
+		Assert.False(Open("continuePopup"));
+		Assert.True(Shows("GUIInGame.txtLife: 1"));
+		Do("wait 180");
+		Assert.True(Shows("GUIInGame.txtTime: 00:00"));
+		Assert.True(Open("continueTimePopup"));
+		Do("tap GUIInGame.useWatchVideoTime", "wait 2");
+		Assert.True(Shows("GUIInGame.txtTime: 00:13"));
+	}
+
+	[Fact]
+	public void KillingTheLastEnemyOpensTheExitAndReachingItWinsTheLevel()
+	{
+		Play(1);
+		// The enemy comes round the end of row 1 into the blast of the hero's bomb.
+		Do("key D 5", "wait 37", "key Space", "key A 1", "wait 3");
+		Assert.Empty(GameSave.ins.listEnemy);
+		Assert.NotNull(GameObject.FindGameObjectWithTag("EndGame"));
+		Do(Sweep);
+		Assert.True(Shows("Win.txtNameScene: MAP SNOW - 1"));
+		Assert.Equal(120, PlayerPrefs.GetInt("GOLD"));
+		Assert.Equal(2, PlayerPrefs.GetInt("NUMLEVELOFMAP_1"));
+		Assert.Equal(2, PlayerPrefs.GetInt("LEVEL"));
+		Assert.Contains("\"quantity\":1,", PlayerPrefs.GetString("INCREASE_BOOM_COMMON"));
+		Assert.True(Shows("DropUI2.amount: x1"));
+	}
+
+	[Fact]
+	public void WinningLevel30CompletesTheWorld()
+	{
+		Play(30, Played(1, 30));
+		// Three bombs beside the boss in row 5, stepping back two cells from each.
+		Do("key D 5", "key W 1", "key A 5", "key W 1", "key D 1.75");
+		for (int i = 0; i < 3; i++) Do("key Space", "key A 0.85", "wait 2.5", "key D 0.85");
+		Assert.Empty(GameSave.ins.listBoss);
+		// The first bomb broke the block below it (row 4), so the exit may open there too.
+		Do("key S 1", "key D 5", "key S 1");
+		Do(Sweep);
+		Assert.True(Open("objPassMap"));
+		Assert.Equal(300, PlayerPrefs.GetInt("GOLD"));
+		Assert.Equal("YES", PlayerPrefs.GetString("FIRST_PASSMAP_SNOW"));
+		Assert.Equal("OK", PlayerPrefs.GetString("PASS_SNOW"));
+		Assert.Equal(30, PlayerPrefs.GetInt("LEVEL"));
+	}
+
+	[Fact]
+	public void LosingShowsTheLoseScreenWhichReplaysOrGoesHome()
+	{
+		Play(1);
+		for (int life = 0; life < 3; life++) Do("key Space", "wait 6");
+		Do("tap GUIInGame.closeContinue GUIInGame.continuePopup");
+		Assert.True(Shows("Lose.txtNameScene: MAP SNOW - 1"));
+		Assert.Equal(50, PlayerPrefs.GetInt("GOLD"));
+		Assert.Equal(1, PlayerPrefs.GetInt("LOSE"));
+
+		Do("tap Lose.replay", "wait 2");
+		Assert.Equal(3, Hero().totalLife);
+		Assert.True(Shows("GUIInGame.txtNameMap: MAP SNOW"));
+		for (int life = 0; life < 3; life++) Do("key Space", "wait 6");
+		Do("wait 7");
+		Assert.True(Open("losePopup"));
+		Do("tap Lose.home");
+		Assert.Equal(Scene.Menu, Application.loadedLevelName);
+		Assert.True(Shows("UIController.txtGold: 100"));
+	}
+
+	[Fact]
+	public void PauseStopsTheMatchAndResumeRestartsItsEnemiesThenReplayAndQuit()
+	{
+		// UFO level 2: a spider, whose attack repeats every 4 s.
+		Play(122, Played(5, 2));
+		AI_UFO_Spider spider = (AI_UFO_Spider)Program.Find("AI_UFO_Spider");
+		Animator look = Get<Animator>(spider, "thisAnimator");
+		Do("wait 2");
+		Assert.Equal("attack", look.currentState);
+
+		Do("tap GUIInGame.showSettting");
+		Assert.True(Open("settingPopup"));
+		look.currentState = null;
+		Do("wait 12");
+		Assert.Null(look.currentState);
+		Do("tap GUIInGame.closeSetting", "wait 1.5");
+		Assert.Equal("attack", look.currentState);
+
+		Do("key D 1", "tap GUIInGame.showSettting", "tap SettingController.replay", "wait 2");
+		Assert.Equal(1, Hero().colt);
+		Assert.Equal(122, PlayerPrefs.GetInt("LEVEL"));
+		Do("tap GUIInGame.showSettting", "tap SettingController.home");
+		Assert.Equal(Scene.Menu, Application.loadedLevelName);
+		Assert.Equal("0,0,0", PlayerPrefs.GetString("SLOTITEM"));
+	}
+}
