@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static World;
 
 // The match (issue 5): each level played from the menu as the host does, on the snake-shaped levels of
 // src/Resources/Map (odd rows are open, the wall rows between them open at alternate ends; the hero
@@ -13,19 +14,9 @@ public class MatchTests
 		foreach (string line in lines) Program.Command(line);
 	}
 
-	static bool Shows(string text)
-	{
-		return Program.Screen().Contains(text);
-	}
-
 	static PlayerNPC Hero()
 	{
 		return GameObject.FindGameObjectWithTag("Player").GetComponent<PlayerNPC>();
-	}
-
-	static T Get<T>(object owner, string field)
-	{
-		return (T)Scene.Field(owner.GetType(), field).GetValue(owner);
 	}
 
 	static bool Open(string field)
@@ -49,22 +40,6 @@ public class MatchTests
 		Item owned = new Item { type = "ITEMSPECIAL", code = item };
 		owned.init();
 		owned.addAmount(amount);
-	}
-
-	// A fresh game taken from the menu into the level: the starter gift, ROCKY unlocked, the level
-	// chosen (unlocked by what seed gives), the ready-screen taps, play; then the item guide shown on
-	// a first match is closed and the hero appears.
-	static void Play(int level, Action seed = null, params string[] ready)
-	{
-		World.Menu();
-		if (seed != null) seed();
-		Do("tap UIController.getRewardFirst", "tap UIController.openHero", "tap SelectHeroUI.unlock SelectHeroUI.txtName",
-			"tap SelectHeroController.confirmUnlock", "tap SelectHeroController.back", "tap UIController.openCampain",
-			"tap MapUI.register", "tap SelectMapController.onSelected " + level);
-		foreach (string line in ready) Do("tap " + line);
-		Do("tap ReadyPlayController.checkUnlockPlayer", "wait 1");
-		if (Open("guideItem")) Do("tap GUIInGame.showGuiItemSuccess");
-		Do("wait 2");
 	}
 
 	// What earlier matches leave: the item guide seen and the levels up to this one unlocked.

@@ -1,47 +1,11 @@
 using UnityEngine;
 using Xunit;
+using static World;
 
 // The hero side of the menu (issue 4, items 1-9): first launch, navigation, level select, the ready
 // screen, skins, heroes, unlock, upgrade and pets, each driven from the menu as the host does.
 public class MenuHeroTests
 {
-	static void Tap(string line)
-	{
-		Program.Command("tap " + line);
-	}
-
-	static bool Has(string shown)
-	{
-		return Program.Screen().Contains(shown);
-	}
-
-	static T Get<T>(object owner, string field)
-	{
-		return (T)Scene.Field(owner.GetType(), field).GetValue(owner);
-	}
-
-	static bool Open(string className, string field)
-	{
-		return Get<GameObject>(Program.Find(className), field).activeInHierarchy;
-	}
-
-	static void UnlockRocky()
-	{
-		Tap("UIController.getRewardFirst");
-		Tap("UIController.openHero");
-		Tap("SelectHeroUI.unlock SelectHeroUI.txtName");
-		Tap("SelectHeroController.confirmUnlock");
-		Tap("SelectHeroController.back");
-	}
-
-	// What the shop or a box would have given the player.
-	static void Own(string type, string code, int amount)
-	{
-		Item item = new Item { type = type, code = code };
-		item.init();
-		item.addAmount(amount);
-	}
-
 	static void ChooseLevel(int id)
 	{
 		Tap("UIController.openCampain");
@@ -55,13 +19,13 @@ public class MenuHeroTests
 		World.Menu();
 		Assert.True(Open("UIController", "giftFirstDialog"));
 		Tap("UIController.getRewardFirst");
-		Assert.True(Has("UIController.txtGold: 2000"));
+		Assert.True(Shows("UIController.txtGold: 2000"));
 		Assert.Contains("\"percent\":10,", PlayerPrefs.GetString("ROCKY"));
 		Assert.Contains("\"amount\":10,", PlayerPrefs.GetString("CARD_ROCKY"));
 
 		Program.Start();
 		Assert.False(Open("UIController", "giftFirstDialog"));
-		Assert.True(Has("UIController.txtGold: 2000"));
+		Assert.True(Shows("UIController.txtGold: 2000"));
 	}
 
 	[Fact]
@@ -148,11 +112,11 @@ public class MenuHeroTests
 		Tap("UIController.setGold 20000");
 		Tap("UIController.openHero");
 		Tap("SelectHeroController.openShowInfo SelectHeroUI.txtName");
-		Assert.True(Has("InfomationController.txtNameHero: ROCKY"));
-		Assert.True(Has("InfomationController.txtNameSkill: BOOM ARLARM"));
+		Assert.True(Shows("InfomationController.txtNameHero: ROCKY"));
+		Assert.True(Shows("InfomationController.txtNameSkill: BOOM ARLARM"));
 
 		Tap("SelectHeroController.onSelected 3");
-		Assert.True(Has("SelectHeroController.txtPriceCard: 15000"));
+		Assert.True(Shows("SelectHeroController.txtPriceCard: 15000"));
 		Tap("SelectHeroController.confirmUnlockFast");
 		Tap("SelectHeroController.onSelected 3");
 		Assert.Equal("TSUMUGAI", PlayerPrefs.GetString("SELECTED_HERO"));
@@ -166,7 +130,7 @@ public class MenuHeroTests
 	{
 		World.Menu();
 		UnlockRocky();
-		Assert.True(Has("UIController.txtGold: 0"));
+		Assert.True(Shows("UIController.txtGold: 0"));
 		Assert.Contains("\"percent\":0,\"unLock\":true", PlayerPrefs.GetString("ROCKY"));
 		Assert.Contains("\"amount\":0,", PlayerPrefs.GetString("CARD_ROCKY"));
 		Assert.Equal(1, PlayerPrefs.GetInt("COLLECT_HERO"));
@@ -190,11 +154,11 @@ public class MenuHeroTests
 
 		Tap("UIController.setGold 30000");
 		Tap("UpgradeHeroController.Upgrade");
-		Assert.True(Has("UpgradeHeroController.txtRequiredGold: 25000"));
+		Assert.True(Shows("UpgradeHeroController.txtRequiredGold: 25000"));
 		Tap("UpgradeHeroController.confirmBuyFast");
 		Tap("UpgradeHeroController.Upgrade");
-		Assert.True(Has("UpgradeHeroController.txtLevelUpgrade: 1/5"));
-		Assert.True(Has("UIController.txtGold: 3000"));
+		Assert.True(Shows("UpgradeHeroController.txtLevelUpgrade: 1/5"));
+		Assert.True(Shows("UIController.txtGold: 3000"));
 		Assert.Contains("\"levelUpgrade\":1,", PlayerPrefs.GetString("ROCKY"));
 		Assert.Contains("\"amount\":0,", PlayerPrefs.GetString("CARD_ROCKY"));
 		Assert.Equal(20, PlayerPrefs.GetInt("CARD_HERO"));
@@ -212,7 +176,7 @@ public class MenuHeroTests
 
 		Tap("UIController.setDiamond 1");
 		Tap("SelectPetController.confirmUnlock");
-		Assert.True(Has("UIController.txtDiamond: 1"));
+		Assert.True(Shows("UIController.txtDiamond: 1"));
 		Assert.True(Open("SelectPetController", "unlockSuccess"));
 		Assert.Contains("\"isOwner\":true", PlayerPrefs.GetString("TURTLE"));
 		Tap("SelectPetController.onSelected 0");

@@ -3,31 +3,12 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
+using static World;
 
 // The shop side of the menu (issue 4, items 10-18): shop, boxes, merging, exchange, missions,
 // trophies, profile, settings and guides, each driven from the menu as the host does.
 public class MenuShopTests
 {
-	static void Tap(string line)
-	{
-		Program.Command("tap " + line);
-	}
-
-	static bool Has(string shown)
-	{
-		return Program.Screen().Contains(shown);
-	}
-
-	static T Get<T>(object owner, string field)
-	{
-		return (T)Scene.Field(owner.GetType(), field).GetValue(owner);
-	}
-
-	static bool Open(string className, string field)
-	{
-		return Get<GameObject>(Program.Find(className), field).activeInHierarchy;
-	}
-
 	static void BuyHeroCard()
 	{
 		Tap("UIController.getRewardFirst");
@@ -42,8 +23,8 @@ public class MenuShopTests
 	{
 		World.Menu();
 		BuyHeroCard();
-		Assert.True(Has("UIController.txtGold: 750"));
-		Assert.True(Has("ShopController.amountItem_Hero: 11"));
+		Assert.True(Shows("UIController.txtGold: 750"));
+		Assert.True(Shows("ShopController.amountItem_Hero: 11"));
 		Assert.Contains("\"amount\":11", PlayerPrefs.GetString("CARD_ROCKY"));
 		Assert.Contains("\"percent\":11,", PlayerPrefs.GetString("ROCKY"));
 		Assert.Equal(1, PlayerPrefs.GetInt("DAY_BUY_ITEM_IN_SHOP"));
@@ -57,15 +38,15 @@ public class MenuShopTests
 		BuyHeroCard();
 		Tap("ShopController.buyShop");
 		Tap("ShopController.BuyConfirmYes");
-		Assert.True(Has("ShopController.txtNotEnoughtContent: You not enought Gold to buy this item. Do you want to go shop to buy Gold ?"));
+		Assert.True(Shows("ShopController.txtNotEnoughtContent: You not enought Gold to buy this item. Do you want to go shop to buy Gold ?"));
 		Tap("ShopController.Navigate 0");
 		Tap("ShopController.buyShop");
 		Tap("ShopController.BuyConfirmYes");
-		Assert.True(Has("ShopController.txtNotEnoughtContent: You not enought Diamond to buy this item. Do you want to go shop to buy Diamond ?"));
+		Assert.True(Shows("ShopController.txtNotEnoughtContent: You not enought Diamond to buy this item. Do you want to go shop to buy Diamond ?"));
 		Tap("ShopController.Navigate 4");
 		Tap("ShopController.buyShop");
-		Assert.True(Has("ShopController.txtContentReqLevel: Required level > 5"));
-		Assert.True(Has("UIController.txtGold: 750"));
+		Assert.True(Shows("ShopController.txtContentReqLevel: Required level > 5"));
+		Assert.True(Shows("UIController.txtGold: 750"));
 
 		PlayerPrefs.SetInt("GOLD", 1500);
 		Card cards = new Card { code = "INCREASE_SPEED_COMMON" };
@@ -102,14 +83,14 @@ public class MenuShopTests
 		Tap("ReadyPlayController.onSelectedItem 3");
 		Tap("ReadyPlayController.buyItemFast ITEMSPECIAL");
 		Tap("BuyItemFast.NavigateAmount 1");
-		Assert.True(Has("BuyItemFast.txtPriceHaveAmount: 3000"));
+		Assert.True(Shows("BuyItemFast.txtPriceHaveAmount: 3000"));
 		Tap("BuyItemFast.confirmBuy");
-		Assert.True(Has("BuyItemFast.txtContentNotEnough: You not enough gold to buy this item. Do you want to go shop to buy gold ?"));
+		Assert.True(Shows("BuyItemFast.txtContentNotEnough: You not enough gold to buy this item. Do you want to go shop to buy gold ?"));
 		Tap("BuyItemFast.NavigateAmount -1");
 		Tap("BuyItemFast.confirmBuy");
 
-		Assert.True(Has("UIController.txtGold: 500"));
-		Assert.True(Has("ReadyPlayController.txtQuantityItem: 1"));
+		Assert.True(Shows("UIController.txtGold: 500"));
+		Assert.True(Shows("ReadyPlayController.txtQuantityItem: 1"));
 		Assert.Contains("\"amount\":1,", PlayerPrefs.GetString("CARD_BOOM"));
 		Assert.Equal("1,3,0", PlayerPrefs.GetString("SLOTITEM"));
 	}
@@ -126,7 +107,7 @@ public class MenuShopTests
 		Tap("ShopController.BuyConfirmYes");
 		Tap("ShopController.openBox");
 
-		Assert.True(Has("ShopController.amountItem: 0"));
+		Assert.True(Shows("ShopController.amountItem: 0"));
 		Assert.False(Open("ShopController", "btnOpen"));
 		OpenBoxUI[] rolls = ((ShopController)Program.Find("ShopController")).OBC.boxUI;
 		Assert.Equal(new[] { "POWERUP", "ITEMSPECIAL", "HERO" }, rolls.Select(r => r.typeBox));
@@ -137,7 +118,7 @@ public class MenuShopTests
 		Assert.Contains("\"type\":\"ITEMSPECIAL\"", item);
 		Assert.Contains("\"amount\":" + rolls[1].amount + ",", item);
 		Assert.Contains("\"amount\":" + rolls[2].amount + ",", PlayerPrefs.GetString("CARD_" + shown[2]));
-		Assert.Equal(3, rolls.Count(r => Has("OpenBoxUI.txtAmount: " + r.amount)));
+		Assert.Equal(3, rolls.Count(r => Shows("OpenBoxUI.txtAmount: " + r.amount)));
 	}
 
 	[Fact]
@@ -153,10 +134,10 @@ public class MenuShopTests
 		Tap("ShopController.onSelectedPowerCard 3");
 		Assert.True(Open("ShopController", "btnUpgrade"));
 		Tap("ShopController.upgradePowerUp");
-		Assert.True(Has("UpgradeController.txtTypeTo: RATE"));
+		Assert.True(Shows("UpgradeController.txtTypeTo: RATE"));
 		Tap("UpgradeController.confirmYes");
 
-		Assert.True(Has("UIController.txtGold: 500"));
+		Assert.True(Shows("UIController.txtGold: 500"));
 		Assert.Contains("\"quantity\":0,", PlayerPrefs.GetString("DECREASE_TIME_EXPLOSION_COMMON"));
 		Assert.Contains("\"quantity\":1,", PlayerPrefs.GetString("DECREASE_TIME_EXPLOSION_RATE"));
 		Assert.False(Open("ShopController", "btnUpgrade"));
@@ -169,11 +150,11 @@ public class MenuShopTests
 		PlayerPrefs.SetInt("DIAMOND", 15);
 		Tap("UIController.openGold");
 		Tap("SlotGoldUI.onSelected");
-		Assert.True(Has("GoldDiamondController.txtDiamond: 10"));
-		Assert.True(Has("GoldDiamondController.txtGold: 1000"));
+		Assert.True(Shows("GoldDiamondController.txtDiamond: 10"));
+		Assert.True(Shows("GoldDiamondController.txtGold: 1000"));
 		Tap("GoldDiamondController.getRewardGold");
-		Assert.True(Has("UIController.txtGold: 1000"));
-		Assert.True(Has("UIController.txtDiamond: 5"));
+		Assert.True(Shows("UIController.txtGold: 1000"));
+		Assert.True(Shows("UIController.txtDiamond: 5"));
 	}
 
 	[Fact]
@@ -183,12 +164,12 @@ public class MenuShopTests
 		BuyHeroCard();
 		Tap("ShopController.backShop");
 		Tap("UIController.openMission");
-		Assert.True(Has("GameArchieUI.curPercent: 1/1"));
+		Assert.True(Shows("GameArchieUI.curPercent: 1/1"));
 		Assert.True(Open("GameArchieUI", "btnGetReward"));
 		Tap("GameArchieUI.GetReward");
 
-		Assert.True(Has("MissionController.txtGoldDiamond: 100"));
-		Assert.True(Has("UIController.txtGold: 850"));
+		Assert.True(Shows("MissionController.txtGoldDiamond: 100"));
+		Assert.True(Shows("UIController.txtGold: 850"));
 		Assert.Equal("rewarded", PlayerPrefs.GetString("REWARD_DAY_BUY_ITEM_IN_SHOP"));
 		Assert.Equal(1, PlayerPrefs.GetInt("COMPLETE_TASK"));
 		Assert.Contains("\"exp\":100,", PlayerPrefs.GetString("ROCKY"));
@@ -208,7 +189,7 @@ public class MenuShopTests
 		Assert.Equal("Kill 5 enemy", Get<Text>(kill5, "des").text);
 		Assert.Equal("5/5", Get<Text>(kill5, "curPercent").text);
 		Assert.True(Get<GameObject>(kill5, "btnGetReward").activeSelf);
-		Assert.True(Has("GameArchieUI.curPercent: 5/50"));
+		Assert.True(Shows("GameArchieUI.curPercent: 5/50"));
 		kill5.GetReward();
 		Assert.Equal(100, PlayerPrefs.GetInt("GOLD"));
 		Assert.Equal("rewarded", PlayerPrefs.GetString("REWARD_KILL_ENEMY"));
@@ -223,12 +204,12 @@ public class MenuShopTests
 		PlayerPrefs.SetInt("LOSE", 2);
 		Tap("UIController.getRewardFirst");
 		Tap("UIController.openProfile");
-		Assert.True(Has("ProfileController.txtNameHero: ROCKY"));
-		Assert.True(Has("ProfileController.txtGold: 2000"));
-		Assert.True(Has("ProfileController.txtKill: 12"));
-		Assert.True(Has("ProfileController.txtWin: 3"));
-		Assert.True(Has("ProfileController.txtLose: 2"));
-		Assert.True(Has("ProfileController.txtExpSlider: 0/150"));
+		Assert.True(Shows("ProfileController.txtNameHero: ROCKY"));
+		Assert.True(Shows("ProfileController.txtGold: 2000"));
+		Assert.True(Shows("ProfileController.txtKill: 12"));
+		Assert.True(Shows("ProfileController.txtWin: 3"));
+		Assert.True(Shows("ProfileController.txtLose: 2"));
+		Assert.True(Shows("ProfileController.txtExpSlider: 0/150"));
 		Transform previews = Get<Transform>(Program.Find("ProfileController"), "listHero");
 		Assert.Equal(new[] { "ROCKY" }, previews.Cast<Transform>().Where(t => t.gameObject.activeSelf).Select(t => t.name));
 	}

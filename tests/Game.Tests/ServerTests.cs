@@ -2,6 +2,7 @@ using System;
 using Server;
 using UnityEngine;
 using Xunit;
+using static World;
 
 // The jobs that talk to the game's web server (issue 6): backup and restore, the new day, the daily
 // gift, the lucky wheel and the cross-promotion icon, each driven from the menu as the host does.
@@ -15,11 +16,6 @@ public class ServerTests
 		World.Menu();
 	}
 
-	static void Tap(string line)
-	{
-		Program.Command("tap " + line);
-	}
-
 	static GameObject Shown(string className, string field)
 	{
 		MonoBehaviour script = Program.Find(className);
@@ -31,13 +27,6 @@ public class ServerTests
 		Item item = new Item { type = type, code = code };
 		item.init();
 		return item.amount;
-	}
-
-	static void Give(string type, string code, int amount)
-	{
-		Item item = new Item { type = type, code = code };
-		item.init();
-		item.addAmount(amount);
 	}
 
 	static void Backup()
@@ -66,13 +55,13 @@ public class ServerTests
 		hero.saveData();
 		UIController.ins.addHero(1, "SPAIDEY");
 		UIController.ins.addCollectPET(1, "PET_TURTLE");
-		Give("BOX", "BOX_WOOD", 2);
-		Give("ITEMSPECIAL", "CARD_HP", 3);
+		Own("BOX", "BOX_WOOD", 2);
+		Own("ITEMSPECIAL", "CARD_HP", 3);
 		Card power = new Card { code = "INCREASE_SPEED_COMMON" };
 		power.init();
 		power.addQuantity(4);
-		Give("TYPEBOOM", "BOOM_FOX", 1);
-		Give("EFFECTBOOM", "TYPE_STAR", 1);
+		Own("TYPEBOOM", "BOOM_FOX", 1);
+		Own("EFFECTBOOM", "TYPE_STAR", 1);
 		PlayerPrefs.SetInt("NUMLEVELOFMAP_1", 7);
 		UIController.ins.setDiamond(15);
 		Backup();
@@ -107,13 +96,13 @@ public class ServerTests
 
 		// A save with cards and an effect, restored; then a fresh save's backup, without them.
 		Tap("UIController.getRewardFirst");
-		Give("EFFECTBOOM", "TYPE_STAR", 1);
+		Own("EFFECTBOOM", "TYPE_STAR", 1);
 		Backup();
 		Restore();
 		World.Menu();
 		Backup();
 		Tap("UIController.getRewardFirst");
-		Give("EFFECTBOOM", "TYPE_STAR", 1);
+		Own("EFFECTBOOM", "TYPE_STAR", 1);
 		Restore();
 		Assert.Equal(0, Amount("HEROCARD", "CARD_ROCKY"));
 		Assert.Equal(0, Amount("EFFECTBOOM", "TYPE_STAR"));

@@ -2,34 +2,21 @@ using System.Linq;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using Xunit;
+using static World;
 
 // The outside services (issue 7): rewarded videos, ads, in-app purchases, Facebook, rating and
 // analytics, each driven from the menu (and on into a match) as the host does.
 public class ServicesTests
 {
-	static void Tap(string line)
-	{
-		Program.Command("tap " + line);
-	}
-
-	static bool Shown(string className, string field)
-	{
-		MonoBehaviour script = Program.Find(className);
-		return ((GameObject)Scene.Field(script.GetType(), field).GetValue(script)).activeInHierarchy;
-	}
-
 	// A fresh game (with the matches finished before) taken from the menu into a level of the snow
 	// world, its item guide closed, then won (GUIInGame.WIN, what reaching the exit calls).
 	static void Win(int level, int finished = 0)
 	{
-		World.Menu();
-		PlayerPrefs.SetInt("NUMLEVELOFMAP_1", level);
-		PlayerPrefs.SetInt("NUM_RATE", finished);
-		foreach (string line in new[] { "UIController.getRewardFirst", "UIController.openHero", "SelectHeroUI.unlock SelectHeroUI.txtName",
-			"SelectHeroController.confirmUnlock", "SelectHeroController.back", "UIController.openCampain", "MapUI.register",
-			"SelectMapController.onSelected " + level, "ReadyPlayController.checkUnlockPlayer", "GUIInGame.showGuiItemSuccess" })
-			Tap(line);
-		Program.Command("wait 2");
+		Play(level, () =>
+		{
+			PlayerPrefs.SetInt("NUMLEVELOFMAP_1", level);
+			PlayerPrefs.SetInt("NUM_RATE", finished);
+		});
 		Tap("GUIInGame.WIN");
 		Program.Command("wait 3");
 	}
@@ -54,7 +41,7 @@ public class ServicesTests
 		Assert.Equal(3, PlayerPrefs.GetInt("FREECOIN_WATCH"));
 		Assert.Contains("UIController.txtDiamond: 30", Program.Screen());
 		Tap("FreeCoinsController.WatchVideo");
-		Assert.True(Shown("FreeCoinsController", "waitNewDayDialog"));
+		Assert.True(Open("FreeCoinsController", "waitNewDayDialog"));
 		Assert.Equal(4, PlayerPrefs.GetInt("WATCH_VIDEO"));
 	}
 
@@ -69,10 +56,10 @@ public class ServicesTests
 
 		Tap("UIController.openGift");
 		Program.Command("wait 1");
-		Assert.False(Shown("DailyGiftController", "randomGiftDialog"));
+		Assert.False(Open("DailyGiftController", "randomGiftDialog"));
 		Tap("DailyGiftController.WatchVideo");
 		Assert.Equal("DAILY", PlayerPrefs.GetString("CONTINUE"));
-		Assert.True(Shown("DailyGiftController", "randomGiftDialog"));
+		Assert.True(Open("DailyGiftController", "randomGiftDialog"));
 	}
 
 	[Fact]
@@ -147,7 +134,7 @@ public class ServicesTests
 		// Nine matches finished before: this win of level 4 is the tenth and reaches level 5.
 		Win(4, 9);
 		Assert.Equal("event Campain/Level/MAP SNOW/5", GoogleAnalyticsV4.getInstance().hits.Last());
-		Assert.True(Shown("GUIInGame", "rate5Dialog"));
+		Assert.True(Open("GUIInGame", "rate5Dialog"));
 		Tap("GUIInGame.btnRate5Star");
 		Assert.StartsWith("https://play.google.com/store/apps/details?id=", Application.lastOpenedURL);
 		Assert.Equal("TRUE", PlayerPrefs.GetString("DONE_RATE"));
@@ -157,7 +144,7 @@ public class ServicesTests
 		Tap("FBScripts.FBlogin");
 		Tap("FBScripts.Share");
 		Assert.Equal(gold + 500, PlayerPrefs.GetInt("GOLD"));
-		Assert.True(Shown("GUIInGame", "shareFBSuccess"));
+		Assert.True(Open("GUIInGame", "shareFBSuccess"));
 	}
 
 	[Fact]
