@@ -84,7 +84,7 @@ public static partial class Scene
 	}
 
 	// The win popup: the level's drops (DropController, woken before Win moves LEVEL on), stars named
-	// 1..4, three gifts and the counters.
+	// 1..4, three gifts named gift1..gift3 and the counters.
 	static void MatchWin(GUIInGame gui)
 	{
 		GameObject popup = new GameObject("GUIInGame.winPopup");
@@ -100,7 +100,7 @@ public static partial class Scene
 		List<GameObject> gifts = new List<GameObject>();
 		for (int i = 1; i <= 3; i++)
 		{
-			GameObject gift = MatchChild<Animator>(win.gameObject, "Win.gift" + i).gameObject;
+			GameObject gift = MatchChild<Animator>(win.gameObject, "gift" + i).gameObject;
 			gift.AddComponent<Image>();
 			foreach (string part in new[] { "effect", "GOLD", "DIAMOND" })
 			{

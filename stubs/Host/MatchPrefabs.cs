@@ -39,7 +39,7 @@ public static partial class Scene
 		a["Scene/effectEndGame"] = MatchAsset("effectEndGame", "EndGame", MatchBox, typeof(SortingGroup));
 		a["Scene/effectEndGame_First"] = MatchAsset("effectEndGame_First", "EndGame", MatchBox, typeof(SortingGroup));
 		a["Scene/effectEnemyDie"] = MatchAsset("effectEnemyDie", null, 0, typeof(SortingGroup));
-		a["Scene/effectPoison"] = MatchAsset("effectPoison", null, 0, typeof(SortingGroup));
+		a["Scene/effectPoison"] = MatchAsset("effectPoison", "Poison_Die", MatchBox, typeof(SortingGroup));
 		a["Scene/prefabsPosBoomAuto"] = MatchAsset("prefabsPosBoomAuto", null, 0);
 		MatchChild<SpriteRenderer>(a["Scene/prefabsPosBoomAuto"], "sprite");
 		a["Scene/prefabsBoomAuto"] = MatchBomb("prefabsBoomAuto", true);

@@ -76,20 +76,25 @@ static class MenuHeroes
 	static void SelectMap(GameObject selectMap, GameObject readyPlay, LoadScene load)
 	{
 		SelectMapController smc = selectMap.GetComponent<SelectMapController>();
-		smc.listMapSnow.AddRange(Levels(selectMap.transform, 0));
-		smc.listMapUFO.AddRange(Levels(selectMap.transform, 1));
-		smc.listMapZombie.AddRange(Levels(selectMap.transform, 2));
+		smc.listMapSnow.AddRange(Levels(selectMap.transform, "snow", 0));
+		smc.listMapUFO.AddRange(Levels(selectMap.transform, "ufo", 1));
+		smc.listMapZombie.AddRange(Levels(selectMap.transform, "zombie", 2));
 		for (int i = 0; i < 3; i++) smc.listObjAvatar.Add(new GameObject("SelectMapController.listObjAvatar"));
 		foreach (string world in new[] { "listPosYMap_Snow", "listPosYMap_Haloween", "listPosYMap_UFO" })
 			Set(smc, world, new List<float> { 0f, -300f, -600f, -900f, -1200f, -1500f, -1800f });
+		// Navigate_Object's scroll position, one a world.
+		Set(smc, "listPosYMap", new List<float> { 0f, -2100f, -4200f });
 		Set(smc, "objSelectMap", selectMap);
 		Set(smc, "objReadyPlay", readyPlay);
 		smc.loadScene = load;
 	}
 
-	// The 30 level buttons of one world (numStep: 0 snow, 1 UFO, 2 zombie, as MapUI.init reads it).
-	static List<MapUI> Levels(Transform parent, int step)
+	// The 30 level buttons of one world, under a parent named for it (numStep: 0 snow, 1 UFO, 2 zombie,
+	// as MapUI.init reads it).
+	static List<MapUI> Levels(Transform selectMap, string world, int step)
 	{
+		Transform parent = new GameObject(world).transform;
+		parent.SetParent(selectMap);
 		List<MapUI> levels = new List<MapUI>();
 		for (int n = 1; n <= 30; n++) levels.Add(Entry<MapUI>(parent, n.ToString(), m => m.numStep = step));
 		return levels;

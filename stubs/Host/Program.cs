@@ -90,6 +90,8 @@ public static class Program
 		if (type == typeof(float)) return float.Parse(text, CultureInfo.InvariantCulture);
 		if (type == typeof(string)) return text;
 		if (type == typeof(bool)) return bool.Parse(text);
+		// A scene object by its name, e.g. a gift of the win screen.
+		if (type == typeof(GameObject) && !text.Contains(".")) return Named(text);
 		int dot = text.LastIndexOf('.');
 		object value = Scene.Field(Find(text.Substring(0, dot)).GetType(), text.Substring(dot + 1)).GetValue(Find(text.Substring(0, dot)));
 		if (type == typeof(GameObject) && value is Component) return ((Component)value).gameObject;
@@ -98,15 +100,30 @@ public static class Program
 	}
 
 	// The scene's active object of the named class (an inactive one when none is active);
-	// "Class:name" picks the one whose object has that name, as a player picks one button of a list.
+	// "Class:name" picks the one whose object has that name, as a player picks one button of a list;
+	// "Class:parent/name" the one of that name under that parent.
 	public static MonoBehaviour Find(string className)
 	{
 		string[] parts = className.Split(':');
 		List<MonoBehaviour> all = Engine.SceneObjects().SelectMany(go => go.GetComponents<MonoBehaviour>())
-			.Where(s => s.GetType().Name == parts[0] && (parts.Length == 1 || s.name == parts[1])).ToList();
+			.Where(s => s.GetType().Name == parts[0] && (parts.Length == 1 || Named(s.gameObject, parts[1]))).ToList();
 		MonoBehaviour found = all.FirstOrDefault(s => s.gameObject.activeInHierarchy) ?? all.FirstOrDefault();
 		if (found == null) throw new ArgumentException("no " + className + " in the scene");
 		return found;
+	}
+
+	// The scene's active object of that name ("parent/name" for one under that parent).
+	static GameObject Named(string name)
+	{
+		List<GameObject> all = Engine.SceneObjects().Where(go => Named(go, name)).ToList();
+		GameObject found = all.FirstOrDefault(go => go.activeInHierarchy) ?? all.FirstOrDefault();
+		if (found == null) throw new ArgumentException("no " + name + " in the scene");
+		return found;
+	}
+
+	static bool Named(GameObject go, string name)
+	{
+		return go.name == name || go.transform.parent != null && go.transform.parent.name + "/" + go.name == name;
 	}
 
 	// The active Texts that show something, each with its name and text.

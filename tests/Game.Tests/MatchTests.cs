@@ -146,7 +146,7 @@ public class MatchTests
 		// The hero waits at the end of row 1 and bombs it as the enemy comes round from row 3.
 		foreach ((int level, bool careful) in new[] { (7, true), (1, false) })
 		{
-			Play(level);
+			Play(level, () => PlayerPrefs.SetInt("NUMLEVELOFMAP_1", level));
 			Enemy enemy = GameSave.ins.listEnemy.Single();
 			Do("key D 5", "wait 37");
 			Assert.Equal(3, enemy.row);
@@ -228,6 +228,18 @@ public class MatchTests
 		Assert.Equal("YES", PlayerPrefs.GetString("FIRST_PASSMAP_SNOW"));
 		Assert.Equal("OK", PlayerPrefs.GetString("PASS_SNOW"));
 		Assert.Equal(30, PlayerPrefs.GetInt("LEVEL"));
+	}
+
+	[Fact]
+	public void ThePoisonBossDiesToItsThirdBlastAndOpensTheExit()
+	{
+		// Zombie level 10: the poison boss in row 5, bombed as level 30's boss is.
+		Play(70, Played(3, 10));
+		Do("key D 5", "key W 1", "key A 5", "key W 1", "key D 1.75");
+		for (int i = 0; i < 3; i++) Do("key Space", "key A 0.85", "wait 2.5", "key D 0.85");
+		Assert.Empty(GameSave.ins.listBoss);
+		Assert.Equal(1, PlayerPrefs.GetInt("KILL_BOSS"));
+		Assert.NotNull(GameObject.FindGameObjectWithTag("EndGame"));
 	}
 
 	[Fact]

@@ -46,13 +46,14 @@ public class MenuHeroTests
 	{
 		World.Menu();
 		Tap("UIController.openCampain");
-		SelectMapController map = (SelectMapController)Program.Find("SelectMapController");
-		map.listMapSnow[1].register();
+		Tap("MapUI:snow/2.register");
 		Tap("SelectMapController.onSelected 2");
+		Tap("MapUI:zombie/2.register");
+		Tap("SelectMapController.onSelected 62");
 		Assert.False(Open("UIController", "readyPlay"));
 		Assert.False(PlayerPrefs.HasKey("LEVEL"));
 
-		map.listMapZombie[0].register();
+		Tap("MapUI:zombie/1.register");
 		Tap("SelectMapController.onSelected 61");
 		Assert.True(Open("UIController", "readyPlay"));
 		Assert.Equal(3, PlayerPrefs.GetInt("MAP"));

@@ -69,16 +69,16 @@ static class World
 		Tap("SelectHeroController.back");
 	}
 
-	// A fresh game taken from the menu into the level: ROCKY unlocked, the level chosen (unlocked by
-	// what seed gives), the ready-screen taps, play; then the item guide shown on a first match is
-	// closed and the hero appears.
+	// A fresh game taken from the menu into the level: ROCKY unlocked, the level chosen on its world's
+	// button (unlocked by what seed gives), the ready-screen taps, play; then the item guide shown on a
+	// first match is closed and the hero appears.
 	public static void Play(int level, Action seed = null, params string[] ready)
 	{
 		Menu();
 		if (seed != null) seed();
 		UnlockRocky();
 		Tap("UIController.openCampain");
-		Tap("MapUI.register");
+		Tap("MapUI:" + (level <= 30 ? "snow" : level <= 90 ? "zombie" : "ufo") + "/" + ((level - 1) % 30 + 1) + ".register");
 		Tap("SelectMapController.onSelected " + level);
 		foreach (string line in ready) Tap(line);
 		Tap("ReadyPlayController.checkUnlockPlayer");
