@@ -278,79 +278,105 @@ public class DataHelper : YMonobehaviour
         };
 
         string[] values = res.Split('*');
+        // Each restored code also goes into its bag (once), which the next backup reads.
         splitNormalHero(values[0], LstrHero);
+        BagHero bagHero = new BagHero();
+        bagHero.init();
         if (LstrHero.Count > 0)
         {
             for (int i = 0; i < LstrHero.Count; i++)
             {
                 HERODEFINE.restore(castObjectHero(LstrHero[i]).name, castObjectHero(LstrHero[i]));
+                string hero = castObjectHero(LstrHero[i]).name;
+                if (!bagHero.OWNEDHERO.Contains(hero)) bagHero.addNewHero(hero);
             }
         }
         HERODEFINE.resetAll();
         splitNormal(values[1], LstrPet);
+        BagPet bagPet = new BagPet();
+        bagPet.init();
         if (LstrPet.Count > 0)
         {
             for (int index = 0; index < LstrPet.Count; index++)
             {
                 PETDEFINE.restore("PET_" + LstrPet[index]);
+                if (!bagPet.OWENPET.Contains(LstrPet[index])) bagPet.addNewHero(LstrPet[index]);
             }
         }
         PETDEFINE.restoreAll();
         splitQuantity(values[2], LstrHeroCard);
+        BagHeroCard bagHeroCard = new BagHeroCard();
+        bagHeroCard.init();
         if (LstrHeroCard.Count > 0)
         {
             for (int index = 0; index < LstrHeroCard.Count; index++)
             {
                 string[] value = LstrHeroCard[index].Split(':');
                 HEROCARDDEFINE.restore((value[0]), int.Parse(value[1]));
+                if (!bagHeroCard.OWNEDHEROCARD.Contains(value[0])) bagHeroCard.addNewHero(value[0]);
             }
         }
         HEROCARDDEFINE.restoreAll();
         splitQuantity(values[3], LstrBox);
+        BagBox bagBox = new BagBox();
+        bagBox.init();
         if (LstrBox.Count > 0)
         {
             for (int index = 0; index < LstrBox.Count; index++)
             {
                 string[] value = LstrBox[index].Split(':');
                 BOXDEFINE.restore((value[0]), int.Parse(value[1]));
+                if (!bagBox.OWNED.Contains(value[0])) bagBox.addNewHero(value[0]);
             }
         }
         BOXDEFINE.restoreAll();
         splitQuantity(values[4], LstrItem);
+        BagItem bagItem = new BagItem();
+        bagItem.init();
         if (LstrItem.Count > 0)
         {
             for (int index = 0; index < LstrItem.Count; index++)
             {
                 string[] value = LstrItem[index].Split(':');
                 ITEMDEFINE.restore((value[0]), int.Parse(value[1]));
+                if (!bagItem.OWNED.Contains(value[0])) bagItem.addNewHero(value[0]);
             }
         }
         ITEMDEFINE.restoreAll();
         splitQuantity(values[5], LstrPower);
+        BagPower bagPower = new BagPower();
+        bagPower.init();
         if (LstrPower.Count > 0)
         {
             for (int index = 0; index < LstrPower.Count; index++)
             {
                 string[] value = LstrPower[index].Split(':');
                 CARDDEFINE.restore(value[0].Trim(' '), int.Parse(value[1]));
+                if (!bagPower.OWNED.Contains(value[0].Trim(' '))) bagPower.addNewHero(value[0].Trim(' '));
             }
         }
         CARDDEFINE.restoreAll();
         splitQuantity(values[6], LstrType);
+        BagType bagType = new BagType();
+        bagType.init();
         if (LstrType.Count > 0)
         {
             for (int index = 0; index < LstrType.Count; index++)
             {
                 TYPEBOOMDEFINE.restore(LstrType[index]);
+                if (!bagType.OWNEDHEROCARD.Contains(LstrType[index])) bagType.addNewHero(LstrType[index]);
             }
         }
         TYPEBOOMDEFINE.restoreAll();
         splitQuantity(values[7], LstrEffect);
+        BagEffect bagEffect = new BagEffect();
+        bagEffect.init();
         if (LstrEffect.Count > 0)
         {
             for (int index = 0; index < LstrEffect.Count; index++)
             {
                 EFFECTBOOMDEFINE.restore(LstrEffect[index]);
+                if (!bagEffect.OWNEDHEROCARD.Contains(LstrEffect[index])) bagEffect.addNewHero(LstrEffect[index]);
             }
         }
         EFFECTBOOMDEFINE.restoreAll();

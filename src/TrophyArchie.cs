@@ -41,7 +41,8 @@ public class TrophyArchie : MonoBehaviour
         // index throws.
         for (int i = 0; i < gameArchieUI.Count; i++)
         {
-            gameArchieUI[i].getCode(gameArchie[i].getCode());
+            // Tiers of one counter differ by their goal, so each trophy's claim flag names both.
+            gameArchieUI[i].getCode(gameArchie[i].getCode() + "_" + gameArchie[i].getAmount());
             gameArchieUI[i].getName(gameArchie[i].getName());
             gameArchieUI[i].getType(gameArchie[i].getType());
             gameArchieUI[i].getPercent(gameArchie[i].getPercent());

@@ -86,6 +86,10 @@ public class getDateTime : MonoBehaviour
                 PlayerPrefs.SetInt("DAY_COLLECT_100_GOLD", 0);
                 PlayerPrefs.SetInt("DAY_PLAY_10_MATCH", 0);
                 PlayerPrefs.SetInt("DAY_USE_5_ITEM_SUPPORT", 0);
+                PlayerPrefs.DeleteKey("REWARD_DAY_BUY_ITEM_IN_SHOP");
+                PlayerPrefs.DeleteKey("REWARD_DAY_COLLECT_100_GOLD");
+                PlayerPrefs.DeleteKey("REWARD_DAY_PLAY_10_MATCH");
+                PlayerPrefs.DeleteKey("REWARD_DAY_USE_5_ITEM_SUPPORT");
                 StartCoroutine(pushData());
             }
         }

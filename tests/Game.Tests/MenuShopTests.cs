@@ -192,7 +192,53 @@ public class MenuShopTests
 		Assert.True(Shows("GameArchieUI.curPercent: 5/50"));
 		kill5.GetReward();
 		Assert.Equal(100, PlayerPrefs.GetInt("GOLD"));
-		Assert.Equal("rewarded", PlayerPrefs.GetString("REWARD_KILL_ENEMY"));
+		Assert.Equal("rewarded", PlayerPrefs.GetString("REWARD_KILL_ENEMY_5"));
+	}
+
+	[Fact]
+	public void DailyMissionStartsAgainOnANewDayAndPaysAgain()
+	{
+		Server.GameServer.Reset();
+		Server.GameServer.Today = () => new System.DateTime(2026, 3, 2);
+		World.Menu();
+		BuyHeroCard();
+		Tap("ShopController.backShop");
+		Tap("UIController.openMission");
+		Tap("GameArchieUI.GetReward");
+		Assert.True(Shows("UIController.txtGold: 850"));
+
+		Server.GameServer.Today = () => new System.DateTime(2026, 3, 3);
+		Program.Command("scene menu");
+		Tap("UIController.openMission");
+		Assert.True(Shows("GameArchieUI.curPercent: 0/1"));
+		Assert.True(Open("GameArchieUI", "btnDo"));
+		Tap("UIController.backToHome UIController.mission");
+		UIController.ins.setGold(1250);
+		Tap("UIController.openShop");
+		Tap("ShopController.Navigate 2");
+		Tap("ShopController.buyShop");
+		Tap("ShopController.BuyConfirmYes");
+		Tap("ShopController.backShop");
+		Tap("UIController.openMission");
+		Tap("GameArchieUI.GetReward");
+		Assert.True(Shows("UIController.txtGold: 950"));
+	}
+
+	[Fact]
+	public void EachTrophyOfASharedCounterPaysItsOwnReward()
+	{
+		World.Menu();
+		PlayerPrefs.SetInt("COLLECT_GOLD", 10000);
+		Tap("UIController.openMission");
+		Tap("MissionController.onSected 2");
+		Tap("GameArchieUI:GameArchieUI17.GetReward");
+		Tap("MissionController.onSected 1");
+		Tap("MissionController.onSected 2");
+		GameArchieUI gold10000 = (GameArchieUI)Program.Find("GameArchieUI:GameArchieUI18");
+		Assert.Equal("Collect 10000 gold", Get<Text>(gold10000, "des").text);
+		Assert.True(Get<GameObject>(gold10000, "btnGetReward").activeSelf);
+		Tap("GameArchieUI:GameArchieUI18.GetReward");
+		Assert.Equal(5500, PlayerPrefs.GetInt("GOLD"));
 	}
 
 	[Fact]

@@ -45,7 +45,7 @@ public class ServerTests
 	}
 
 	[Fact]
-	public void BackupComesBackOnAFreshSave()
+	public void BackupComesBackAfterAWipeAndAgainFromABackupTakenAfterTheRestore()
 	{
 		MenuOn(2026, 3, 2);
 		Tap("UIController.getRewardFirst");
@@ -67,7 +67,11 @@ public class ServerTests
 		Backup();
 		Assert.Contains("BackupUI.txtSuccessDialog: Backup data success !", Program.Screen());
 
-		World.Menu();
+		Program.Command("key K");
+		Restore();
+		Program.Command("wait 5");
+		Backup();
+		Program.Command("key K");
 		Restore();
 		Assert.Contains("BackupUI.txtSuccessDialog: Restore data success !", Program.Screen());
 		hero = new Player { name = "SPAIDEY" };
