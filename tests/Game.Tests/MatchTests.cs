@@ -27,6 +27,13 @@ public class MatchTests
 	// The hero walks the whole snake from row 1, through every cell the exit can open on.
 	static readonly string[] Sweep = { "key A 5", "key D 5", "key W 1", "key A 5", "key W 1", "key D 5", "key W 1", "key A 5", "key W 1", "key D 5" };
 
+	// Three bombs beside the boss of a boss level (row 5, column 6), stepping back two cells from each.
+	static void BombTheBoss()
+	{
+		Do("key D 5", "key W 1", "key A 5", "key W 1", "key D 1.75");
+		for (int i = 0; i < 3; i++) Do("key Space", "key A 0.85", "wait 2.5", "key D 0.85");
+	}
+
 	// What the shop or a box would have given the player.
 	static void Own(string item, int amount)
 	{
@@ -216,9 +223,7 @@ public class MatchTests
 	public void WinningLevel30CompletesTheWorld()
 	{
 		Play(30, Played(1, 30));
-		// Three bombs beside the boss in row 5, stepping back two cells from each.
-		Do("key D 5", "key W 1", "key A 5", "key W 1", "key D 1.75");
-		for (int i = 0; i < 3; i++) Do("key Space", "key A 0.85", "wait 2.5", "key D 0.85");
+		BombTheBoss();
 		Assert.Empty(GameSave.ins.listBoss);
 		// The first bomb broke the block below it (row 4), so the exit may open there too.
 		Do("key S 1", "key D 5", "key S 1");
@@ -233,10 +238,9 @@ public class MatchTests
 	[Fact]
 	public void ThePoisonBossDiesToItsThirdBlastAndOpensTheExit()
 	{
-		// Zombie level 10: the poison boss in row 5, bombed as level 30's boss is.
+		// Zombie level 10: the poison boss in row 5, as level 30's boss.
 		Play(70, Played(3, 10));
-		Do("key D 5", "key W 1", "key A 5", "key W 1", "key D 1.75");
-		for (int i = 0; i < 3; i++) Do("key Space", "key A 0.85", "wait 2.5", "key D 0.85");
+		BombTheBoss();
 		Assert.Empty(GameSave.ins.listBoss);
 		Assert.Equal(1, PlayerPrefs.GetInt("KILL_BOSS"));
 		Assert.NotNull(GameObject.FindGameObjectWithTag("EndGame"));
