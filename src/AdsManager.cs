@@ -11,6 +11,7 @@ public class AdsManager : MonoBehaviour
     public RewardBasedVideoAd rewardBasedVideo;
     public bool checkReward = false;
     BannerView adsBanner;
+    bool bannerTop;
     private static Dictionary<string, int> ht;
     // Use this for initialization
     void Awake()
@@ -138,6 +139,7 @@ public class AdsManager : MonoBehaviour
 #else
         string adUnitId = "unexpected_platform";
 #endif
+        bannerTop = top;
         if (top)
         {
             adsBanner = new BannerView(adUnitId, AdSize.Banner, AdPosition.Top);
@@ -198,7 +200,8 @@ public class AdsManager : MonoBehaviour
     public void HandleAdClosed(object sender, EventArgs args)
     {
         MonoBehaviour.print("Ads HandleAdClosed  Banner event received");
-        RequestAdsBanner(true);
+        destroyBanner();
+        RequestAdsBanner(bannerTop);
     }
     public void HandleAdLeftApplication(object sender, EventArgs args)
     {

@@ -103,6 +103,6 @@ public class BackupUI : MonoBehaviour
 
 	public void requesTimeOut()
 	{
-		requestTimeOutDialog.SetActive(false);
+		requestTimeOutDialog.SetActive(true);
 	}
 }

@@ -266,8 +266,6 @@ public class DataHelper : YMonobehaviour
 
     void onRestoreSuccess(string res)
     {
-        backUI.RestoreSuccess(true);
-        timeoutHandler(false);
         Dictionary<int, string> infoMap = new Dictionary<int, string>
         {
             {1,"NUMLEVELOFMAP_1"},
@@ -278,6 +276,12 @@ public class DataHelper : YMonobehaviour
         };
 
         string[] values = res.Split('*');
+        // An empty or cut reply (as for a device with no backup) restores nothing and fails.
+        if (values.Length < 11)
+        {
+            onRestoreFailed(res);
+            return;
+        }
         // Each restored code also goes into its bag (once), which the next backup reads.
         splitNormalHero(values[0], LstrHero);
         BagHero bagHero = new BagHero();
@@ -392,6 +396,8 @@ public class DataHelper : YMonobehaviour
 
         string[] _diamond = values[10].Split('=');
         UIController.ins.updateTopDIAMOND(int.Parse(_diamond[1]));
+        backUI.RestoreSuccess(true);
+        timeoutHandler(false);
         Invoke("clear", 5f);
     }
 

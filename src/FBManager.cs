@@ -288,6 +288,7 @@ public class FBManager : MonoBehaviour
         RenderTexture.active = null;
         GameObject.Destroy(rt);
         byte[] bytes = screenShot.EncodeToPNG();
+        GameObject.Destroy(screenShot);
         string filename = ScreenShotName(resWidth, resHeight);
         System.IO.File.WriteAllBytes(filename, bytes);
         Debug.Log(string.Format("Took screenshot to: {0}", filename));
@@ -297,9 +298,9 @@ public class FBManager : MonoBehaviour
     public static string ScreenShotName(int width, int height)
     {
         // Example: a 1080x1920 capture gives screen_1080x1920_<timestamp>.png under
-        // Application.dataPath; timestamps have one-second resolution, so two captures in the same
-        // second share a name and the later overwrites the earlier.
-        return string.Format("{0}/screen_{1}x{2}_{3}.png", Application.dataPath, width, height, System.DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss"));
+        // Application.persistentDataPath; timestamps have one-second resolution, so two captures
+        // in the same second share a name and the later overwrites the earlier.
+        return string.Format("{0}/screen_{1}x{2}_{3}.png", Application.persistentDataPath, width, height, System.DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss"));
     }
 
     List<object> scoreList;

@@ -61,7 +61,7 @@ public class FBScripts : MonoBehaviour
     }
     /// <summary>
     /// Starts the watchdog, then samples FB.IsLoggedIn once, no sooner than the next frame;
-    /// loginDone is set only here.
+    /// AuthCallback sets loginDone when a slower login completes.
     /// </summary>
     IEnumerator delayLogin()
     {
@@ -114,6 +114,7 @@ public class FBScripts : MonoBehaviour
             if (FB.IsLoggedIn)
             {
                 Debug.Log("Loggin worked");
+                loginDone = true;
                 // Marks the shared manager logged in and refetches the profile so the cached name
                 // and avatar match this account.
                 FBManager.Instance.isLoggin = true;

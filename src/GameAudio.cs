@@ -82,7 +82,8 @@ public class GameAudio : MonoBehaviour
 
     public void enableBGM()
     {
-        audioSourceBGM.volume = 100;
+        if (audioMusic)
+            audioSourceBGM.volume = 100;
     }
 
     public void disableBGM()
@@ -91,8 +92,8 @@ public class GameAudio : MonoBehaviour
     }
 
     /// <summary>
-    /// Mutes music for the given number of seconds, then restores full volume whatever audioMusic
-    /// says. Invoke finds enableBGM by name, so renaming that method breaks this.
+    /// Mutes music for the given number of seconds, then restores full volume if audioMusic is on.
+    /// Invoke finds enableBGM by name, so renaming that method breaks this.
     /// </summary>
     public void controlBGM(float times)
     {

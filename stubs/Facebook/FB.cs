@@ -28,11 +28,20 @@ namespace Facebook.Unity
             });
         }
 
+        // Stand-in only, for tests: frames the next login dialog stays open before the user completes it.
+        public static int LoginFrames;
+
         public static void LogInWithReadPermissions(IEnumerable<string> permissions = null, FacebookDelegate<ILoginResult> callback = null)
         {
+            if (LoginFrames > 0) { LoginFrames--; Engine.NextFrame(() => LogInWithReadPermissions(permissions, callback)); return; }
             IsLoggedIn = true;
             Debug.Log("[fb] logged in as " + UserName + " (" + UserId + ")");
             Answer(callback, Result.Ok("{\"user_id\":\"" + UserId + "\",\"access_token\":\"local\"}"));
+        }
+
+        public static void LogOut()
+        {
+            IsLoggedIn = false;
         }
 
         public static void ShareLink(Uri contentURL = null, string contentTitle = "", string contentDescription = "", Uri photoURL = null, FacebookDelegate<IShareResult> callback = null)

@@ -51,12 +51,16 @@ namespace Server
                 { "icon.png", args => "" },
             };
 
-        // Stand-in only, for tests: forgets what every device pushed and saved, and the day set by a test.
+        // Stand-in only, for tests: a served path (e.g. "getData.php") answered with an empty body.
+        public static string AnswerEmpty;
+
+        // Stand-in only, for tests: forgets what every device pushed and saved, and the day and empty path set by a test.
         public static void Reset()
         {
             Rewarded.Clear();
             Saved.Clear();
             Today = () => DateTime.Now;
+            AnswerEmpty = null;
         }
 
         // The response body for url (form: the posted fields, null for a GET), or null when no
@@ -69,6 +73,7 @@ namespace Server
             string[] segments = uri.AbsolutePath.TrimEnd('/').Split('/');
             Func<IDictionary<string, string>, string> handler;
             if (!Handlers.TryGetValue(segments[segments.Length - 1], out handler)) return null;
+            if (string.Equals(AnswerEmpty, segments[segments.Length - 1], StringComparison.OrdinalIgnoreCase)) return "";
 
             Dictionary<string, string> args = new Dictionary<string, string>();
             foreach (string pair in uri.Query.TrimStart('?').Split('&', StringSplitOptions.RemoveEmptyEntries))

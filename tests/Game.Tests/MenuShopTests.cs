@@ -307,4 +307,18 @@ public class MenuShopTests
 		Assert.False(match.audioSound);
 		Assert.False(match.useJoystick);
 	}
+
+	[Fact]
+	public void MusicTurnedOffStaysOffAfterALostMatch()
+	{
+		Play(1, () => Tap("AudioControl.controlMusic"));
+		for (int life = 0; life < 3; life++)
+		{
+			Program.Command("key Space");
+			Program.Command("wait 6");
+		}
+		Tap("GUIInGame.closeContinue GUIInGame.continuePopup");
+		Program.Command("wait 5");
+		Assert.Equal(0f, Get<AudioSource>(GameAudio.ins, "audioSourceBGM").volume);
+	}
 }

@@ -114,6 +114,18 @@ public class ServerTests
 	}
 
 	[Fact]
+	public void RestoreOfAnEmptyReplyFailsAndKeepsTheSave()
+	{
+		MenuOn(2026, 3, 2);
+		Tap("UIController.getRewardFirst");
+		GameServer.AnswerEmpty = "getData.php";
+		Restore();
+		Assert.Contains("BackupUI.txtSuccessDialog: Restore data failed !", Program.Screen());
+		Assert.False(Shown("BackupUI", "loadingRestore").activeSelf);
+		Assert.Contains("UIController.txtGold: 2000", Program.Screen());
+	}
+
+	[Fact]
 	public void ANewServerDayGivesTheSpinAndResetsTheDailyCountersOnce()
 	{
 		MenuOn(2026, 3, 2);

@@ -1,4 +1,5 @@
 using System.Linq;
+using Facebook.Unity;
 using UnityEngine;
 using UnityEngine.Purchasing;
 using Xunit;
@@ -126,6 +127,18 @@ public class ServicesTests
 		Tap("FBScripts.GetScore");
 		Assert.Contains("FriendName: Local Player", Program.Screen());
 		Assert.Contains(Program.Screen(), s => s.StartsWith("FriendScore: "));
+	}
+
+	[Fact]
+	public void ALoginDialogOpenForSomeFramesEndsInNoRetry()
+	{
+		World.Menu();
+		FB.LogOut();
+		FB.LoginFrames = 10;
+		Tap("FBScripts.FBlogin");
+		Program.Command("wait 26");
+		Assert.Contains("FBScripts.UIFBUsername: Local Player", Program.Screen());
+		Assert.False(Open("FBScripts", "tryAgainDialog"));
 	}
 
 	[Fact]
