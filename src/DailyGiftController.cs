@@ -84,10 +84,11 @@ public class DailyGiftController : MonoBehaviour
     int _amount;
 
     public int dayInWeek;
+    Coroutine loader;
 
     private void OnEnable()
     {
-        StartCoroutine(getData());
+        loader = StartCoroutine(getData());
         getDT.getNewDay();
     }
 
@@ -108,7 +109,7 @@ public class DailyGiftController : MonoBehaviour
         if (!loadDone)
         {
             Debug.Log("khong co manggggggggggg");
-            StopCoroutine(getData());
+            StopCoroutine(loader);
             objLoading.SetActive(false);
             networkErrorDialog.SetActive(true);
         }
@@ -116,6 +117,7 @@ public class DailyGiftController : MonoBehaviour
 
     IEnumerator getData()
     {
+        loadDone = false;
         StartCoroutine(checkTimeOut());
         if (checkConnection())
         {
@@ -195,6 +197,7 @@ public class DailyGiftController : MonoBehaviour
         {
             btnWatchVideo.SetActive(true);
             btnReceived.SetActive(false);
+            objbtnGet.SetActive(false);
         }
         else if ((id + 1) == dayInWeek)
         {
@@ -206,6 +209,7 @@ public class DailyGiftController : MonoBehaviour
         else if ((id + 1) > dayInWeek)
         {
             btnWatchVideo.SetActive(false);
+            objbtnGet.SetActive(false);
         }
         getAmountChild(id);
     }

@@ -20,6 +20,7 @@ public class DropUI : MonoBehaviour {
     private string sourcePath = "Reward/PowerUp/";
     
     private string nameFull = string.Empty;
+    private bool saved;
 
     public void getImg()
     {
@@ -29,8 +30,12 @@ public class DropUI : MonoBehaviour {
         this.icons.sprite = Resources.Load<Sprite>(this.sourcePath + this.nameFull);
         this.txtAmount.text = "x" + this.amount.ToString();
 
-        // Every getImg call adds the amount again, so calling it twice credits the card twice.
-        this.saveData();
+        // Only the first getImg credits the card; showing the drop again adds nothing.
+        if (!this.saved)
+        {
+            this.saved = true;
+            this.saveData();
+        }
     }
 
     private void saveData()

@@ -56,6 +56,7 @@ public class FreeCoinsController : MonoBehaviour
             indexShare++;
             PlayerPrefs.SetInt("FREECOIN_SHARE", indexShare);
         }
+        navigateMenu = string.Empty;
     }
 
     public void getGift()

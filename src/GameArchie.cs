@@ -155,10 +155,10 @@ public class GameArchie
 
 	public void saveData()
 	{
-		// The whole object is saved under its code as the key, the same key that the progress
-		// counter for that code uses in getDone.
+		// The whole object is saved under GAMEARCHIE_ and its code, apart from the progress
+		// counter that getDone reads under the code itself.
 		string StrJson = JsonMapper.ToJson(this);
-		PlayerPrefs.SetString(code.ToString(), StrJson);
+		PlayerPrefs.SetString("GAMEARCHIE_" + code.ToString(), StrJson);
 	}
 
 	/// <summary>

@@ -168,10 +168,8 @@ public class GoldDiamondController : MonoBehaviour
 
     public void getGold()
     {
-        // The mission counter grows by 9500 while the balance grows by 200; the two amounts
-        // differ.
         UIController.ins.setGold(200);
-        UIController.ins.addGoldMission(9500);
+        UIController.ins.addGoldMission(200);
     }
     public void getDiamond()
     {

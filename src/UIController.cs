@@ -372,8 +372,9 @@ public class UIController : MonoBehaviour
 
 	private void Update()
 	{
-		// Pressing K wipes every saved key, including gold, diamonds and progress.
-		if (Input.GetKeyDown(KeyCode.K))
+		// In the editor or a development build, pressing K wipes every saved key, including gold,
+		// diamonds and progress.
+		if (Debug.isDebugBuild && Input.GetKeyDown(KeyCode.K))
 		{
 			PlayerPrefs.DeleteAll();
 		}

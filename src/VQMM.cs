@@ -188,8 +188,7 @@ public class VQMM : MonoBehaviour
                         break;
                 }
 
-                // resetText clears isFirst after 2 s. Until then actionStart can spend a spin
-                // without starting a rotation.
+                // resetText clears isFirst after 2 s. Until then actionStart does nothing.
                 Invoke("resetText", 2);
 
             }
@@ -224,7 +223,7 @@ public class VQMM : MonoBehaviour
 
         // isRotateNext blocks a second press until a spin is bought or earned by video. It is also
         // set when no spin was available.
-        if (!isRotateNext)
+        if (!isRotateNext && !isFirst)
         {
 
             // The check and the decrement both use PlayerPrefs, so the stored count never goes

@@ -10,6 +10,9 @@ namespace Server
         // Stand-in only, for tests that need another day: the server's "today". Nothing in the game sets it.
         public static Func<DateTime> Today = () => DateTime.Now;
 
+        // Stand-in only, for tests of a slow network: the seconds of game time each web request takes.
+        public static float Latency;
+
         // What each device pushed (its last rewarded day) and saved (its backup text), kept for the run.
         private static readonly Dictionary<string, DateTime> Rewarded = new Dictionary<string, DateTime>();
         private static readonly Dictionary<string, string> Saved = new Dictionary<string, string>();
@@ -57,6 +60,7 @@ namespace Server
             Rewarded.Clear();
             Saved.Clear();
             Today = () => DateTime.Now;
+            Latency = 0;
         }
 
         // The response body for url (form: the posted fields, null for a GET), or null when no

@@ -8,6 +8,10 @@ namespace UnityEngine
         // Stand-in-only: receives every logged line as printed (the host and tests use it).
         public static Action<string> Listener;
 
+        // True in the editor and in development builds; the host stands in for the editor. A test may
+        // set it false, as in a release build.
+        public static bool isDebugBuild { get; set; } = true;
+
         public static void Log(object message) { Write(Text(message)); }
         public static void LogWarning(object message) { Write("Warning: " + Text(message)); }
         public static void LogError(object message) { Write("Error: " + Text(message)); }

@@ -38,8 +38,8 @@ namespace UnityEngine.Networking
         [Obsolete("UnityWebRequest.GetTexture is obsolete. Use UnityWebRequestTexture.GetTexture instead")]
         public static UnityWebRequest GetTexture(string uri) { return new UnityWebRequest(uri, "GET", null, true); }
 
-        // The request is answered at once; the returned operation is done from the next frame on, as a request
-        // over the network never completes in the frame that sent it.
+        // The request is answered at once; the returned operation is done from the next frame on (or after the
+        // server stand-in's latency), as a request over the network never completes in the frame that sent it.
         [Obsolete("UnityWebRequest.Send() has been deprecated. Use SendWebRequest() instead (UnityUpgradable) -> SendWebRequest()")]
         public AsyncOperation Send()
         {
@@ -60,12 +60,14 @@ namespace UnityEngine.Networking
         public void Dispose() { }
     }
 
-    // What Send() answers: an operation whose work is complete from the frame after it was sent.
+    // What Send() answers: an operation whose work is complete from the frame after it was sent (and
+    // the server stand-in's latency later).
     public class UnityWebRequestAsyncOperation : AsyncOperation
     {
         private readonly int sentFrame = Engine.s_frame;
+        private readonly float doneTime = Time.time + Server.GameServer.Latency;
 
-        public override bool isDone { get { return Engine.s_frame != sentFrame; } }
+        public override bool isDone { get { return Engine.s_frame != sentFrame && Time.time >= doneTime; } }
         public override float progress { get { return isDone ? 1f : 0.5f; } }
     }
 

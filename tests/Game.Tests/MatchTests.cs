@@ -217,6 +217,14 @@ public class MatchTests
 		Assert.Equal(2, PlayerPrefs.GetInt("LEVEL"));
 		Assert.Contains("\"quantity\":1,", PlayerPrefs.GetString("INCREASE_BOOM_COMMON"));
 		Assert.True(Shows("DropUI2.amount: x1"));
+		// The drop panel shown again credits nothing more.
+		DropController drops = (DropController)Program.Find("DropController");
+		drops.enabled = false;
+		drops.enabled = true;
+		Assert.Contains("\"quantity\":1,", PlayerPrefs.GetString("INCREASE_BOOM_COMMON"));
+		Card exp = new Card { code = "INCREASE_EXP_COMMON" };
+		exp.init();
+		Assert.Equal(0, exp.quantity);
 	}
 
 	[Fact]

@@ -92,6 +92,25 @@ public class ServerTests
 	}
 
 	[Fact]
+	public void TheKKeyWipesTheSaveOnlyInADebugBuild()
+	{
+		MenuOn(2026, 3, 2);
+		Tap("UIController.getRewardFirst");
+		Debug.isDebugBuild = false;
+		try
+		{
+			Program.Command("key K");
+			Assert.Equal(2000, PlayerPrefs.GetInt("GOLD"));
+		}
+		finally
+		{
+			Debug.isDebugBuild = true;
+		}
+		Program.Command("key K");
+		Assert.Equal(0, PlayerPrefs.GetInt("GOLD"));
+	}
+
+	[Fact]
 	public void RestoreFailsWithNothingSavedAndTakesBackWhatWasGainedSinceTheSave()
 	{
 		MenuOn(2026, 3, 2);
@@ -158,6 +177,26 @@ public class ServerTests
 	}
 
 	[Fact]
+	public void DailyGiftOnASlowServerShowsTheErrorAndNotTheGiftBehindIt()
+	{
+		MenuOn(2026, 3, 8);
+		GameServer.Latency = 12;
+		try
+		{
+			Tap("UIController.openGift");
+			Program.Command("wait 10");
+			Assert.True(Open("DailyGiftController", "networkErrorDialog"));
+			// Both requests answered (one after the other) well after the error was shown.
+			Program.Command("wait 16");
+			Assert.False(Open("DailyGiftController", "objChild"));
+		}
+		finally
+		{
+			GameServer.Latency = 0;
+		}
+	}
+
+	[Fact]
 	public void WheelSpinsForASpinAndPaysTheSegmentUnderThePointer()
 	{
 		MenuOn(2026, 3, 2);
@@ -176,6 +215,23 @@ public class ServerTests
 		Tap("VQMM.ConfirmBuySpin");
 		Assert.Equal(1, PlayerPrefs.GetInt("TOTAL_ROTATE"));
 		Assert.Contains("UIController.txtDiamond: 0", Program.Screen());
+	}
+
+	[Fact]
+	public void WheelPressedWhileItShowsThePrizeKeepsTheSpin()
+	{
+		MenuOn(2026, 3, 2);
+		PlayerPrefs.SetInt("TOTAL_ROTATE", 2);
+		Tap("UIController.openVQMM");
+		Tap("VQMM.actionStart");
+		VQMM wheel = (VQMM)Program.Find("VQMM");
+		for (int i = 0; i < 200 && wheel.isRotateNext; i++) Program.Command("wait 0.1");
+		Tap("VQMM.actionStart");
+		Assert.Equal(1, PlayerPrefs.GetInt("TOTAL_ROTATE"));
+		Program.Command("wait 2");
+		Tap("VQMM.actionStart");
+		Assert.Equal(0, PlayerPrefs.GetInt("TOTAL_ROTATE"));
+		Assert.True(wheel.isStart);
 	}
 
 	[Fact]

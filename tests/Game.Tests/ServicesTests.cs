@@ -31,6 +31,7 @@ public class ServicesTests
 		Tap("GoldDiamondController.Free FREEGOLD");
 		Tap("GoldDiamondController.getGold");
 		Assert.Contains("UIController.txtGold: 200", Program.Screen());
+		Assert.Equal(200, PlayerPrefs.GetInt("COLLECT_GOLD"));
 
 		Tap("UIController.openFreeCoins");
 		for (int i = 0; i < 3; i++)
