@@ -52,10 +52,11 @@ public class BuyItemFast : MonoBehaviour
                 imgTypePrice2.sprite = spDiamond;
                 break;
         }
-        // These types are bought singly, so the quantity controls are hidden and quantity keeps
-        // its current value.
+        // These types are bought singly, so the quantity controls are hidden and quantity goes
+        // back to 1.
         if (type.Equals("TYPEBOOM") || type.Equals("EFFECTBOOM") || type.Equals("PET"))
         {
+            quantity = 1;
             notHaveAmount.SetActive(true);
             haveAmount.SetActive(false);
             txtPrice.text = "Do you want to buy this item with price " + price.ToString() + "        ";

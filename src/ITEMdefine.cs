@@ -80,7 +80,7 @@ public class ITEMDEFINE
         { CARD_HP, "Hồi 25% máu nhân vật" },
         { CARD_BOOM, "Dội bom vào map trong 5 giây" },
         { CARD_KICK_BOOM, "Đẩy bom xuyên tường" },
-        { CARD_TRIGGER_WALL, "Đi xuyên tường trong 3 giây" },
+        { CARD_TRIGGER_WALL, "Đi xuyên tường trong 10 giây" },
         { CARD_WATER, "Cứu nhân vật khỏi bị sặc nước" },
         { CARD_ICE, "Cứu nhân vật khỏi bị đóng băng" },
         { CARD_SUPER_ARMOR, "Bảo vệ nhân vật trong 4 giây  " },

@@ -18,7 +18,7 @@ public class PETDEFINE
      { PET_TURTLE, "RÙA" },
      { PET_DONKEY, "LẠC ĐÀ" },
      { PET_OSTRICK, "ĐÀ ĐIỂU" },
-     { PET_TIGER, PET_TIGER },
+     { PET_TIGER, "HỔ" },
      { PET_ELEPHANT, "VOI" },
      { PET_DRAGON, "RỒNG" }
 

@@ -30,11 +30,11 @@ public class Pet
 
 	public void init()
 	{
-		// Lookup trims spaces, but the define table is indexed with the untrimmed name.
+		// The record and the define table are both keyed by the name with spaces trimmed.
 		if (!PlayerPrefs.HasKey(name.Trim(' ')))
 		{
 			Pet pet = null;
-			string json = PETDEFINE.INFO_PET[name];
+			string json = PETDEFINE.INFO_PET[name.Trim(' ')];
 			pet = JsonMapper.ToObject<Pet>(json);
 
 			this.name = pet.name;
@@ -57,8 +57,7 @@ public class Pet
 	public void saveData()
 	{
 		string json = JsonMapper.ToJson(this);
-		// Saved under the untrimmed name, while init and getData read the trimmed key, so a name
-		// with outer spaces is written and read under different keys.
-		PlayerPrefs.SetString(name, json);
+		// Saved under the trimmed name, the key init and getData read.
+		PlayerPrefs.SetString(name.Trim(' '), json);
 	}
 }

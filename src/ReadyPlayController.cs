@@ -653,9 +653,12 @@ public class ReadyPlayController : MonoBehaviour
     #region CHOOSE_ITEM
     public void onSelectedItem(int id)
     {
-        // The slot takes the id before the amount check, so an item with zero amount is still
-        // recorded in memory but not saved or shown.
-        listNumItem[numChooseSlotItem] = id;
+        // The slot takes the id before the loop, so the item it replaces loses its equipped look;
+        // only the empty entry (id 0), an owned item or the hero's default skill goes in.
+        if (id == 0 || listRPItem[id].amount > 0 || listRPItem[id].gameObject.name.Equals(skillDefault))
+        {
+            listNumItem[numChooseSlotItem] = id;
+        }
         for (int i = 0; i < listRPItem.Count; i++)
         {
             // Index 0 is the empty slot entry and is never selected.

@@ -163,11 +163,11 @@ public class SelectHeroController : MonoBehaviour {
 	}
 
 	public void confirmUnlockFast(){
-		int collectHero = PlayerPrefs.GetInt ("DAY_BUY_ITEM_IN_SHOP") + 1;
-		PlayerPrefs.SetInt ("DAY_BUY_ITEM_IN_SHOP", collectHero);
+		// As with confirmUnlock, exactly the price is enough.
+		if (UIController.ins.getCurrentGold () >= 10 * _price) {
+			int collectHero = PlayerPrefs.GetInt ("DAY_BUY_ITEM_IN_SHOP") + 1;
+			PlayerPrefs.SetInt ("DAY_BUY_ITEM_IN_SHOP", collectHero);
 
-		// Needs strictly more gold than the price; an exact balance is refused.
-		if (UIController.ins.getCurrentGold () > 10 * _price) {
 			UIController.ins.setGold (-10 * _price);
 
 			listHero [id].disableUI ();
@@ -200,7 +200,7 @@ public class SelectHeroController : MonoBehaviour {
 	}
 
 	public void confirmUnlock(){
-		// Unlike the fast path, exactly 2000 gold is enough here.
+		// Exactly 2000 gold is enough here.
 		if (UIController.ins.getCurrentGold () >= 2000) {
 			UIController.ins.setGold (-2000);
 

@@ -63,12 +63,8 @@ public class SelectHeroReady : MonoBehaviour {
             ReadyPlayController.ins.objBuyCard.SetActive(false);
             objLock.SetActive(false);
             objUnlock.SetActive(false);
-            // Hides the shared unlock button for an owned hero below level 5 with at least 20
-            // percent.
-            if (player.levelUpgrade < 5 && player.percent >= 20)
-            {
-                ReadyPlayController.ins.objUnlock.SetActive(false);
-            }
+            // Hides the shared unlock button for an owned hero.
+            ReadyPlayController.ins.objUnlock.SetActive(false);
         } else
         {
             // Locked heroes with levelUpgrade above 0 skip both branches and keep whatever the

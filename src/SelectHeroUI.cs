@@ -103,6 +103,7 @@ public class SelectHeroUI : MonoBehaviour {
 
         txtName.text = pl.name;
         txtHealth.text = pl.life.ToString();
+        txtDamage.text = pl.damage.ToString();
         txtSpeed.text = pl.speed.ToString();
         txtBoomLength.text = pl.boomLength.ToString();
         txtAmountBoom.text = pl.boomCountStart.ToString();

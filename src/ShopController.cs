@@ -455,6 +455,8 @@ public class ShopController : MonoBehaviour {
 	/// </summary>
 	void showBuyPopup() {
 		buyPopup.SetActive(true);
+		// Each popup starts at a quantity of 1, whatever an earlier popup was left at.
+		numBuy = 1;
 		if(codeShop.Equals("TYPEBOOM") || codeShop.Equals("EFFECTBOOM")) {
 			notAmount.SetActive(true);
 			haveAmount.SetActive(false);

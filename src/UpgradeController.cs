@@ -44,8 +44,8 @@ public class UpgradeController : MonoBehaviour {
 	}
 
 	public void confirmYes() {
-		// The balance must be strictly above 1500, so exactly 1500 gold is refused.
-		if(UIController.ins.getCurrentGold() > 1500) {
+		// As in the shop's buys, exactly 1500 gold is enough.
+		if(UIController.ins.getCurrentGold() >= 1500) {
 			UIController.ins.setGold(-1500);
 			upgradeSuccessDialog.SetActive(true);
 			AudioControl.ins.audioUpgradeSuccess();

@@ -157,8 +157,8 @@ public class UpgradeHeroController : MonoBehaviour {
 	}
 
 	public void confirmBuyFast() {
-		// Strict comparison: exactly the required gold is refused.
-		if(UIController.ins.getCurrentGold() > requiredGold) {
+		// As in Upgrade, exactly the required gold is enough.
+		if(UIController.ins.getCurrentGold() >= requiredGold) {
 			requiredCardDialog.SetActive(false);
 			UIController.ins.setGold(-requiredGold);
 			pl.addPercent(requiredCard);

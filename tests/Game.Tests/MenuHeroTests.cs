@@ -90,6 +90,31 @@ public class MenuHeroTests
 	}
 
 	[Fact]
+	public void ReadyScreenKeepsTheSlotOnAnUnownedItemAndNoUnlockForAnOwnedHero()
+	{
+		World.Menu();
+		Own("ITEMSPECIAL", "CARD_HP", 2);
+		Own("ITEMSPECIAL", "CARD_BOOM", 1);
+		Player lady = new Player { name = "LADY MOON" };
+		lady.init();
+		lady.addPercent(10);
+		UnlockRocky();
+		ChooseLevel(1);
+		Tap("ReadyPlayController.onSelectedSlotItem 1");
+		Tap("ReadyPlayController.openItem");
+		Tap("ReadyPlayController.onSelectedItem 6");
+		Tap("ReadyPlayController.onSelectedItem 4");
+		Tap("ReadyPlayController.onSelectedSlotItem 2");
+		Tap("ReadyPlayController.onSelectedItem 3");
+		Assert.Equal("1,6,3", PlayerPrefs.GetString("SLOTITEM"));
+
+		Tap("ReadyPlayController.onSelectedHero 1");
+		Assert.True(Open("ReadyPlayController", "objUnlock"));
+		Tap("ReadyPlayController.onSelectedHero 0");
+		Assert.False(Open("ReadyPlayController", "objUnlock"));
+	}
+
+	[Fact]
 	public void ReadyScreenEquipsAnOwnedSkinAndEffect()
 	{
 		World.Menu();

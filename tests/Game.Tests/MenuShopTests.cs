@@ -32,6 +32,33 @@ public class MenuShopTests
 	}
 
 	[Fact]
+	public void ShopBuyPopupStartsAtOneWhateverTheLastOneWasLeftAt()
+	{
+		World.Menu();
+		PlayerPrefs.SetInt("DIAMOND", 1000);
+		Tap("UIController.setGold 10000");
+		Tap("UIController.openShop");
+		Tap("ShopController.Navigate 2");
+		Tap("ShopController.buyShop");
+		Tap("ShopController.NavigateAmount 1");
+		Tap("ShopController.callClose ShopController.buyPopup");
+		Tap("ShopController.buyShop");
+		Assert.True(Shows("ShopController.txtPrice: 1250"));
+		Tap("ShopController.BuyConfirmYes");
+		Assert.True(Shows("UIController.txtGold: 8750"));
+
+		Tap("ShopController.buyShop");
+		Tap("ShopController.NavigateAmount 1");
+		Tap("ShopController.BuyConfirmYes");
+		Tap("ShopController.Navigate 0");
+		Tap("ShopController.onSelectedBoom 1");
+		Tap("ShopController.buyShop");
+		Tap("ShopController.BuyConfirmYes");
+		Assert.Equal(550, PlayerPrefs.GetInt("DIAMOND"));
+		Assert.Contains("\"amount\":1,", PlayerPrefs.GetString("BOOM_SUPERMAN_PINK"));
+	}
+
+	[Fact]
 	public void ShopMergeAndExchangeRefuseWhatThePlayerCannotPay()
 	{
 		World.Menu();
@@ -48,7 +75,7 @@ public class MenuShopTests
 		Assert.True(Shows("ShopController.txtContentReqLevel: Required level > 5"));
 		Assert.True(Shows("UIController.txtGold: 750"));
 
-		PlayerPrefs.SetInt("GOLD", 1500);
+		PlayerPrefs.SetInt("GOLD", 1499);
 		Card cards = new Card { code = "INCREASE_SPEED_COMMON" };
 		cards.init();
 		cards.addQuantity(15);
@@ -62,7 +89,7 @@ public class MenuShopTests
 		Tap("UIController.openGold");
 		Tap("SlotGoldUI.onSelected");
 		Assert.True(Open("GoldDiamondController", "NotEnoughDiamondDialog"));
-		Assert.Equal(1500, PlayerPrefs.GetInt("GOLD"));
+		Assert.Equal(1499, PlayerPrefs.GetInt("GOLD"));
 	}
 
 	static void OpenReadyScreen()
@@ -93,6 +120,29 @@ public class MenuShopTests
 		Assert.True(Shows("ReadyPlayController.txtQuantityItem: 1"));
 		Assert.Contains("\"amount\":1,", PlayerPrefs.GetString("CARD_BOOM"));
 		Assert.Equal("1,3,0", PlayerPrefs.GetString("SLOTITEM"));
+	}
+
+	[Fact]
+	public void QuickBuyOfABombChargesOneAfterABuyOfTwo()
+	{
+		World.Menu();
+		Tap("UIController.getRewardFirst");
+		PlayerPrefs.SetInt("GOLD", 3000);
+		PlayerPrefs.SetInt("DIAMOND", 1000);
+		OpenReadyScreen();
+		Tap("ReadyPlayController.openItem");
+		Tap("ReadyPlayController.onSelectedItem 3");
+		Tap("ReadyPlayController.buyItemFast ITEMSPECIAL");
+		Tap("BuyItemFast.NavigateAmount 1");
+		Tap("BuyItemFast.confirmBuy");
+		Assert.Contains("\"amount\":2,", PlayerPrefs.GetString("CARD_BOOM"));
+
+		Tap("ReadyPlayController.openTypeBoom");
+		Tap("ReadyPlayController.onSelectedTypeBoom 5");
+		Tap("ReadyPlayController.buyItemFast TYPEBOOM");
+		Tap("BuyItemFast.confirmBuy");
+		Assert.Equal(650, PlayerPrefs.GetInt("DIAMOND"));
+		Assert.Contains("\"amount\":1,", PlayerPrefs.GetString("BOOM_FOX"));
 	}
 
 	[Fact]
