@@ -57,7 +57,7 @@ namespace Server
         // Stand-in only, for tests: a served path (e.g. "getData.php") answered with an empty body.
         public static string AnswerEmpty;
 
-        // Stand-in only, for tests: forgets what every device pushed and saved, and the day and empty path set by a test.
+        // Stand-in only, for tests: forgets what every device pushed and saved, and the day, empty path and latency set by a test.
         public static void Reset()
         {
             Rewarded.Clear();
