@@ -145,6 +145,9 @@ public class BonusScripts : MonoBehaviour {
 		}
 		if (coll.tag == "Booom") {
 			Destroy (this.gameObject);
+			if (objPet != null) {
+				Destroy (objPet);
+			}
 		}
 	}
 }

@@ -198,7 +198,7 @@ public class BoomScripts : MonoBehaviour
 
                 }
             }
-            else if (value > 1)
+            else if (value > 1 && value != 14 && value != 18)
             {
                 isBreak = true;
             }

@@ -30,8 +30,7 @@ public class Continue : MonoBehaviour {
         if (isStart)
         {
             this.time2 -= Time.deltaTime;
-            // Divides by the fixed 6, not by the time field; time2 is never reset, so the ring
-            // keeps draining across uses.
+            // Divides by the fixed 6, not by the time field; reset() refills time2 for the next use.
             this.imgFillRotate.fillAmount = this.time2 / 6;
         }
     }
@@ -46,6 +45,7 @@ public class Continue : MonoBehaviour {
         if (time >= 1)
         {
             time--;
+            txtTime.text = time.ToString();
             this.StartCoroutine(CalTime());
             if(time == 0)
             {
@@ -57,6 +57,8 @@ public class Continue : MonoBehaviour {
     public void reset()
     {
         time = 6;
+        time2 = 6;
+        txtTime.text = time.ToString();
         isStart = true;
     }
 }

@@ -106,7 +106,7 @@ public class ExplosionScripts : MonoBehaviour
         }
         if (coll.tag== "objFire" || coll.tag == "objBorder")
         {
-            Destroy(this.gameObject);
+            destroyExplo();
         }
     }
 

@@ -475,11 +475,12 @@ public class GUIInGame : MonoBehaviour
 
     /// <summary>
     /// The countdown chain stopped while paused because setUITimePlay does nothing when pauseGame
-    /// is true. It is restarted here after 1 second.
+    /// is true. It is restarted here after 1 second; a tick still pending is cancelled first.
     /// </summary>
     public void closeSetting()
     {
         GameSave.pauseGame = false;
+        CancelInvoke("setUITimePlay");
         Invoke("setUITimePlay", 1f);
         child.SetActive(true);
         settingPopup.SetActive(false);
@@ -901,9 +902,9 @@ public class GUIInGame : MonoBehaviour
         string val = string.Empty;
         int rsx = PlayerPrefs.GetInt("MAP");
         // indexMap % 30 == 0 marks the last level of a map. The first clear of it shows the
-        // pass-map screen instead of the win popup. The info lookup is keyed by MAP, so that map
-        // number must be a key there.
-        if (GameSave.indexMap % 30 == 0)
+        // pass-map screen instead of the win popup. The info lookup is keyed by MAP; maps 2 and 4
+        // have no key there and show the win popup.
+        if (GameSave.indexMap % 30 == 0 && info.ContainsKey(rsx))
         {
             val = PlayerPrefs.GetString(info[rsx]);
             if (val.Equals("NO"))

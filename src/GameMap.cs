@@ -46,9 +46,8 @@ public class GameMap : MonoBehaviour
 	{
 		TextAsset map = (Resources.Load("Map/" + numMap.ToString()) as TextAsset);
 		string lines = (map.text);
-		// Blank lines are dropped. Lines ending in \r keep it, which int.Parse tolerates as
-		// trailing whitespace.
-		string[] listLine = lines.Split(new string[] { "\n" }, System.StringSplitOptions.RemoveEmptyEntries);
+		// Blank lines are dropped, with either line ending (\r\n or \n).
+		string[] listLine = lines.Split(new string[] { "\r\n", "\n" }, System.StringSplitOptions.RemoveEmptyEntries);
 		List<string> listPlayer = new List<string>();
 		List<string> listBoss = new List<string>();
 

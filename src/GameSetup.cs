@@ -904,7 +904,7 @@ public class GameSetup : MonoBehaviour
 
     /// <summary>
     /// Spawns one enemy from the theme's Enemy folder. The loop body runs at most once, and an
-    /// empty listPlayerPos spawns nothing. Row and column come from the arguments.
+    /// empty listPlayerPos spawns nothing. Name, position, row and column come from the arguments.
     /// </summary>
     public void loadEnemyFromBoss(string _name, Vector2 pos, int curR, int curC)
     {
@@ -917,8 +917,8 @@ public class GameSetup : MonoBehaviour
             GameObject enemy = Instantiate(Resources.Load(_file, typeof(GameObject)), pos, Quaternion.identity) as GameObject;
             Transform tranEnemy = enemy.transform;
             tranEnemy.SetParent(mapParent.transform);
-            tranEnemy.localPosition = new Vector2(item.currentRow, item.currentCol);
-            enemy.name = item.name;
+            tranEnemy.localPosition = pos;
+            enemy.name = _name;
 
             Enemy enemya = enemy.GetComponent<Enemy>();
             enemya.row = curR;

@@ -42,7 +42,7 @@ public class PlayerNPC : MonoBehaviour
         {
             if (Input.GetKey(KeyCode.A) || Input.GetKey(KeyCode.LeftArrow))
             {
-                direct = "up";
+                direct = "left";
                 return true;
             }
             return false;
@@ -326,7 +326,7 @@ public class PlayerNPC : MonoBehaviour
             _pet = PlayerPrefs.GetString("SAVE_PET");
 
             // A saved pet is equipped at start, and its speed bonus is added to the base speed.
-            // checkStatusDie subtracts the same bonus when the pet is lost.
+            // checkStatusDie subtracts the same bonus when a pet is first lost.
             if (_pet != null && _pet != string.Empty)
             {
                 int speedPet = PETDEFINE.SPEED_PET[_pet];
@@ -994,10 +994,15 @@ public class PlayerNPC : MonoBehaviour
                 runAudioClip(clipOhNo);
 
                 Destroy(objPet);
-                // Removes the speed bonus added when this pet was equipped, keeping speedDefault
-                // consistent.
-                int speedPet = PETDEFINE.SPEED_PET[_pet];
-                speedDefault -= speedPet;
+                // Removes the speed bonus added when the saved pet was equipped at start, once,
+                // keeping speedDefault consistent; a pet from a bonus added none.
+                if (currentPet != string.Empty)
+                {
+                    int speedPet = PETDEFINE.SPEED_PET[currentPet];
+                    speedDefault -= speedPet;
+                    currentPet = string.Empty;
+                    getSpeed();
+                }
                 animatorPet = null;
                 getAnimation();
                 usePet = false;

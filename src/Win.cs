@@ -357,8 +357,9 @@ public class Win : MonoBehaviour
 		GameAudio.ins.audioMouseClick();
 		PlayerPrefs.SetInt("LEVELSAVE", PlayerPrefs.GetInt("LEVEL"));
 		// LEVEL is stepped back one because saveData already advanced it on win, so the replay
-		// loads the same level.
-		PlayerPrefs.SetInt("LEVEL", PlayerPrefs.GetInt("LEVEL") - 1);
+		// loads the same level; a map's level 30 was not advanced.
+		if (levelStandrad < 30)
+			PlayerPrefs.SetInt("LEVEL", PlayerPrefs.GetInt("LEVEL") - 1);
 		GameSave.indexMap = PlayerPrefs.GetInt("LEVEL");
 
 		GameSave.pauseGame = false;
@@ -422,9 +423,9 @@ public class Win : MonoBehaviour
 					break;
 			}
 		}
-		// The analytics event fires only when the new LEVEL value is exactly one of these
-		// milestones.
-		switch (level)
+		// The analytics event fires only when the new LEVEL's place within its map (1..30) is
+		// exactly one of these milestones.
+		switch ((level - 1) % 30 + 1)
 		{
 			case 5:
 				writeGA(dicNameMap[numMap], 5);

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -75,6 +76,27 @@ public class MatchTests
 	}
 
 	[Fact]
+	public void ALevelFileWithWindowsLineEndsAndBlankLinesLoads()
+	{
+		// Level 1 as a Windows editor may save it: \r\n line ends, a blank line after each line.
+		string dir = Path.Combine(AppContext.BaseDirectory, "Resources", "Map");
+		string file = Path.Combine(dir, "1001.txt");
+		File.WriteAllText(file, File.ReadAllText(Path.Combine(dir, "1.txt")).Replace("\n", "\r\n\r\n"));
+		try
+		{
+			Level level = GameMap.loadMapFromResources(1001);
+			Assert.Equal(11, level.map.Length);
+			Assert.Equal(13, level.map[10].Length);
+			Assert.Equal("P_8", level.players[1].name);
+			Assert.Equal(4, level.bonusMap.Count);
+		}
+		finally
+		{
+			File.Delete(file);
+		}
+	}
+
+	[Fact]
 	public void TheHeroMovesByKeysAndDPadAndWallsStopIt()
 	{
 		Play(1);
@@ -119,6 +141,33 @@ public class MatchTests
 		Assert.True(Shows("GUIInGame.txtFire: 2"));
 		Assert.Equal(2, Hero().boomLength);
 		Assert.Null(GameObject.FindGameObjectWithTag("Bonus"));
+	}
+
+	[Fact]
+	public void APetTakesAHitForTheHeroAndTakesBackOnlyTheSpeedItGave()
+	{
+		// The saved pet adds its speed; lost to the hero's own bomb, it takes it back.
+		Play(1, () => PlayerPrefs.SetString("SAVE_PET", "PET_TURTLE"));
+		PlayerNPC hero = Hero();
+		float speedDefault = hero.speedDefault;
+		Do("key Space", "wait 3");
+		Assert.False(hero.usePet);
+		Assert.Equal(3, hero.totalLife);
+		Assert.Equal(speedDefault - 5, hero.speedDefault);
+		Assert.Equal(hero.speedDefault * (1f + hero.increaseSpeed * hero.speedCount), hero.speed);
+
+		// A pet from a bonus (a level whose bonus line puts id 5 under the block at row 2, column 3)
+		// adds none and takes none.
+		Play(1);
+		hero = Hero();
+		speedDefault = hero.speedDefault;
+		GameSetup.listWall.Select(w => w.GetComponent<objItemScripts>()).Single(b => b.row == 2 && b.col == 3).idBonus = 5;
+		Do("key D 0.85", "key Space", "key D 0.9", "wait 2.5", "key A 0.85", "key W 0.5");
+		Assert.True(hero.usePet);
+		Do("key Space", "wait 3");
+		Assert.False(hero.usePet);
+		Assert.Equal(3, hero.totalLife);
+		Assert.Equal(speedDefault, hero.speedDefault);
 	}
 
 	[Fact]
@@ -192,6 +241,10 @@ public class MatchTests
 		Assert.True(Shows("GUIInGame.txtLife: 2"));
 		Do("wait 3", "key Space", "wait 6", "key Space", "wait 6");
 		Assert.True(Open("continuePopup"));
+		// Its six seconds count down on screen.
+		Assert.True(Shows("Continue.txtTime: 5"));
+		Do("wait 1");
+		Assert.True(Shows("Continue.txtTime: 4"));
 		Do("tap GUIInGame.useWatchVideo", "wait 1");
 		Assert.False(Open("continuePopup"));
 		Assert.True(Shows("GUIInGame.txtLife: 1"));
@@ -236,6 +289,20 @@ public class MatchTests
 	}
 
 	[Fact]
+	public void ReplayingAWonLevel30PlaysLevel30Again()
+	{
+		// The world was passed before, so the win shows the win popup, whose replay plays level 30 again.
+		Play(30, () => { Played(1, 30)(); PlayerPrefs.SetString("FIRST_PASSMAP_SNOW", "YES"); });
+		BombTheBoss();
+		Do("key S 1", "key D 5", "key S 1");
+		Do(Sweep);
+		Assert.True(Open("winPopup"));
+		Do("tap Win.replay", "wait 2");
+		Assert.Equal(30, PlayerPrefs.GetInt("LEVEL"));
+		Assert.Equal("BOSS_SNOWMAN2", GameSave.ins.listBoss.Single().name);
+	}
+
+	[Fact]
 	public void ThePoisonBossDiesToItsThirdBlastAndOpensTheExit()
 	{
 		// Zombie level 10: the poison boss in row 5, as level 30's boss.
@@ -244,6 +311,19 @@ public class MatchTests
 		Assert.Empty(GameSave.ins.listBoss);
 		Assert.Equal(1, PlayerPrefs.GetInt("KILL_BOSS"));
 		Assert.NotNull(GameObject.FindGameObjectWithTag("EndGame"));
+	}
+
+	[Fact]
+	public void TheZombieBossSpawnsTheEnemyItNamesWhereItStands()
+	{
+		// Zombie level 30: the boss's turn (ZombieBoss.delayShow) calls up a zombie for row 5, column 7.
+		Play(90, Played(3, 30));
+		GameObject boss = GameSave.ins.listBoss.Single();
+		GameSetup.ins.loadEnemyFromBoss("P_2", boss.transform.localPosition, 5, 7);
+		Enemy zombie = GameSetup.listEnemy.Last();
+		Assert.Equal("P_2", zombie.name);
+		Assert.Equal((Vector2)boss.transform.localPosition, (Vector2)zombie.transform.localPosition);
+		Assert.Equal(7, zombie.colt);
 	}
 
 	[Fact]
@@ -284,6 +364,14 @@ public class MatchTests
 		Assert.Null(look.currentState);
 		Do("tap GUIInGame.closeSetting", "wait 1.5");
 		Assert.Equal("attack", look.currentState);
+
+		// Settings opened and closed again before the next tick: the clock still loses one second a second.
+		int left = GUIInGame.ins.timePlay;
+		while (GUIInGame.ins.timePlay == left) Do("wait 0.1");
+		Do("tap GUIInGame.showSettting", "tap GUIInGame.closeSetting");
+		left = GUIInGame.ins.timePlay;
+		Do("wait 10");
+		Assert.InRange(left - GUIInGame.ins.timePlay, 9, 10);
 
 		Do("key D 1", "tap GUIInGame.showSettting", "tap SettingController.replay", "wait 2");
 		Assert.Equal(1, Hero().colt);
