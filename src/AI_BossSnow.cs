@@ -109,7 +109,7 @@ public class AI_BossSnow : MonoBehaviour
     }
     void EnemyAttack()
     {
-        if (isAttack == false)
+        if (isAttack == false && GameSave.pauseGame == false)
         {
             switch (direct)
             {
@@ -202,6 +202,7 @@ public class AI_BossSnow : MonoBehaviour
                     // Scaled to zero rather than destroyed at once, so the die animation and clip
                     // have 2.5 seconds before removal.
                     transform.localScale = Vector3.zero;
+                    CancelInvoke("appearNPCNewPosition");
                     Destroy(gameObject, 2.5f);
                     // Must come off listBoss before checkWIN, or this boss would still count as
                     // alive.

@@ -194,8 +194,7 @@ public class AI_Penguin : MonoBehaviour
         if (GameSave.pauseGame == false && enemy.isDie == false)
         {
             if(GameAudio.audioSound){ source.Play(); }
-            // isFirstFlash is never cleared here, so every call takes the create branch and
-            // replaces childFlash.
+            // The first call creates the flash; later calls reuse and move it.
             if (isFirstFlash)
             {
                 childFlash = Instantiate(preFlash, Vector3.zero, Quaternion.identity);
@@ -208,7 +207,7 @@ public class AI_Penguin : MonoBehaviour
                     sortChildFlash.sortingOrder = -enemy.row;
                 }
                 Invoke("disableChild", timeAliveFlash);
-                isHaveFlash = false;
+                isFirstFlash = false;
             }
             else
             {
@@ -241,6 +240,8 @@ public class AI_Penguin : MonoBehaviour
         {
             Destroy(childFlash);
             Destroy(childLeg);
+            isFirstFlash = true;
+            isFirstFLeg = true;
         }
     }
 }

@@ -74,6 +74,7 @@ public class AI_SnowMan2 : MonoBehaviour
     }
     public void callReturn()
     {
+        CancelInvoke("attack");
         InvokeRepeating("attack", 1f, timeCall);
     }
     private void OnTriggerEnter2D(Collider2D other)
@@ -81,6 +82,7 @@ public class AI_SnowMan2 : MonoBehaviour
         if (other.tag == "Explosion" || other.tag == "ItemObject")
         {
             Destroy(child);
+            isFirst = true;
         }
     }
 }

@@ -20,10 +20,12 @@ public class AI_Zombie_Fire : MonoBehaviour
     }
 
     /// <summary>
-    /// Restarts the firing loop that Fire cancelled while paused.
+    /// Restarts the firing loop that Fire cancelled while paused, or that a pause between two
+    /// shots left running.
     /// </summary>
     public void callReturn()
     {
+        CancelInvoke("Fire");
         InvokeRepeating("Fire", 1, 4);
     }
 

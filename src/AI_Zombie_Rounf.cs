@@ -31,6 +31,8 @@ public class AI_Zombie_Rounf : MonoBehaviour
             }
             if (this.isShow)
             {
+                CancelInvoke("showRound");
+                CancelInvoke("closeRound");
                 closeRound();
             }
            

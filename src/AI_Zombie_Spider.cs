@@ -31,7 +31,9 @@ public class AI_Zombie_Spider : MonoBehaviour
 
     public void callReturn()
     {
-
+        // Loops a short pause did not stop are cancelled, so each runs once.
+        CancelInvoke("Fire");
+        CancelInvoke("randomPosInMap");
         InvokeRepeating("Fire", 1, 4);
         InvokeRepeating("randomPosInMap", 1, 6);
     }

@@ -452,13 +452,13 @@ public class Enemy : PlayerNPC
         float maxMove = (speed) * Time.deltaTime;
         float distanceX = Mathf.Abs(targetPosx - x);
         float distanceY = Mathf.Abs(targetPosy - y);
-        // The step is clipped to the remaining distance so the enemy stops on the target instead
-        // of overshooting. Y is checked first, because only one axis changes per move.
-        if (distanceY > 0 && distanceY < maxMove)
+        // The step is clipped to the remaining distance on the axis it moves along, so the enemy
+        // stops on the target instead of overshooting. Only one axis changes per move.
+        if (dirY != 0 && distanceY > 0 && distanceY < maxMove)
         {
             maxMove = distanceY;
         }
-        else if (distanceX > 0 && distanceX < maxMove)
+        else if (dirX != 0 && distanceX > 0 && distanceX < maxMove)
         {
             maxMove = distanceX;
         }
@@ -548,6 +548,7 @@ public class Enemy : PlayerNPC
     public void enableGame()
     {
         isAlive = true;
+        thisAnimator.speed = 1;
     }
 
     void OnTriggerEnter2D(Collider2D other)

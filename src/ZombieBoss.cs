@@ -28,6 +28,7 @@ public class ZombieBoss : MonoBehaviour
     [SerializeField] AudioClip attackClip;
     [SerializeField] AudioClip dieClip;
     [SerializeField] GameObject roundBoss;
+    Coroutine throwLoop;
     void Start()
     {
         GameSave.ins.LIST_ZOMBIEBOSS.Add(this);
@@ -40,6 +41,12 @@ public class ZombieBoss : MonoBehaviour
 
     public void callReturn()
     {
+        // A pause shorter than the waits leaves the throw loop and shield chain running; both
+        // are stopped here so each restarts once.
+        CancelInvoke("actionThrow");
+        if (throwLoop != null) StopCoroutine(throwLoop);
+        CancelInvoke("showRound");
+        CancelInvoke("closeRound");
         Invoke("actionThrow", 1);
         showRound();
     }
@@ -67,7 +74,7 @@ public class ZombieBoss : MonoBehaviour
             escapeThrow = Instantiate(objThrow, pointThrow.transform.position, Quaternion.identity);
             // The projectile locks onto the player's position once, in its Start.
             escapeThrow.GetComponent<objBossThrow>().target = player;
-            StartCoroutine(action(4));
+            throwLoop = StartCoroutine(action(4));
         }
     }
 
@@ -92,6 +99,8 @@ public class ZombieBoss : MonoBehaviour
                         audioSource.Play();
                     }
                     Destroy(roundBoss);
+                    CancelInvoke("showRound");
+                    CancelInvoke("closeRound");
                     GameSave.ins.totalKillBoss++;
                     uiHeath.gameObject.SetActive(false);
                     uiBG.gameObject.SetActive(false);
@@ -113,9 +122,11 @@ public class ZombieBoss : MonoBehaviour
                         StartCoroutine(enemy.showEndGame(enemy.row));
                     }
                 }
-                // Runs even on the killing hit, so a dead boss can get life 1 back and its bar
-                // refilled.
-                randomBuffHP();
+                // Not on the killing hit, so a dead boss stays dead.
+                if (lifeCurrent > 0)
+                {
+                    randomBuffHP();
+                }
             }
 
         }

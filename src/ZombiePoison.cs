@@ -27,6 +27,7 @@ public class ZombiePoison : MonoBehaviour
     }
     public void callReturn()
     {
+        CancelInvoke("poison");
         InvokeRepeating("poison", 1, 3);
     }
     void poison()
@@ -88,10 +89,12 @@ public class ZombiePoison : MonoBehaviour
         if(other.gameObject.tag == "Explosion" && tag != "Boss")
         {
             Destroy(child.gameObject);
+            isFirst = true;
         }
          if (other.gameObject.tag == "ItemObject")
         {
             Destroy(child.gameObject);
+            isFirst = true;
         }
     }
 

@@ -155,7 +155,15 @@ public class MatchTests
 		{
 			Play(level, () => PlayerPrefs.SetInt("NUMLEVELOFMAP_1", level));
 			Enemy enemy = GameSave.ins.listEnemy.Single();
-			Do("key D 5", "wait 37");
+			// It keeps its pace after each turn: row 5 (ten cells at 150 a second) takes it under 11 s.
+			int inRow5 = 0;
+			Do("key D 5");
+			for (int i = 0; i < 330; i++)
+			{
+				Do("wait 0.1");
+				if (enemy.row == 5) inRow5++;
+			}
+			Assert.InRange(inRow5, 1, 110);
 			Assert.Equal(3, enemy.row);
 			Do("key Space", "key A 1");
 			bool reached = false;
@@ -183,6 +191,70 @@ public class MatchTests
 		Assert.Equal(2, Hero().totalLife);
 	}
 
+	// The game's sound on, as the player's setting keeps it, with what Played gives.
+	static Action Heard(int map, int level)
+	{
+		return () =>
+		{
+			Played(map, level)();
+			PlayerPrefs.SetString("AUDIO_SOUND", "ON");
+		};
+	}
+
+	// Waits for the enemy's next attack (its sound), then pauses and resumes the match before the one after.
+	static void PauseAfterAnAttack(AudioSource sound)
+	{
+		int plays = sound.playCount;
+		for (int i = 0; i < 100 && sound.playCount == plays; i++) Do("wait 0.1");
+		Assert.NotEqual(plays, sound.playCount);
+		Do("tap GUIInGame.showSettting", "tap GUIInGame.closeSetting");
+	}
+
+	// How many attacks (sounds) and teleports the enemy makes in that many seconds.
+	static int Attacks(AudioSource sound, Enemy enemy, int seconds, out int jumps)
+	{
+		int plays = sound.playCount;
+		jumps = 0;
+		for (int i = 0, was = 0; i < seconds * 10; i++)
+		{
+			Do("wait 0.1");
+			if (enemy.isGetPosWhenRandom && was == 0) jumps++;
+			was = enemy.isGetPosWhenRandom ? 1 : 0;
+		}
+		return sound.playCount - plays;
+	}
+
+	[Fact]
+	public void APauseBetweenAttacksLeavesEachEnemyItsOwnPaceAndAPausedVolleyIsNotTheSnowBossesLast()
+	{
+		// Zombie levels 2, 3, 5 and 30: a fire zombie (a shot every 4 s), a spider (an attack every 4 s,
+		// a teleport every 6 s), a poison zombie (a cloud every 3 s) and the boss (a throw every 4 s); snow
+		// level 3: a snowman (a hazard every 7 s). Each is paused twice just after an attack (the boss,
+		// whose throws soon end the hero, once), and then keeps its own pace.
+		foreach ((int level, string script, int most) in new[] { (62, "AI_Zombie_Fire", 3), (63, "AI_Zombie_Spider", 3), (65, "ZombiePoison", 4), (90, "ZombieBoss", 2), (3, "AI_SnowMan2", 2) })
+		{
+			Play(level, level < 30 ? Heard(1, level) : Heard(3, level - 60));
+			MonoBehaviour attacker = Program.Find(script);
+			Enemy enemy = attacker.GetComponent<Enemy>() ?? attacker.transform.parent.GetComponent<Enemy>();
+			AudioSource sound = enemy.GetComponent<AudioSource>();
+			PauseAfterAnAttack(sound);
+			if (level != 90) PauseAfterAnAttack(sound);
+			int jumps;
+			Assert.InRange(Attacks(sound, enemy, level == 90 ? 8 : 12, out jumps), 1, most);
+			Assert.InRange(jumps, 0, 2);
+		}
+
+		// Snow level 10: the hero steps into the boss's row, and the match is paused while its volley is queued.
+		Play(10, Heard(1, 10));
+		Enemy boss = GameSave.ins.listBoss.Single().GetComponent<Enemy>();
+		Do("key D 5", "key W 1", "key A 5");
+		for (int i = 0; i < 50 && boss.isAlive; i++) Do("key W 0.04");
+		Assert.False(boss.isAlive);
+		Do("tap GUIInGame.showSettting", "wait 1", "tap GUIInGame.closeSetting");
+		int ignored;
+		Assert.InRange(Attacks(boss.GetComponent<AudioSource>(), boss, 3, out ignored), 1, 2);
+	}
+
 	[Fact]
 	public void TheHeroLosesLivesDiesAndContinuesAndTheClockRunsOutAndContinues()
 	{
@@ -207,7 +279,7 @@ public class MatchTests
 	{
 		Play(1);
 		// The enemy comes round the end of row 1 into the blast of the hero's bomb.
-		Do("key D 5", "wait 37", "key Space", "key A 1", "wait 3");
+		Do("key D 5", "wait 33", "key Space", "key A 1", "wait 3");
 		Assert.Empty(GameSave.ins.listEnemy);
 		Assert.NotNull(GameObject.FindGameObjectWithTag("EndGame"));
 		Do(Sweep);
@@ -244,6 +316,28 @@ public class MatchTests
 		Assert.Empty(GameSave.ins.listBoss);
 		Assert.Equal(1, PlayerPrefs.GetInt("KILL_BOSS"));
 		Assert.NotNull(GameObject.FindGameObjectWithTag("EndGame"));
+	}
+
+	[Fact]
+	public void TheZombieBossStaysDeadAfterTheBlastThatKillsIt()
+	{
+		// Zombie level 30: the boss in row 5, shielded 3 s of every 8, may win a life back after a hit
+		// (one roll in three). A bomb is laid beside it each time its shield is down. Random is seeded
+		// so each run rolls alike; some of these seeds roll a win-back on the killing blast.
+		for (int seed = 1; seed <= 4; seed++)
+		{
+			Play(90, () => { Played(3, 30)(); UnityEngine.Random.InitState(seed); });
+			ZombieBoss boss = (ZombieBoss)Program.Find("ZombieBoss");
+			Do("key D 5", "key W 1", "key A 5", "key W 1", "key D 1.75");
+			for (int i = 0; i < 10 && PlayerPrefs.GetInt("KILL_BOSS") == 0; i++)
+			{
+				for (int k = 0; k < 100 && Get<bool>(boss, "isProtect"); k++) Do("wait 0.1");
+				Do("key Space", "key A 0.85", "wait 2.5", "key D 0.85");
+			}
+			Assert.Equal(1, PlayerPrefs.GetInt("KILL_BOSS"));
+			Assert.Equal(0, boss.lifeCurrent);
+			Assert.Empty(GameSave.ins.listBoss);
+		}
 	}
 
 	[Fact]
