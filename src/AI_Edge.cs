@@ -45,6 +45,7 @@ public class AI_Edge : MonoBehaviour
     }
     public void callReturn()
     {
+        CancelInvoke("countDownTime");
         InvokeRepeating("countDownTime", 1f, 1f);
     }
 }

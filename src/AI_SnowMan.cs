@@ -28,6 +28,7 @@ public class AI_SnowMan : MonoBehaviour
     }
     public void callReturn()
     {
+        CancelInvoke("Fire");
         InvokeRepeating("Fire", 1, 5);
     }
     void Fire()

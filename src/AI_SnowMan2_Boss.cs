@@ -91,6 +91,7 @@ public class AI_SnowMan2_Boss : MonoBehaviour
     }
     public void callReturn()
     {
+        CancelInvoke("attack");
         InvokeRepeating("attack", 1f, timeCall);
     }
     private void OnTriggerEnter2D(Collider2D other)

@@ -19,6 +19,7 @@ public class AI_TuanLoc : MonoBehaviour
 
     public void callReturn()
     {
+        CancelInvoke("attack");
         InvokeRepeating("attack", 1, timeCall);
     }
 

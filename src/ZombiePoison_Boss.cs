@@ -35,6 +35,7 @@ public class ZombiePoison_Boss : MonoBehaviour
 
     public void callReturn()
     {
+        CancelInvoke("poison");
         InvokeRepeating("poison", 1, 4);
     }
     public void isPause()

@@ -278,9 +278,10 @@ public class MatchTests
 	{
 		// Zombie levels 2, 3, 5 and 30: a fire zombie (a shot every 4 s), a spider (an attack every 4 s,
 		// a teleport every 6 s), a poison zombie (a cloud every 3 s) and the boss (a throw every 4 s); snow
-		// level 3: a snowman (a hazard every 7 s). Each is paused twice just after an attack (the boss,
+		// level 3: a snowman (a hazard every 7 s), level 2: a snowman (a shot every 5 s), level 5: a reindeer (an
+		// attack every 4 s). Each is paused twice just after an attack (the boss,
 		// whose throws soon end the hero, once), and then keeps its own pace.
-		foreach ((int level, string script, int most) in new[] { (62, "AI_Zombie_Fire", 3), (63, "AI_Zombie_Spider", 3), (65, "ZombiePoison", 4), (90, "ZombieBoss", 2), (3, "AI_SnowMan2", 2) })
+		foreach ((int level, string script, int most) in new[] { (62, "AI_Zombie_Fire", 3), (63, "AI_Zombie_Spider", 3), (65, "ZombiePoison", 4), (90, "ZombieBoss", 2), (3, "AI_SnowMan2", 2), (2, "AI_SnowMan", 3), (5, "AI_TuanLoc", 3) })
 		{
 			Play(level, level < 30 ? Heard(1, level) : Heard(3, level - 60));
 			MonoBehaviour attacker = Program.Find(script);
