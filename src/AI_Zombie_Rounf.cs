@@ -17,6 +17,9 @@ public class AI_Zombie_Rounf : MonoBehaviour
 
     public void callClose()
     {
+        // A pause between two ticks left the chain running; it is stopped so one runs.
+        CancelInvoke("showRound");
+        CancelInvoke("closeRound");
         Invoke("showRound", timeAlive);
     }
 

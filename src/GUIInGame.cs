@@ -547,6 +547,11 @@ public class GUIInGame : MonoBehaviour
                 }
                 break;
             case 3:
+                foreach (AI_Zombie_Rounf item in GameSave.ins.LIST_ROUND)
+                {
+                    if(item != null) 
+                        item.callClose();
+                }
                 foreach (AI_Zombie_Fire item in GameSave.ins.LIST_ZOMBIE_FIRE)
                 {
                     if(item != null) 

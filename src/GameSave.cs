@@ -309,11 +309,11 @@ public class GameSave : MonoBehaviour
     /// <summary>
     /// Adds this match's counters to the stored lifetime totals and daily missions. Calling it more
     /// than once for one match adds the same numbers again, since the fields are not cleared here.
+    /// A boss kill is stored by the boss itself when it dies (KILL_BOSS), so it is not added here.
     /// </summary>
     public void saveDataEndGame()
     {  
         addKillEnemy(totalKillEnemy);
-        addKillBoss(totalKillBoss);
         addDestroyTower(totalDestroyTower);
         addUseSkill(totalUserSkill);
 

@@ -306,6 +306,26 @@ public class MatchTests
 	}
 
 	[Fact]
+	public void AShieldPausedAsItWouldDropGoesOnRisingAndDroppingAfterTheResume()
+	{
+		// Zombie level 4: the shielded zombie raises its shield, drops it timeAlive seconds later, and so on;
+		// the match is paused over a drop.
+		Play(64, Played(3, 4));
+		AI_Zombie_Rounf shield = (AI_Zombie_Rounf)Program.Find("AI_Zombie_Rounf");
+		Enemy zombie = shield.GetComponent<Enemy>();
+		for (int i = 0; i < 150 && zombie.countLife != 2; i++) Do("wait 0.1");
+		Do("wait " + (shield.timeAlive - 0.6f), "tap GUIInGame.showSettting", "wait 0.5", "tap GUIInGame.closeSetting");
+		Assert.Equal(2, zombie.countLife);
+		bool dropped = false;
+		for (int i = 0; i < 20 * shield.timeAlive + 10 && !dropped; i++)
+		{
+			Do("wait 0.1");
+			dropped = zombie.countLife == 1;
+		}
+		Assert.True(dropped);
+	}
+
+	[Fact]
 	public void TheHeroLosesLivesDiesAndContinuesAndTheClockRunsOutAndContinues()
 	{
 		// A boss level: the boss stands in row 5, far from the hero's own bombs at row 1.
@@ -367,6 +387,8 @@ public class MatchTests
 		Assert.Equal("YES", PlayerPrefs.GetString("FIRST_PASSMAP_SNOW"));
 		Assert.Equal("OK", PlayerPrefs.GetString("PASS_SNOW"));
 		Assert.Equal(30, PlayerPrefs.GetInt("LEVEL"));
+		// The boss is counted once, at its death.
+		Assert.Equal(1, PlayerPrefs.GetInt("KILL_BOSS"));
 	}
 
 	[Fact]
