@@ -154,32 +154,32 @@ public class BoomScripts : MonoBehaviour
     /// </summary>
     public int getRange(string direc)
     {
-        int _row = 0;
-        int _col = 0;
-        int temp = 0;
+        int range = 0;
+        int rowOffset = 0;
+        int colOffset = 0;
         for (int i = 0; i < length; i++)
         {
-            _row += 1;
+            range += 1;
             if (direc == "right")
             {
-                temp = _row;
+                colOffset = range;
             }
             else if (direc == "left")
             {
-                temp = -_row;
+                colOffset = -range;
             }
             else if (direc == "up")
             {
-                _col = _row;
+                rowOffset = range;
             }
             else if (direc == "down")
             {
-                _col = -_row;
+                rowOffset = -range;
             }
 
             bool isBreak = false;
             // Up adds to the row and right adds to the column. This matches drawExplosion.
-            int value = GameSetup.mapLoader[row + _col, colt + temp];
+            int value = GameSetup.mapLoader[row + rowOffset, colt + colOffset];
             // A bomb-free mapToGo cell lets the blast pass through. A cell with a bomb on it stops
             // the blast there.
             if (value == this.mapToGo)
@@ -188,8 +188,8 @@ public class BoomScripts : MonoBehaviour
                 {
                     if (item != null)
                     {
-                        int[] _tmp = GameSetup.getRCFromObj(item.gameObject);
-                        if (row + _col == _tmp[0] && colt + temp == _tmp[1])
+                        int[] boomRC = GameSetup.getRCFromObj(item.gameObject);
+                        if (row + rowOffset == boomRC[0] && colt + colOffset == boomRC[1])
                         {
                             isBreak = true;
                             break;
@@ -204,7 +204,7 @@ public class BoomScripts : MonoBehaviour
             }
             else if (value == 0 || value == 14 || value == 18)
             {
-                _row = _row - 1;
+                range = range - 1;
                 isBreak = true;
             }
             if (isBreak)
@@ -212,7 +212,7 @@ public class BoomScripts : MonoBehaviour
                 break;
             }
         }
-        return _row;
+        return range;
     }
 
     public void processExplosion(string direc)
@@ -227,55 +227,55 @@ public class BoomScripts : MonoBehaviour
     /// </summary>
     public void drawExplosion(string direc, int count)
     {
-        int x = 0;
-        int y = 0;
+        int rowOffset = 0;
+        int colOffset = 0;
         for (int i = 1; i <= count; i++)
         {
             if (direc == "right")
             {
-                y = i;
+                colOffset = i;
             }
             else if (direc == "left")
             {
-                y = -i;
+                colOffset = -i;
             }
             else if (direc == "up")
             {
-                x = i;
+                rowOffset = i;
             }
             else if (direc == "down")
             {
-                x = -i;
+                rowOffset = -i;
             }
 
-            int _row = this.row + x;
-            int _col = this.colt + y;
+            int _row = this.row + rowOffset;
+            int _col = this.colt + colOffset;
 
-            string tmp = string.Empty;
+            string piece = string.Empty;
             if (i != count)
             {
-                tmp = "midle";
+                piece = "midle";
             }
             else
             {
-                tmp = "end";
+                piece = "end";
             }
-            if (tmp == "midle")
+            if (piece == "midle")
             {
                 if (direc == "left" || direc == "right")
                 {
-                    tmp = tmp + "_horizontal";
+                    piece = piece + "_horizontal";
                 }
                 else
                 {
-                    tmp = tmp + "_vertical";
+                    piece = piece + "_vertical";
                 }
             }
             else
             {
-                tmp = tmp + "_" + direc;
+                piece = piece + "_" + direc;
             }
-            createExplosion(_row, _col, tmp);
+            createExplosion(_row, _col, piece);
         }
     }
 
@@ -356,15 +356,15 @@ public class BoomScripts : MonoBehaviour
         foreach (BoomScripts item in GameSetup.listBoom)
         {
             // The ranges are measured from each other bomb's own cell and reach.
-            int _r = item.row - item.getRange("down");
-            int r = item.row + item.getRange("up");
-            int c = item.colt - item.getRange("left");
-            int _c = item.colt + item.getRange("right");
-            if (row == item.row && c <= colt && colt <= _c)
+            int rowMin = item.row - item.getRange("down");
+            int rowMax = item.row + item.getRange("up");
+            int colMin = item.colt - item.getRange("left");
+            int colMax = item.colt + item.getRange("right");
+            if (row == item.row && colMin <= colt && colt <= colMax)
             {
                 item.explosion();
             }
-            else if (colt == item.colt && _r <= row && row <= r)
+            else if (colt == item.colt && rowMin <= row && row <= rowMax)
             {
                 item.explosion();
             }
