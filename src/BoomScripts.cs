@@ -217,8 +217,7 @@ public class BoomScripts : MonoBehaviour
 
     public void processExplosion(string direc)
     {
-        int count = getRange(direc);
-        drawExplosion(direc, count);
+        drawExplosion(direc, getRange(direc));
     }
 
     /// <summary>
@@ -281,7 +280,7 @@ public class BoomScripts : MonoBehaviour
 
     public void createExplosion(int row, int col, string direct)
     {
-        GameObject obj = (GameObject)Instantiate(objExplosion, transform.position, Quaternion.identity);
+        GameObject obj = Instantiate(objExplosion, transform.position, Quaternion.identity);
         obj.transform.parent = this.transform.parent;
         ExplosionScripts exp = obj.GetComponent<ExplosionScripts>();
         exp.parentEx = this;
