@@ -377,7 +377,7 @@ public class BoomScripts : MonoBehaviour
     /// </summary>
     public bool checkCollisonBomb(Vector2 new_pos)
     {
-        Rect _tmp = new Rect(new_pos.x, new_pos.y, 45, 45);
+        Rect rectBomb = new Rect(new_pos.x, new_pos.y, 45, 45);
         foreach (BoomScripts item in GameSetup.listBoom)
         {
             if (item != null)
@@ -385,7 +385,7 @@ public class BoomScripts : MonoBehaviour
                 if (item.isAlive && item != this)
                 {
                     Rect rect = new Rect(item.transform.localPosition.x, item.transform.localPosition.y, 175, 175);
-                    bool isCheck = collision2Obj(_tmp, rect);
+                    bool isCheck = collision2Obj(rectBomb, rect);
                     if (isCheck)
                     {
                         return isCheck;
@@ -397,11 +397,11 @@ public class BoomScripts : MonoBehaviour
     }
     public bool checkCollisonEnemy(Vector2 new_pos)
     {
-        Rect _tmp = new Rect(new_pos.x, new_pos.y, 30, 30);
+        Rect rectBomb = new Rect(new_pos.x, new_pos.y, 30, 30);
         foreach (Enemy item in GameSetup.listEnemy)
         {
-            Rect _bg = new Rect(item.transform.localPosition.x, item.transform.localPosition.y, 175, 175);
-            bool isCheck = collision2Obj(_tmp, _bg);
+            Rect rectEnemy = new Rect(item.transform.localPosition.x, item.transform.localPosition.y, 175, 175);
+            bool isCheck = collision2Obj(rectBomb, rectEnemy);
             if (isCheck)
             {
                 if (this)
@@ -414,11 +414,11 @@ public class BoomScripts : MonoBehaviour
     }
     public bool checkCollisonWall(Vector2 new_pos)
     {
-        Rect _tmp = new Rect(new_pos.x, new_pos.y, 30, 30);
+        Rect rectBomb = new Rect(new_pos.x, new_pos.y, 30, 30);
         foreach (GameObject item in GameSetup.listWall)
         {
-            Rect _bg = new Rect(item.transform.localPosition.x, item.transform.localPosition.y, 175, 175);
-            bool isCheck = collision2Obj(_tmp, _bg);
+            Rect rectWall = new Rect(item.transform.localPosition.x, item.transform.localPosition.y, 175, 175);
+            bool isCheck = collision2Obj(rectBomb, rectWall);
             if (isCheck)
             {
                 return isCheck;
@@ -429,11 +429,11 @@ public class BoomScripts : MonoBehaviour
 
     public bool checkCollisonBG(Vector2 new_pos)
     {
-        Rect _tmp = new Rect(new_pos.x, new_pos.y, 30, 30);
+        Rect rectBomb = new Rect(new_pos.x, new_pos.y, 30, 30);
         foreach (GameObject item in GameSetup.listBg)
         {
             Rect _bg = new Rect(item.transform.localPosition.x, item.transform.localPosition.y, 175, 175);
-            bool isCheck = collision2Obj(_tmp, _bg);
+            bool isCheck = collision2Obj(rectBomb, _bg);
             if (isCheck)
             {
                 return isCheck;
