@@ -40,23 +40,23 @@ public class ExplosionScripts : MonoBehaviour
             {
                 // A non-centre piece that lands on a cell holding another bomb takes itself away
                 // at once instead of animating.
-                bool isDie = true;
+                bool playAnim = true;
                 foreach (BoomScripts boom in GameSetup.listBoom)
                 {
                     // Compares a BoomScripts reference to this ExplosionScripts, so it is never
                     // equal to this; the null check is the only part that filters.
                     if (boom != null && boom != this)
                     {
-                        int[] _boom = GameSetup.getRCFromObj(boom.gameObject);
-                        if (row == _boom[0] && colt == _boom[1])
+                        int[] boomRC = GameSetup.getRCFromObj(boom.gameObject);
+                        if (row == boomRC[0] && colt == boomRC[1])
                         {
-                            isDie = false;
+                            playAnim = false;
                             destroyExplo();
                             break;
                         }
                     }
                 }
-                if (isDie)
+                if (playAnim)
                 {
                     animator.Play(direct);
                 }
