@@ -54,8 +54,8 @@ public class GameMap : MonoBehaviour
 		List<int[]> boardInfo = new List<int[]>();
 		List<int[]> bonusInfo = new List<int[]>();
 
-		List<Player> listPlayerString = new List<Player>();
-		List<Player> listBossString = new List<Player>();
+		List<Player> players = new List<Player>();
+		List<Player> bosses = new List<Player>();
 
 		foreach (string line in listLine)
 		{
@@ -66,7 +66,7 @@ public class GameMap : MonoBehaviour
 				string tmp = line.Replace("Players:", string.Empty).Trim();
 				// Entries are dash-separated name|row|col triples. A literal null keeps a
 				// placeholder in listPlayer only, so listPlayer index positions stay aligned while
-				// listPlayerString holds real entries only.
+				// players holds real entries only.
 				string[] playerInfo = tmp.Split(new string[] { "-" }, System.StringSplitOptions.RemoveEmptyEntries);
 				foreach (string pl in playerInfo)
 				{
@@ -75,7 +75,7 @@ public class GameMap : MonoBehaviour
 						string[] playerSplit = pl.Split(new string[] { "|" }, System.StringSplitOptions.RemoveEmptyEntries);
 						listPlayer.Add(playerSplit[0]);
 
-						listPlayerString.Add(new Player(playerSplit[0], int.Parse(playerSplit[1]), int.Parse(playerSplit[2])));
+						players.Add(new Player(playerSplit[0], int.Parse(playerSplit[1]), int.Parse(playerSplit[2])));
 					}
 					else
 					{
@@ -96,7 +96,7 @@ public class GameMap : MonoBehaviour
 						string[] bossSplit = pl.Split(new string[] { "|" }, System.StringSplitOptions.RemoveEmptyEntries);
 						listBoss.Add(bossSplit[0]);
 
-						listBossString.Add(new Player(bossSplit[0], int.Parse(bossSplit[1]), int.Parse(bossSplit[2])));
+						bosses.Add(new Player(bossSplit[0], int.Parse(bossSplit[1]), int.Parse(bossSplit[2])));
 					}
 					else
 					{
@@ -126,7 +126,7 @@ public class GameMap : MonoBehaviour
 				boardInfo.Add(x);
 			}
 		}
-		Level level = new Level(map.text, listPlayer.ToArray(), listPlayerString.ToArray(), listBoss.ToArray(),listBossString.ToArray(), bonusInfo, boardInfo.ToArray());
+		Level level = new Level(map.text, listPlayer.ToArray(), players.ToArray(), listBoss.ToArray(),bosses.ToArray(), bonusInfo, boardInfo.ToArray());
 		return level;
 	}
 }
