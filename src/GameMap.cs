@@ -27,8 +27,7 @@ public class GameMap : MonoBehaviour
 	static System.Converter<string, int> tl;
 	public static TextAsset[] getAllTextMap()
 	{
-		TextAsset[] mapFiles = Resources.LoadAll<TextAsset>("Map/");
-		return mapFiles;
+		return Resources.LoadAll<TextAsset>("Map/");
 	}
 	public static void loadAllMap()
 	{
@@ -38,16 +37,14 @@ public class GameMap : MonoBehaviour
 		{
 			// Each resource file name must be an integer; the list follows LoadAll order, not
 			// numeric order.
-			Level level = loadMapFromResources(int.Parse(map.name));
-			listLevel.Add(level);
+			listLevel.Add(loadMapFromResources(int.Parse(map.name)));
 		}
 	}
 	public static Level loadMapFromResources(int numMap)
 	{
 		TextAsset map = (Resources.Load("Map/" + numMap.ToString()) as TextAsset);
-		string lines = (map.text);
 		// Blank lines are dropped, with either line ending (\r\n or \n).
-		string[] listLine = lines.Split(new string[] { "\r\n", "\n" }, System.StringSplitOptions.RemoveEmptyEntries);
+		string[] listLine = map.text.Split(new string[] { "\r\n", "\n" }, System.StringSplitOptions.RemoveEmptyEntries);
 		List<string> listPlayer = new List<string>();
 		List<string> listBoss = new List<string>();
 
@@ -114,19 +111,16 @@ public class GameMap : MonoBehaviour
 				string[] listBonusInfo = tmp.Split(new string[] { " "}, System.StringSplitOptions.RemoveEmptyEntries);
 				foreach (string item in listBonusInfo)
 				{
-					int[] arrTemp = System.Array.ConvertAll(item.Split(new string[] { ";" }, System.StringSplitOptions.RemoveEmptyEntries), int.Parse);
-					bonusInfo.Add(arrTemp);
+					bonusInfo.Add(System.Array.ConvertAll(item.Split(new string[] { ";" }, System.StringSplitOptions.RemoveEmptyEntries), int.Parse));
 				}
 			}
 			//boardInfo
 			else
 			{
 				string[] info = line.Split(new string[] { " "}, System.StringSplitOptions.RemoveEmptyEntries);
-				int[] x = System.Array.ConvertAll(info, int.Parse);
-				boardInfo.Add(x);
+				boardInfo.Add(System.Array.ConvertAll(info, int.Parse));
 			}
 		}
-		Level level = new Level(map.text, listPlayer.ToArray(), players.ToArray(), listBoss.ToArray(),bosses.ToArray(), bonusInfo, boardInfo.ToArray());
-		return level;
+		return new Level(map.text, listPlayer.ToArray(), players.ToArray(), listBoss.ToArray(),bosses.ToArray(), bonusInfo, boardInfo.ToArray());
 	}
 }
