@@ -102,8 +102,7 @@ public class BonusScripts : MonoBehaviour {
 		// idBonus is also used as the sprite index, so every id listed here must be a valid index
 		// into arrSpritesBonus.
 		List<int> arrIndex = new List<int> () { 1, 2, 3, 4, 7, 8, 9 };
-		int idRandom = Random.Range (0, arrIndex.Count);
-		idBonus = arrIndex [idRandom];
+		idBonus = arrIndex [Random.Range (0, arrIndex.Count)];
 		getSprites (idBonus);
 	}
 
@@ -127,14 +126,13 @@ public class BonusScripts : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D coll){
 		
 		if (coll.gameObject.tag == "Explosion") {
-			ExplosionScripts _scripts = coll.GetComponent<ExplosionScripts>();
+			ExplosionScripts explosion = coll.GetComponent<ExplosionScripts>();
 			// Only an explosion centred on this same cell destroys the bonus; blasts passing
 			// through neighbouring cells are ignored.
-			if (_scripts.row == row && _scripts.colt == col) {
+			if (explosion.row == row && explosion.colt == col) {
 				GameObject nWoodExp = Instantiate (objExplosion, transform.position, Quaternion.identity);
 				nWoodExp.transform.parent = transform.parent;
-				WoodExplosionScript _selfscripts = nWoodExp.GetComponent<WoodExplosionScript> ();
-				_selfscripts.alive = true;
+				nWoodExp.GetComponent<WoodExplosionScript> ().alive = true;
 				Destroy (this.gameObject);
 				// The pet is a separate object under mapParent, so it has to be destroyed along
 				// with the bonus.
