@@ -26,7 +26,7 @@ public class objItemScripts : MonoBehaviour {
 	/// </summary>
 	public bool isItemHaveAnimator, isLayerFirst, isHaveEnemy;
 	private string sourcePath = "";
-	private string name = "";
+	private string nameEnemy = "";
 	private bool isPlayAnim;
 
 	// Use this for initialization
@@ -84,8 +84,7 @@ public class objItemScripts : MonoBehaviour {
 	public void onInstance(){
 			GameObject nWoodExp = Instantiate (objExplosion, transform.position, Quaternion.identity);
 			nWoodExp.transform.parent = transform.parent;
-			WoodExplosionScript _selfscripts = nWoodExp.GetComponent<WoodExplosionScript> ();
-			_selfscripts.alive = true;
+			nWoodExp.GetComponent<WoodExplosionScript> ().alive = true;
 		if (isHaveEnemy) {
 			GetComponent <Animator> ().enabled = true;
 			switch (GameSave.stepMap) {
@@ -96,16 +95,16 @@ public class objItemScripts : MonoBehaviour {
 				if (indexRandom == 9) {
 					indexRandom = 11;
 				}
-				name = "P_" + indexRandom;
-				sourcePath = "Enemy/Map_Snow/" + name;
+				nameEnemy = "P_" + indexRandom;
+				sourcePath = "Enemy/Map_Snow/" + nameEnemy;
 				break;
 			case 2:
 				break;
 			case 3://Zombie
 				// Picks P_2 to P_6.
 				indexRandom = UnityEngine.Random.Range (2, 7);
-				name = "P_" + indexRandom;
-				sourcePath = "Enemy/Map_Zombie/" + name;
+				nameEnemy = "P_" + indexRandom;
+				sourcePath = "Enemy/Map_Zombie/" + nameEnemy;
 				break;
 			case 4:
 				break;
@@ -146,10 +145,10 @@ public class objItemScripts : MonoBehaviour {
 
 			GameObject nBonus = Instantiate (objBonus, transform.position, Quaternion.identity);
 			nBonus.transform.parent = transform.parent;
-			BonusScripts _scripts = nBonus.GetComponent<BonusScripts> ();
-			_scripts.idBonus = idBonus;
-			_scripts.row = row;
-			_scripts.col = col;
+			BonusScripts bonus = nBonus.GetComponent<BonusScripts> ();
+			bonus.idBonus = idBonus;
+			bonus.row = row;
+			bonus.col = col;
 		}
 		// The cell is freed and the object removed from listWall only after the delay, when the
 		// bonus appears.
