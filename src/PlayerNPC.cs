@@ -89,7 +89,7 @@ public class PlayerNPC : MonoBehaviour
     /// Multiplier in getSpeed. 1 is normal, 0.5 and 1.5 slow or speed up, and -1 reverses every
     /// movement direction while it lasts.
     /// </summary>
-    private float isTarget = 1;
+    private float speedFactor = 1;
 
     public Animator animator;
     public Animator animatorPet;
@@ -437,9 +437,9 @@ public class PlayerNPC : MonoBehaviour
 
     private void getSpeed()
     {
-        // Example: speedDefault 200, increaseSpeed 0.2, speedCount 1, isTarget 1 gives 200 * 1.2 =
+        // Example: speedDefault 200, increaseSpeed 0.2, speedCount 1, speedFactor 1 gives 200 * 1.2 =
         // 240 units per second. With speedCount 6 it gives 200 * 2.2 = 440.
-        speed = speedDefault * (1f + increaseSpeed * speedCount) * isTarget;
+        speed = speedDefault * (1f + increaseSpeed * speedCount) * speedFactor;
     }
 
     private void movement2()
@@ -801,20 +801,20 @@ public class PlayerNPC : MonoBehaviour
                 {
                     runAudioClip(clipEatItem);
                     // Poison variants: 0 halves speed for 10 s, 1 gives 1.5x speed for 5 s, 2
-                    // reverses controls for 10 s. The same coroutine restores isTarget to 1
+                    // reverses controls for 10 s. The same coroutine restores speedFactor to 1
                     // afterwards.
                     switch (bs.indexPoison)
                     {
                         case 0:
                             {
-                                this.isTarget = 0.5f;
+                                this.speedFactor = 0.5f;
                                 this.updateSpeedAnimation(-0.2f);
                                 timePoisonLimid = 10f;
                                 break;
                             }
                         case 1:
                             {
-                                this.isTarget = 1.5f;
+                                this.speedFactor = 1.5f;
                                 this.updateSpeedAnimation(0.2f);
                                 timePoisonLimid = 5f;
                                 break;
@@ -822,13 +822,13 @@ public class PlayerNPC : MonoBehaviour
                         case 2:
                             {
                                 this.isPoison = true;
-                                this.isTarget = -1f;
+                                this.speedFactor = -1f;
                                 timePoisonLimid = 10f;
                                 break;
                             }
                     }
 
-                    // Must run after isTarget changes, because speed is only recomputed here.
+                    // Must run after speedFactor changes, because speed is only recomputed here.
                     getSpeed();
                     StartCoroutine(returnSpeedWhenEatPoison(timePoisonLimid, bs.indexPoison));
 
@@ -1284,7 +1284,7 @@ public class PlayerNPC : MonoBehaviour
     IEnumerator returnSpeedWhenEatPoison(float times, int index)
     {
         yield return new WaitForSeconds(times);
-        this.isTarget = 1;
+        this.speedFactor = 1;
         getSpeed();
 
         // Only the reversing variant sets isPoison, so only it clears the flag.
