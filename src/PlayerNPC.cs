@@ -205,8 +205,8 @@ public class PlayerNPC : MonoBehaviour
     public int curRow;
     public int curCol;
 
-    private int indexRandom1 = 0;
-    private int indexRandom2 = 0;
+    private int randomRow = 0;
+    private int randomCol = 0;
 
     private string _pet = string.Empty;
 
@@ -431,7 +431,7 @@ public class PlayerNPC : MonoBehaviour
         if (isAlive)
         {
             this.getRowColtPlayer();
-            movement2();
+            movement();
         }
     }
 
@@ -442,7 +442,7 @@ public class PlayerNPC : MonoBehaviour
         speed = speedDefault * (1f + increaseSpeed * speedCount) * speedFactor;
     }
 
-    private void movement2()
+    private void movement()
     {
         // The bomb key is checked before movement, so the bomb uses the cell computed in this
         // step's getRowColtPlayer.
@@ -957,13 +957,13 @@ public class PlayerNPC : MonoBehaviour
     {
         // Random.Range with ints excludes the maximum, so picks fall in 1..total-2 and never land
         // on the border rows or columns.
-        indexRandom1 = Random.Range(1, GameSetup.ins.totalRow - 1);
-        indexRandom2 = Random.Range(1, GameSetup.ins.totalColt - 1);
+        randomRow = Random.Range(1, GameSetup.ins.totalRow - 1);
+        randomCol = Random.Range(1, GameSetup.ins.totalColt - 1);
 
 
         // Retries by recursion until a walkable cell is hit. A map with no such interior cell
         // would never stop recursing.
-        if (GameSetup.ins.returnMapLoad(indexRandom1, indexRandom2) != GameSave.mapToGo)
+        if (GameSetup.ins.returnMapLoad(randomRow, randomCol) != GameSave.mapToGo)
         {
             randomPosInMap();
         }
@@ -975,7 +975,7 @@ public class PlayerNPC : MonoBehaviour
 
     void appearNPCNewPosition()
     {
-        transfomThis.localPosition = GameSetup.allObjMap[indexRandom1, indexRandom2].transform.localPosition;
+        transfomThis.localPosition = GameSetup.allObjMap[randomRow, randomCol].transform.localPosition;
         transfomThis.localScale = new Vector2(1.5f, 1.5f);
     }
 
@@ -1446,35 +1446,35 @@ public class PlayerNPC : MonoBehaviour
 
     public void randomBoomInMap()
     {
-        indexRandom1 = Random.Range(1, GameSetup.ins.totalRow - 1);
-        indexRandom2 = Random.Range(1, GameSetup.ins.totalColt - 1);
+        randomRow = Random.Range(1, GameSetup.ins.totalRow - 1);
+        randomCol = Random.Range(1, GameSetup.ins.totalColt - 1);
 
 
-        if (GameSetup.ins.returnMapLoad(indexRandom1, indexRandom2) != GameSave.mapToGo)
+        if (GameSetup.ins.returnMapLoad(randomRow, randomCol) != GameSave.mapToGo)
         {
             randomBoomInMap();
         }
         else
         {
             this.randomBoomInMapSuccess();
-            GameSetup.ins.setMapLoader(indexRandom1, indexRandom2, GameSave.mapToGo);
+            GameSetup.ins.setMapLoader(randomRow, randomCol, GameSave.mapToGo);
         }
     }
     private void randomBoomInMapSuccess()
     {
-        GameObject objBTM = GameObject.Instantiate(GameSave.ins.prefabsPosBoomAuto, GameSetup.allObjMap[indexRandom1, indexRandom2].transform.localPosition, Quaternion.identity) as GameObject;
+        GameObject objBTM = GameObject.Instantiate(GameSave.ins.prefabsPosBoomAuto, GameSetup.allObjMap[randomRow, randomCol].transform.localPosition, Quaternion.identity) as GameObject;
         Transform objBTMTransform = objBTM.transform;
         objBTMTransform.SetParent(transform.parent);
-        objBTMTransform.localPosition = GameSetup.allObjMap[indexRandom1, indexRandom2].transform.localPosition;
+        objBTMTransform.localPosition = GameSetup.allObjMap[randomRow, randomCol].transform.localPosition;
 
         int[] _rc = GameSetup.getRCFromObj(objBTM);
         objBTM.GetComponentInChildren<SpriteRenderer>().sortingOrder = -_rc[0];
 
         // A marker shows first, and the real bomb appears 2 s later at the same cell, after which
         // the marker is destroyed.
-        this.StartCoroutine(appearBoomRandom(2f, GameSetup.allObjMap[indexRandom1, indexRandom2].transform, objBTM, indexRandom1, indexRandom2));
+        this.StartCoroutine(appearBoomRandom(2f, GameSetup.allObjMap[randomRow, randomCol].transform, objBTM, randomRow, randomCol));
     }
-    IEnumerator appearBoomRandom(float times, Transform _trans, GameObject _go, int _index1, int _index2)
+    IEnumerator appearBoomRandom(float times, Transform _trans, GameObject _go, int _row, int _col)
     {
         yield return new WaitForSeconds(times);
         GameObject _obj = GameObject.Instantiate(GameSave.ins.prefabsBoomAuto, _trans.localPosition, Quaternion.identity) as GameObject;
@@ -1482,8 +1482,8 @@ public class PlayerNPC : MonoBehaviour
         bs.boomAlarm = isBoomArlarm;
         bs.isAlive = true;
         bs.npcParent = this;
-        bs.row = _index1;
-        bs.colt = _index2;
+        bs.row = _row;
+        bs.colt = _col;
         bs.objExplosion = objExplosion;
         bs.length = boomLength;
 
