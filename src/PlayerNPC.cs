@@ -717,7 +717,7 @@ public class PlayerNPC : MonoBehaviour
             if (coll.gameObject.tag == "Bonus")
             {
 
-                GameObject effect = GameObject.Instantiate(GameSave.ins.effectEatItem, pointG.transform.localPosition, Quaternion.identity) as GameObject;
+                GameObject effect = GameObject.Instantiate(GameSave.ins.effectEatItem, pointG.transform.localPosition, Quaternion.identity);
                 effect.transform.SetParent(this.transform);
                 effect.transform.localPosition = pointG.transform.localPosition;
                 Destroy(effect, 1f);
@@ -1098,8 +1098,7 @@ public class PlayerNPC : MonoBehaviour
             totalLife -= 1;
 
             // The life bar assumes 4 lives maximum: 3 lives give 0.75.
-            float fillAmount = (float)(totalLife) / 4f;
-            uiLife.fillAmount = fillAmount;
+            uiLife.fillAmount = totalLife / 4f;
             GUIInGame.ins.setLife(totalLife);
             // Each lost life grants temporary super armour against immediate repeat hits.
             isProtectArmor();
@@ -1152,7 +1151,7 @@ public class PlayerNPC : MonoBehaviour
         // A negative idBonus means no drop.
         if (idBonus >= 0)
         {
-            GameObject bonus = GameObject.Instantiate(GameSave.ins.objBonus, transform.position, Quaternion.identity) as GameObject;
+            GameObject bonus = GameObject.Instantiate(GameSave.ins.objBonus, transform.position, Quaternion.identity);
             bonus.transform.parent = transform.parent;
 
             // The drop is snapped to the centre of the cell the character died on.
@@ -1392,7 +1391,7 @@ public class PlayerNPC : MonoBehaviour
     {
         for (int i = 0; i < listObject.Count; i++)
         {
-            GameObject obj = GameObject.Instantiate(listObject[i], Vector3.zero, Quaternion.identity) as GameObject;
+            GameObject obj = GameObject.Instantiate(listObject[i], Vector3.zero, Quaternion.identity);
             Transform objTransform = obj.transform;
             objTransform.SetParent(transfomThis.parent);
             objTransform.localPosition = go.transform.localPosition;
@@ -1417,7 +1416,7 @@ public class PlayerNPC : MonoBehaviour
                 // Counted on placement. The bomb is expected to decrement it through npcParent
                 // when it explodes.
                 countBomb += 1;
-                GameObject bom = GameObject.Instantiate(objBoom, transform.position, Quaternion.identity) as GameObject;
+                GameObject bom = GameObject.Instantiate(objBoom, transform.position, Quaternion.identity);
 
                 BoomScripts bs = bom.GetComponent<BoomScripts>();
 
@@ -1462,7 +1461,7 @@ public class PlayerNPC : MonoBehaviour
     }
     private void randomBoomInMapSuccess()
     {
-        GameObject objBTM = GameObject.Instantiate(GameSave.ins.prefabsPosBoomAuto, GameSetup.allObjMap[randomRow, randomCol].transform.localPosition, Quaternion.identity) as GameObject;
+        GameObject objBTM = GameObject.Instantiate(GameSave.ins.prefabsPosBoomAuto, GameSetup.allObjMap[randomRow, randomCol].transform.localPosition, Quaternion.identity);
         Transform objBTMTransform = objBTM.transform;
         objBTMTransform.SetParent(transform.parent);
         objBTMTransform.localPosition = GameSetup.allObjMap[randomRow, randomCol].transform.localPosition;
@@ -1477,7 +1476,7 @@ public class PlayerNPC : MonoBehaviour
     IEnumerator appearBoomRandom(float times, Transform _trans, GameObject _go, int _row, int _col)
     {
         yield return new WaitForSeconds(times);
-        GameObject _obj = GameObject.Instantiate(GameSave.ins.prefabsBoomAuto, _trans.localPosition, Quaternion.identity) as GameObject;
+        GameObject _obj = GameObject.Instantiate(GameSave.ins.prefabsBoomAuto, _trans.localPosition, Quaternion.identity);
         BoomScripts bs = _obj.GetComponent<BoomScripts>();
         bs.boomAlarm = isBoomArlarm;
         bs.isAlive = true;
@@ -1506,10 +1505,9 @@ public class PlayerNPC : MonoBehaviour
         totalLife = totalLife + 1 <= 4 ? totalLife + 1 : 4;
         updateUI();
 
-        float fillAmount = (float)(totalLife) / 4f;
-        uiLife.fillAmount = fillAmount;
+        uiLife.fillAmount = totalLife / 4f;
 
-        GameObject obj = GameObject.Instantiate(GameSave.ins.effectBuffHP, this.transform.localPosition, Quaternion.identity) as GameObject;
+        GameObject obj = GameObject.Instantiate(GameSave.ins.effectBuffHP, this.transform.localPosition, Quaternion.identity);
         Transform objTransform = obj.transform;
         objTransform.SetParent(this.transform);
         objTransform.localPosition = new Vector2(0, -30f);
@@ -1561,7 +1559,7 @@ public class PlayerNPC : MonoBehaviour
 
     public void poison()
     {
-        GameObject obj = GameObject.Instantiate(GameSave.ins.effectEatItem, this.transform.localPosition, Quaternion.identity) as GameObject;
+        GameObject obj = GameObject.Instantiate(GameSave.ins.effectEatItem, this.transform.localPosition, Quaternion.identity);
         Transform objTransform = obj.transform;
         objTransform.SetParent(this.transform);
         objTransform.localPosition = new Vector2(0, 15f);
@@ -1570,7 +1568,7 @@ public class PlayerNPC : MonoBehaviour
 
     public void isProtectICE()
     {
-        GameObject obj = GameObject.Instantiate(GameSave.ins.effectProtectICE, this.transform.localPosition, Quaternion.identity) as GameObject;
+        GameObject obj = GameObject.Instantiate(GameSave.ins.effectProtectICE, this.transform.localPosition, Quaternion.identity);
         Transform objTransform = obj.transform;
         objTransform.SetParent(this.transform);
         objTransform.localPosition = new Vector2(0, 30f);
@@ -1580,7 +1578,7 @@ public class PlayerNPC : MonoBehaviour
 
     public void isProtectWater()
     {
-        GameObject obj = GameObject.Instantiate(GameSave.ins.effectProtectWater, this.transform.localPosition, Quaternion.identity) as GameObject;
+        GameObject obj = GameObject.Instantiate(GameSave.ins.effectProtectWater, this.transform.localPosition, Quaternion.identity);
         Transform objTransform = obj.transform;
         objTransform.SetParent(this.transform);
         objTransform.localPosition = new Vector2(0, 30f);
@@ -1593,7 +1591,7 @@ public class PlayerNPC : MonoBehaviour
         animArmor.SetActive(true);
         isSuperArmor = true;
 
-        GameObject obj = GameObject.Instantiate(GameSave.ins.effectSuperArmor, this.transform.localPosition, Quaternion.identity) as GameObject;
+        GameObject obj = GameObject.Instantiate(GameSave.ins.effectSuperArmor, this.transform.localPosition, Quaternion.identity);
         Transform objTransform = obj.transform;
         objTransform.SetParent(this.transform);
         objTransform.localPosition = new Vector2(0, -20f);
@@ -1606,7 +1604,7 @@ public class PlayerNPC : MonoBehaviour
 
     public void Tessst()
     {
-        GameObject effect = GameObject.Instantiate(GameSave.ins.effectEatItem, pointG.transform.localPosition, Quaternion.identity) as GameObject;
+        GameObject effect = GameObject.Instantiate(GameSave.ins.effectEatItem, pointG.transform.localPosition, Quaternion.identity);
         effect.transform.SetParent(this.transform);
         effect.transform.localPosition = pointG.transform.localPosition;
     }
