@@ -1212,9 +1212,7 @@ public class PlayerNPC : MonoBehaviour
         foreach (GameObject objWall in GameSetup.listWall)
         {
             Rect rectWall = new Rect(objWall.transform.localPosition.x, objWall.transform.localPosition.y, 128f, 128f);
-            bool check = collision2Obj(newRectPlayer, rectWall);
-
-            if (check)
+            if (collision2Obj(newRectPlayer, rectWall))
             {
                 return true;
             }
@@ -1228,9 +1226,7 @@ public class PlayerNPC : MonoBehaviour
         foreach (GameObject objWall in GameSetup.listBg)
         {
             Rect rectWall = new Rect(objWall.transform.localPosition.x, objWall.transform.localPosition.y, 128f, 128f);
-            bool check = collision2Obj(newRectPlayer, rectWall);
-
-            if (check)
+            if (collision2Obj(newRectPlayer, rectWall))
             {
                 return true;
             }
@@ -1529,8 +1525,7 @@ public class PlayerNPC : MonoBehaviour
         {
             usePet = true;
             GameObject obj = (GameObject)GameObject.Instantiate(Resources.Load("Pet/" + _val, typeof(GameObject)), transform.position, Quaternion.identity);
-            Animator ani = obj.GetComponent<Animator>();
-            animatorPet = ani;
+            animatorPet = obj.GetComponent<Animator>();
             objPet = obj;
 
             Transform objTransform = obj.transform;
@@ -1545,8 +1540,7 @@ public class PlayerNPC : MonoBehaviour
     void usePetBonus(GameObject obj)
     {
         usePet = true;
-        Animator ani = obj.GetComponent<Animator>();
-        animatorPet = ani;
+        animatorPet = obj.GetComponent<Animator>();
         objPet = obj;
 
         Transform objTransform = obj.transform;
