@@ -498,11 +498,11 @@ public class PlayerNPC : MonoBehaviour
                     int[] _arrNewRC = null;
                     // These are the two cells on either side of the player, perpendicular to the
                     // travel direction.
-                    int[] _a = { row + dirX, colt + dirY };
-                    int[] _b = { row - dirX, colt - dirY };
+                    int[] sideA = { row + dirX, colt + dirY };
+                    int[] sideB = { row - dirX, colt - dirY };
 
-                    float[] _aa = GameSetup.getXYFromROWCOLT(_a[0], _a[1]);
-                    float[] _bb = GameSetup.getXYFromROWCOLT(_b[0], _b[1]);
+                    float[] sideAXY = GameSetup.getXYFromROWCOLT(sideA[0], sideA[1]);
+                    float[] sideBXY = GameSetup.getXYFromROWCOLT(sideB[0], sideB[1]);
                     // A side cell is a candidate only when its centre lies within 125 units of the
                     // player on both axes, roughly one tile of 128.
                     int rangeXY = 125;
@@ -516,46 +516,46 @@ public class PlayerNPC : MonoBehaviour
                         {
                             _arrNewRC = new int[] { row, colt };
                         }
-                        else if (GameSetup.mapLoader[_a[0], _a[1]] == indexGo && Mathf.Abs(_aa[0] - x) < rangeXY && Mathf.Abs(_aa[1] - y) < rangeXY)
+                        else if (GameSetup.mapLoader[sideA[0], sideA[1]] == indexGo && Mathf.Abs(sideAXY[0] - x) < rangeXY && Mathf.Abs(sideAXY[1] - y) < rangeXY)
                         {
                             // A side cell is chosen only if the cell beyond it in the travel
                             // direction is also open, so the slide leads into a corridor and not a
                             // dead end.
-                            if (GameSetup.mapLoader[_a[0] + dirY, _a[1] + dirX] == indexGo)
+                            if (GameSetup.mapLoader[sideA[0] + dirY, sideA[1] + dirX] == indexGo)
                             {
-                                _arrNewRC = _a;
+                                _arrNewRC = sideA;
                             }
                         }
-                        else if (GameSetup.mapLoader[_b[0], _b[1]] == indexGo && Mathf.Abs(_bb[0] - x) < rangeXY && Mathf.Abs(_bb[1] - y) < rangeXY)
+                        else if (GameSetup.mapLoader[sideB[0], sideB[1]] == indexGo && Mathf.Abs(sideBXY[0] - x) < rangeXY && Mathf.Abs(sideBXY[1] - y) < rangeXY)
                         {
-                            if (GameSetup.mapLoader[_b[0] + dirY, _b[1] + dirX] == indexGo)
+                            if (GameSetup.mapLoader[sideB[0] + dirY, sideB[1] + dirX] == indexGo)
                             {
-                                _arrNewRC = _b;
+                                _arrNewRC = sideB;
                             }
                         }
                     }
 
                     if (_arrNewRC != null && GameSetup.mapLoader[_arrNewRC[0], _arrNewRC[1]] == indexGo)
                     {
-                        float[] flo = GameSetup.getXYFromROWCOLT(_arrNewRC[0], _arrNewRC[1]);
+                        float[] targetXY = GameSetup.getXYFromROWCOLT(_arrNewRC[0], _arrNewRC[1]);
 
-                        int r = 0;
-                        int c = 0;
+                        int stepX = 0;
+                        int stepY = 0;
 
                         // The blocked motion becomes a unit step toward the chosen cell's centre
                         // on the other axis. The player drifts sideways until aligned with the
                         // gap.
                         if (dirX != 0)
                         {
-                            c = flo[1] - y > 0 ? 1 : -1;
+                            stepY = targetXY[1] - y > 0 ? 1 : -1;
                         }
                         else
                         {
-                            r = flo[0] - x > 0 ? 1 : -1;
+                            stepX = targetXY[0] - x > 0 ? 1 : -1;
                         }
 
-                        dirX = r;
-                        dirY = c;
+                        dirX = stepX;
+                        dirY = stepY;
 
                         // Recomputed with the new direction. This position is not re-tested
                         // against walls.
