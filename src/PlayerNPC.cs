@@ -1176,15 +1176,15 @@ public class PlayerNPC : MonoBehaviour
 
     BoomScripts checkPlayerCollisonBomb(Vector2 new_pos)
     {
-        int[] _arrXY = GameSetup.getROWCOLTFromXY(new_pos.x, new_pos.y);
+        int[] newRC = GameSetup.getROWCOLTFromXY(new_pos.x, new_pos.y);
 
         foreach (BoomScripts bs in GameSetup.listBoom)
         {
             if (bs != null && bs.isAlive)
             {
-                int[] thisRC = GameSetup.getRCFromObj(bs.gameObject);
+                int[] bombRC = GameSetup.getRCFromObj(bs.gameObject);
 
-                if (_arrXY[0] == thisRC[0] && _arrXY[1] == thisRC[1])
+                if (newRC[0] == bombRC[0] && newRC[1] == bombRC[1])
                 {
                     // The bomb being escaped never blocks movement.
                     if (escapeBoom != null && escapeBoom == bs)
