@@ -86,8 +86,7 @@ public class GameSetup : MonoBehaviour
         public static int randomEnemyDie()
         {
             List<int> items = new List<int>() { 1, 7, 8, 9 };
-            int count = UnityEngine.Random.Range(0, items.Count);
-            return items[count];
+            return items[UnityEngine.Random.Range(0, items.Count)];
         }
 
         public static int bonusDiamond()
@@ -263,8 +262,7 @@ public class GameSetup : MonoBehaviour
         {
             for (int col = 0; col < 13; col++)
             {
-                int val = mapLoad[row][col];
-                mapLoader[row, col] = val;
+                mapLoader[row, col] = mapLoad[row][col];
             }
         }
 
