@@ -473,16 +473,16 @@ public class GameSetup : MonoBehaviour
         // Only the first listBonus entry matching this cell applies. Ids 6 and 12 (bonusGold,
         // bonusDiamond) are hidden as 1 (bonusSpeed) instead.
         objItemScripts scr = _map.GetComponent<objItemScripts>();
-        int[] a = listBonus.Find(objjj => objjj[0] == _row && objjj[1] == _colt);
-        if (a != null)
+        int[] bonus = listBonus.Find(entry => entry[0] == _row && entry[1] == _colt);
+        if (bonus != null)
         {
-            if (a[2] == 6 || a[2] == 12)
+            if (bonus[2] == BonusGameDefine.bonusGold() || bonus[2] == BonusGameDefine.bonusDiamond())
             {
-                scr.idBonus = 1;
+                scr.idBonus = BonusGameDefine.bonusSpeed();
             }
             else
             {
-                scr.idBonus = a[2];
+                scr.idBonus = bonus[2];
             }
         }
     }
