@@ -203,13 +203,13 @@ public class GameSave : MonoBehaviour
         // Relies on Dictionary enumeration following insertion order 1..5, which holds for a
         // dictionary filled once and never edited. The first bracket whose upper bound reaches
         // indexMap wins, e.g. indexMap 45 gives 2 and 125 gives 5.
-        foreach (KeyValuePair<int, int> infoObject2 in infoObject)
+        foreach (KeyValuePair<int, int> bracket in infoObject)
         {
             // If indexMap is above 130 no bracket matches and numMapObject keeps its previous
             // value rather than being reset.
-            if (indexMap <= infoObject2.Value)
+            if (indexMap <= bracket.Value)
             {
-                numMapObject = infoObject2.Key;
+                numMapObject = bracket.Key;
                 break;
             }
         }
@@ -292,8 +292,8 @@ public class GameSave : MonoBehaviour
     {
         // Mission counters read and write PlayerPrefs directly; a missing key reads as 0, so the
         // first call stores just the amount.
-        int _before = PlayerPrefs.GetInt("COLLECT_GOLD") + amount;
-        PlayerPrefs.SetInt("COLLECT_GOLD", _before);
+        int _GOLD = PlayerPrefs.GetInt("COLLECT_GOLD") + amount;
+        PlayerPrefs.SetInt("COLLECT_GOLD", _GOLD);
     }
     public void addDIAMONDMission(int amount)
     {
