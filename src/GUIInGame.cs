@@ -93,7 +93,7 @@ public class GUIInGame : MonoBehaviour
         { 8, "INCREASE_GOLD_MYTHICAL" }
     };
 
-    Dictionary<int, string> dicItem2 = new Dictionary<int, string>{
+    Dictionary<int, string> dicSlotItem = new Dictionary<int, string>{
         { 1, "BOOM_ARLARM" },
         { 2, "POWER_GHOST" },
         { 3, "CARD_BOOM" },
@@ -111,7 +111,7 @@ public class GUIInGame : MonoBehaviour
         { 4, "MAP NINJA" },
         { 5, "MAP UFO" }
     };
-    Dictionary<int, string> info = new Dictionary<int, string>{
+    Dictionary<int, string> dicFirstPassMap = new Dictionary<int, string>{
         { 1, "FIRST_PASSMAP_SNOW" },
 		{ 3, "FIRST_PASSMAP_ZOMBIE" },
 		{ 5, "FIRST_PASSMAP_UFO" }
@@ -218,15 +218,15 @@ public class GUIInGame : MonoBehaviour
         int index3 = int.Parse(words[2]);
         if (index1 != 0)
         {
-            listSaveItem.Add(dicItem2[index1]);
+            listSaveItem.Add(dicSlotItem[index1]);
         }
         if (index2 != 0)
         {
-            listSaveItem.Add(dicItem2[index2]);
+            listSaveItem.Add(dicSlotItem[index2]);
         }
         if (index3 != 0)
         {
-            listSaveItem.Add(dicItem2[index3]);
+            listSaveItem.Add(dicSlotItem[index3]);
         }
         // Support buttons are matched by list position against the slot ids, so button i shows
         // only when some slot holds id i. Position 0 never shows, because an empty slot (0) is
@@ -905,16 +905,16 @@ public class GUIInGame : MonoBehaviour
         dPard.SetActive(false);
         child.SetActive(false);
         string val = string.Empty;
-        int rsx = PlayerPrefs.GetInt("MAP");
+        int map = PlayerPrefs.GetInt("MAP");
         // indexMap % 30 == 0 marks the last level of a map. The first clear of it shows the
-        // pass-map screen instead of the win popup. The info lookup is keyed by MAP; maps 2 and 4
-        // have no key there and show the win popup.
-        if (GameSave.indexMap % 30 == 0 && info.ContainsKey(rsx))
+        // pass-map screen instead of the win popup. The dicFirstPassMap lookup is keyed by MAP;
+        // maps 2 and 4 have no key there and show the win popup.
+        if (GameSave.indexMap % 30 == 0 && dicFirstPassMap.ContainsKey(map))
         {
-            val = PlayerPrefs.GetString(info[rsx]);
+            val = PlayerPrefs.GetString(dicFirstPassMap[map]);
             if (val.Equals("NO"))
             {
-                PlayerPrefs.SetString(info[rsx], "YES");
+                PlayerPrefs.SetString(dicFirstPassMap[map], "YES");
                 objPassMap.SetActive(true);
             }
             else
