@@ -62,8 +62,8 @@ public class GUIInGame : MonoBehaviour
     public int countBoomArlarm = 0;
     float x, y;
 
-    int indexRandom1;
-    int indexRandom2;
+    int randomRow;
+    int randomCol;
     public int killedEnemy = 0;
 
     [SerializeField] GameObject mapParent;
@@ -697,9 +697,9 @@ public class GUIInGame : MonoBehaviour
     /// </summary>
     void randomPortInMap()
     {
-        indexRandom1 = Random.Range(1, GameSetup.ins.totalRow - 1);
-        indexRandom2 = Random.Range(1, GameSetup.ins.totalColt - 1);
-        if (GameSetup.ins.returnMapLoad(indexRandom1, indexRandom2) != GameSave.mapToGo)
+        randomRow = Random.Range(1, GameSetup.ins.totalRow - 1);
+        randomCol = Random.Range(1, GameSetup.ins.totalColt - 1);
+        if (GameSetup.ins.returnMapLoad(randomRow, randomCol) != GameSave.mapToGo)
         {
             randomPortInMap();
         }
@@ -708,13 +708,13 @@ public class GUIInGame : MonoBehaviour
             GameObject portal = null;
             // The first exit ever uses a special portal effect. After that the normal one is used.
             // If PASS_FIRST is neither "NO" nor "YES", portal stays null.
-            string rs = PlayerPrefs.GetString("PASS_FIRST");
-            if (rs.Equals("NO"))
+            string passFirst = PlayerPrefs.GetString("PASS_FIRST");
+            if (passFirst.Equals("NO"))
             {
                 portal = GameSave.ins.effectEndGame_First;
                 PlayerPrefs.SetString("PASS_FIRST", "YES");
             }
-            else if (rs.Equals("YES"))
+            else if (passFirst.Equals("YES"))
             {
                 portal = GameSave.ins.effectEndGame;
             }
@@ -724,16 +724,16 @@ public class GUIInGame : MonoBehaviour
             var sort = tgp.GetComponent<UnityEngine.Rendering.SortingGroup>();
             // Lower rows get a lower sorting order and a more negative z, so they draw in front of
             // higher rows, matching the grid's layering.
-            sort.sortingOrder = -indexRandom1;
-            float[] rs2 = GameSetup.getXYFromROWCOLT(indexRandom1, indexRandom2);
-            x = rs2[0];
-            y = rs2[1];
+            sort.sortingOrder = -randomRow;
+            float[] xy = GameSetup.getXYFromROWCOLT(randomRow, randomCol);
+            x = xy[0];
+            y = xy[1];
             Vector2 tgPos = trans.localPosition;
             tgPos.x = x;
             tgPos.y = y;
-            trans.localPosition = new Vector3(tgPos.x, tgPos.y, -indexRandom1 + 1);
+            trans.localPosition = new Vector3(tgPos.x, tgPos.y, -randomRow + 1);
             // The chosen cell is marked with mapToGo again after the portal is placed there.
-            GameSetup.ins.setMapLoader(indexRandom1, indexRandom2, GameSave.mapToGo);
+            GameSetup.ins.setMapLoader(randomRow, randomCol, GameSave.mapToGo);
         }
     }
 
