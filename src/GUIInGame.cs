@@ -188,17 +188,17 @@ public class GUIInGame : MonoBehaviour
         int mapPlay = PlayerPrefs.GetInt("MAP");
         // Level number within the current map, with 30 levels per map. Example: LEVEL 35 on MAP 2
         // gives 35 - 30 = 5, so only one digit image is shown.
-        int rs = lvMap - (mapPlay - 1) * 30;
-        if (rs < 10)
+        int levelInMap = lvMap - (mapPlay - 1) * 30;
+        if (levelInMap < 10)
         {
             imgNumLevel2.gameObject.SetActive(false);
             // Only the first digit image is used here, so the second one is hidden.
-            imgNumLevel1.sprite = Resources.Load<Sprite>("Number/" + rs);
+            imgNumLevel1.sprite = Resources.Load<Sprite>("Number/" + levelInMap);
         }
         else
         {
             // Two-digit levels are drawn as one sprite per digit from "Number/<digit>".
-            char[] inputChars = rs.ToString().ToCharArray();
+            char[] inputChars = levelInMap.ToString().ToCharArray();
 
             imgNumLevel1.sprite = Resources.Load<Sprite>("Number/" + inputChars[0]);
             imgNumLevel2.sprite = Resources.Load<Sprite>("Number/" + inputChars[1]);
@@ -266,9 +266,8 @@ public class GUIInGame : MonoBehaviour
     /// </summary>
     void getApply(int _input)
     {
-        string rs = string.Empty;
-        rs = dicPower[_input];
-        switch (rs)
+        string code = dicPower[_input];
+        switch (code)
         {
             case "INCREASE_SPEED_MYTHICAL":
                 playerNPC.speedDefault += 25;
@@ -300,7 +299,7 @@ public class GUIInGame : MonoBehaviour
         // The card quantity is reduced once for every applied slot, even when two slots hold the
         // same power.
         Card card = new Card();
-        card.code = rs;
+        card.code = code;
         card.init();
         card.addQuantity(-1);
     }
@@ -656,7 +655,7 @@ public class GUIInGame : MonoBehaviour
                 timePlay--;
                 numMin = Mathf.Floor(timePlay / 60).ToString("00");
                 numSeconds = (timePlay % 60).ToString("00");
-                txtTime.text = (numMin + ":" + numSeconds).ToString();
+                txtTime.text = numMin + ":" + numSeconds;
                 Invoke("setUITimePlay", 1.0f);
                 // Under 10 seconds left, each tick vibrates and plays the warning animation.
                 if (timePlay >= 10)
@@ -1281,23 +1280,23 @@ public class GUIInGame : MonoBehaviour
     /// The count is captured when the check starts, so kills that happen during the 0.5 second wait
     /// do not change the banner shown. 4 or more kills shows the top banner.
     /// </summary>
-    IEnumerator delayCheckKill(int a)
+    IEnumerator delayCheckKill(int kills)
     {
         yield return new WaitForSeconds(0.5f);
 
-        if (a >= 4)
+        if (kills >= 4)
         {
             untraKill.SetActive(true);
             StartCoroutine(offScale(untraKill));
             GameAudio.ins.audio_quaraKill();
         }
-        else if (a == 3)
+        else if (kills == 3)
         {
             tripleKill.SetActive(true);
 			StartCoroutine(offScale(tripleKill));
             GameAudio.ins.audio_tripleKill();
         }
-        else if (a == 2)
+        else if (kills == 2)
         {
             doubleKill.SetActive(true);
 			StartCoroutine(offScale(doubleKill));
