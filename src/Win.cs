@@ -72,7 +72,7 @@ public class Win : MonoBehaviour
 		{1,10 },{2,20 },{3,30 }
 	};
 
-    Dictionary<int, string> info = new Dictionary<int, string>()
+    Dictionary<int, string> dicLevelKey = new Dictionary<int, string>()
 	{ 
 		
 		{1,"NUMLEVELOFMAP_1" },
@@ -113,10 +113,10 @@ public class Win : MonoBehaviour
 		}
 		PlayerPrefs.SetString("NAVIGATERESULT", "WIN");
 		mapName = dicNameMap[PlayerPrefs.GetInt("MAP")];
-		int levelInNewDay = PlayerPrefs.GetInt("LEVEL");
+		int levelPlayed = PlayerPrefs.GetInt("LEVEL");
 		// Turns the running level into its 1..30 position within the map, so 30 maps to 30 rather
 		// than 0; e.g. LEVEL 47 gives 17 and LEVEL 60 gives 30.
-		levelStandrad = (levelInNewDay % 30) == 0 ? 30 : (levelInNewDay % 30);
+		levelStandrad = (levelPlayed % 30) == 0 ? 30 : (levelPlayed % 30);
 		txtNameScene.text = mapName + " - " + levelStandrad;
 		// showStar must run before the switch below, because it sets totalStar from the player's
 		// remaining lives.
@@ -259,11 +259,11 @@ public class Win : MonoBehaviour
 		// Picks a reward tier from the first dic_map bound that is at least the position within
 		// 30: 1-10 gives tier 1, 11-20 tier 2, 21-29 tier 3. A multiple of 30 gives 0, which falls
 		// into tier 1.
-		int levelInNewDay = GameSave.indexMap % 30;
+		int levelInMap = GameSave.indexMap % 30;
 		int key = 0;
 		foreach (var item in dic_map)
 		{
-			if (levelInNewDay <= item.Value)
+			if (levelInMap <= item.Value)
 			{
 				key = item.Key;
 				break;
@@ -390,9 +390,9 @@ public class Win : MonoBehaviour
 	{
 		level = PlayerPrefs.GetInt("LEVEL");
 		numMap = PlayerPrefs.GetInt("MAP");
-		// info maps the map number to its PlayerPrefs key holding how far the player has unlocked
-		// on that map; a MAP outside 1..5 throws here.
-		numLevelOfMap = PlayerPrefs.GetInt(info[numMap]);
+		// dicLevelKey maps the map number to its PlayerPrefs key holding how far the player has
+		// unlocked on that map; a MAP outside 1..5 throws here.
+		numLevelOfMap = PlayerPrefs.GetInt(dicLevelKey[numMap]);
 		// Only levels 1..29 of a map advance LEVEL and unlock; level 30 instead marks the map as
 		// passed and leaves LEVEL unchanged.
 		if (levelStandrad < 30)
@@ -405,7 +405,7 @@ public class Win : MonoBehaviour
 				numLevelOfMap++;
 			}
 			GameSave.indexMap = level;
-			PlayerPrefs.SetInt(info[numMap], numLevelOfMap);
+			PlayerPrefs.SetInt(dicLevelKey[numMap], numLevelOfMap);
 		}
 		else
 		{
