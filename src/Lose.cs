@@ -95,8 +95,7 @@ public class Lose : MonoBehaviour
         objLose.transform.localScale = new Vector2(0, 0);
         PlayerPrefs.SetInt("LEVELSAVE", PlayerPrefs.GetInt("LEVEL"));
         GameSave.pauseGame = false;
-        int map = PlayerPrefs.GetInt("MAP");
-        UnityEngine.SceneManagement.SceneManager.LoadScene("main_" + map);
+        UnityEngine.SceneManagement.SceneManager.LoadScene("main_" + PlayerPrefs.GetInt("MAP"));
     }
     public void next()
     {
@@ -127,8 +126,7 @@ public class Lose : MonoBehaviour
     public void Navigate_Replay()
     {
         GameSave.pauseGame = false;
-        int map = PlayerPrefs.GetInt("MAP");
-        UnityEngine.SceneManagement.SceneManager.LoadScene("main_" + map);
+        UnityEngine.SceneManagement.SceneManager.LoadScene("main_" + PlayerPrefs.GetInt("MAP"));
     }
     public void NavigateAds(string _key)
     {

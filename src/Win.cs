@@ -363,8 +363,7 @@ public class Win : MonoBehaviour
 		GameSave.indexMap = PlayerPrefs.GetInt("LEVEL");
 
 		GameSave.pauseGame = false;
-		int numMap = PlayerPrefs.GetInt("MAP");
-		SceneManager.LoadScene("main_" + numMap.ToString());
+		SceneManager.LoadScene("main_" + PlayerPrefs.GetInt("MAP").ToString());
 	}
 	public void home()
 	{
@@ -460,8 +459,7 @@ public class Win : MonoBehaviour
 	{
 		Debug.Log("Navigate replay");
 		GameSave.pauseGame = false;
-		int numMap = PlayerPrefs.GetInt("MAP");
-		SceneManager.LoadScene("main_" + numMap.ToString());
+		SceneManager.LoadScene("main_" + PlayerPrefs.GetInt("MAP").ToString());
 	}
 
 	public void NavigateAds(string _key)
