@@ -60,7 +60,7 @@ public class Lose : MonoBehaviour
         {
             if (PlayerPrefs.GetInt("MAP").Equals(pair.Key))
             {
-                mapName = pair.Value.ToString();
+                mapName = pair.Value;
                 break;
             }
         }
@@ -77,7 +77,7 @@ public class Lose : MonoBehaviour
         int afterLevel = player.level;
         txtLevel.text = (player.level + 1).ToString();
         sliderExp.fillAmount = player.getValueInSlide();
-        txtSliderExp.text = (player.exp + "/" + player.getExpNext()).ToString();
+        txtSliderExp.text = player.exp + "/" + player.getExpNext();
         avatarPlayer.sprite = Resources.Load<Sprite>("Logo/" + player.name);
         saveData();
     }
