@@ -15,7 +15,7 @@ public class Continue : MonoBehaviour {
     private int time = 6;
     [SerializeField]
     private Image imgFillRotate;
-    private float time2 = 6;
+    private float timeFill = 6;
     // Use this for initialization
     void OnEnable () {
         if (isStart)
@@ -29,9 +29,9 @@ public class Continue : MonoBehaviour {
     {
         if (isStart)
         {
-            this.time2 -= Time.deltaTime;
-            // Divides by the fixed 6, not by the time field; reset() refills time2 for the next use.
-            this.imgFillRotate.fillAmount = this.time2 / 6;
+            this.timeFill -= Time.deltaTime;
+            // Divides by the fixed 6, not by the time field; reset() refills timeFill for the next use.
+            this.imgFillRotate.fillAmount = this.timeFill / 6;
         }
     }
 
@@ -57,7 +57,7 @@ public class Continue : MonoBehaviour {
     public void reset()
     {
         time = 6;
-        time2 = 6;
+        timeFill = 6;
         txtTime.text = time.ToString();
         isStart = true;
     }
