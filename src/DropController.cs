@@ -59,11 +59,11 @@ public class DropController : MonoBehaviour
 		dropItemObjects = JsonMapper.ToObject<List<DropData>>(data["L"].ToJson());
 		for (int i = 0; i < dropItemObjects.Count; i++)
 		{
-			DropUI iTem = dropItems[i].GetComponent<DropUI>();
+			DropUI dropUI = dropItems[i].GetComponent<DropUI>();
 
-			iTem.amount = dropItemObjects[i].amount;
-			iTem.nameIcons = dropItemObjects[i].code;
-			iTem.nameTypeBgs = dropItemObjects[i].type;
+			dropUI.amount = dropItemObjects[i].amount;
+			dropUI.nameIcons = dropItemObjects[i].code;
+			dropUI.nameTypeBgs = dropItemObjects[i].type;
 		}
 
 
