@@ -16,7 +16,7 @@ public class Joystick : MonoBehaviour {
     public GameObject joyStick3;
     public float radiusMax = 0F;
     public float speedMove = 0F;
-    private float valueMouse;
+    private float dragDistance;
     private float t;
     private Vector3 characterMove;
     private Vector3 moveVector;
@@ -57,13 +57,13 @@ public class Joystick : MonoBehaviour {
     public void OnMouseDrag () {
         if (joytickReady) {
             posMouseDrag = Camera.main.ScreenToWorldPoint (Input.mousePosition);
-            valueMouse = Vector2.Distance (posMouseDrag, posMouseClick);
+            dragDistance = Vector2.Distance (posMouseDrag, posMouseClick);
             // t is the drag distance measured in joystick radii. Beyond one radius, dividing the
             // offset by t clamps the knob to the rim. For example, with radius 2 and a drag of 4,
             // the knob lands 2 units out in the same direction. radiusMax defaults to 0, which
             // makes t infinite, so it must be set in the inspector.
-            t = valueMouse / radiusMax;
-            if (valueMouse < radiusMax) {
+            t = dragDistance / radiusMax;
+            if (dragDistance < radiusMax) {
                 joystickBtn.transform.position = posMouseDrag;
             } else {
                 joystickBtn.transform.position = posMouseClick + (posMouseDrag - posMouseClick) / t;
