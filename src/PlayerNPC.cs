@@ -270,9 +270,9 @@ public class PlayerNPC : MonoBehaviour
             box2D = GetComponent<BoxCollider2D>();
             // Snaps the spawn position to the centre of its grid cell so later row/column lookups
             // agree with the transform.
-            float[] a = GameSetup.getXYFromROWCOLT(row, colt);
-            x = a[0];
-            y = a[1];
+            float[] xy = GameSetup.getXYFromROWCOLT(row, colt);
+            x = xy[0];
+            y = xy[1];
             transform.localPosition = new Vector2(x, y);
             controlMovement.isDown();
 
@@ -680,10 +680,10 @@ public class PlayerNPC : MonoBehaviour
         x = transform.localPosition.x;
         y = transform.localPosition.y;
 
-        int[] a = GameSetup.getROWCOLTFromXY(x, y);
+        int[] rc = GameSetup.getROWCOLTFromXY(x, y);
 
-        row = a[0];
-        colt = a[1];
+        row = rc[0];
+        colt = rc[1];
 
         // Sorting is refreshed only when the column changes. The order is -row, so characters on
         // lower rows draw in front; z is set to match.
@@ -691,19 +691,19 @@ public class PlayerNPC : MonoBehaviour
         {
             if (!isTriggerLeu)
             {
-                sortGroup.sortingOrder = -a[0];
-                transfomThis.localPosition = new Vector3(transfomThis.localPosition.x, transfomThis.localPosition.y, -a[0]);
+                sortGroup.sortingOrder = -rc[0];
+                transfomThis.localPosition = new Vector3(transfomThis.localPosition.x, transfomThis.localPosition.y, -rc[0]);
                 if (havePet())
                 {
                     // The pet uses twice the rank so it keeps its own order relative to the rider.
-                    sortGroupPet.sortingOrder = -a[0] * 2;
+                    sortGroupPet.sortingOrder = -rc[0] * 2;
                 }
                 sortGroup.sortingLayerName = "player";
             }
             else
             {
                 sortGroup.sortingLayerName = "Default";
-                sortGroup.sortingOrder = -a[0];
+                sortGroup.sortingOrder = -rc[0];
             }
         }
     }
