@@ -6,7 +6,7 @@ public class AI_Enemy_Fire : AI_Zombie_Fire
 {
     void Start()
     {
-        soucre = GetComponent<UnityEngine.AudioSource>();
+        source = GetComponent<UnityEngine.AudioSource>();
         GameSave.ins.LIST_ENEMY_FIRE.Add(this);
         callReturn();
     }

@@ -6,7 +6,7 @@ public class AI_UFO_Fire : AI_Zombie_Fire
 {
     void Start()
     {
-        soucre = GetComponent<UnityEngine.AudioSource>();
+        source = GetComponent<UnityEngine.AudioSource>();
         GameSave.ins.LIST_UFOFIRE.Add(this);
         callReturn();
     }

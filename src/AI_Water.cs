@@ -6,7 +6,7 @@ public class AI_Water : AI_Zombie_Fire
 {
     void Start()
     {
-        soucre = GetComponent<UnityEngine.AudioSource>();
+        source = GetComponent<UnityEngine.AudioSource>();
         GameSave.ins.LIST_WATER.Add(this);
         callReturn();
     }

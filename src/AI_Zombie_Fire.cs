@@ -10,10 +10,10 @@ public class AI_Zombie_Fire : MonoBehaviour
     [SerializeField] GameObject pointG;
     [SerializeField] Enemy enemy;
     public Vector2 posVec;
-    protected AudioSource soucre;
+    protected AudioSource source;
     void Start()
     {
-        soucre = GetComponent<AudioSource>();
+        source = GetComponent<AudioSource>();
         GameSave.ins.LIST_ZOMBIE_FIRE.Add(this);
         // First shot after 1 second, then every 4 seconds.
         InvokeRepeating("Fire", 1, 4);
@@ -34,13 +34,13 @@ public class AI_Zombie_Fire : MonoBehaviour
         if (!GameSave.pauseGame && !enemy.isDie)
         {
             if(GameAudio.audioSound){
-                soucre.Play();
+                source.Play();
             }
-            GameObject createBullte = Instantiate(preBallWater, pointG.transform.localPosition, Quaternion.identity);
-            Transform createBulleTranform = createBullte.transform;
-            createBulleTranform.SetParent(enemy.transform.parent);
-            createBulleTranform.localPosition = pointG.transform.localPosition;
-            Bullet_Zombie bullet = createBullte.GetComponent<Bullet_Zombie>();
+            GameObject bulletObj = Instantiate(preBallWater, pointG.transform.localPosition, Quaternion.identity);
+            Transform bulletTransform = bulletObj.transform;
+            bulletTransform.SetParent(enemy.transform.parent);
+            bulletTransform.localPosition = pointG.transform.localPosition;
+            Bullet_Zombie bullet = bulletObj.GetComponent<Bullet_Zombie>();
             bullet.row = enemy.row;
             bullet.colt = enemy.colt;
             // Any other direction leaves the bullet with no movement flag and reuses the previous
