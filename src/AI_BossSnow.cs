@@ -209,9 +209,9 @@ public class AI_BossSnow : MonoBehaviour
                     GameSave.ins.listBoss.Remove(gameObject);
                     // Frees the boss's cell on the map grid.
                     GameSetup.ins.setMapLoader(enemy.row, enemy.colt, GameSave.mapToGo);
-                    int test = PlayerPrefs.GetInt("KILL_BOSS");
-                    test++;
-                    PlayerPrefs.SetInt("KILL_BOSS", test);
+                    int bossKills = PlayerPrefs.GetInt("KILL_BOSS");
+                    bossKills++;
+                    PlayerPrefs.SetInt("KILL_BOSS", bossKills);
                     if (GameSave.ins.checkWIN())
                     {
                         StartCoroutine(enemy.showEndGame(enemy.row));

@@ -126,9 +126,9 @@ public class AI_SnowMan2_Boss : MonoBehaviour
                     GameSave.ins.listBoss.Remove(gameObject);
                     GameSetup.ins.setMapLoader(enemy.row, enemy.colt, GameSave.mapToGo);
 
-                    int test = PlayerPrefs.GetInt("KILL_BOSS");
-                    test++;
-                    PlayerPrefs.SetInt("KILL_BOSS", test);
+                    int bossKills = PlayerPrefs.GetInt("KILL_BOSS");
+                    bossKills++;
+                    PlayerPrefs.SetInt("KILL_BOSS", bossKills);
 
                     if (GameSave.ins.checkWIN())
                     {

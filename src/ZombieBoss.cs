@@ -112,9 +112,9 @@ public class ZombieBoss : MonoBehaviour
                     GameSave.ins.listBoss.RemoveAll(list_item => list_item == null);
                     // The persisted kill count is kept across sessions, separate from
                     // totalKillBoss for this game.
-                    int x_Zombie = PlayerPrefs.GetInt("KILL_BOSS");
-                    x_Zombie++;
-                    PlayerPrefs.SetInt("KILL_BOSS", x_Zombie);
+                    int bossKills = PlayerPrefs.GetInt("KILL_BOSS");
+                    bossKills++;
+                    PlayerPrefs.SetInt("KILL_BOSS", bossKills);
                     // The win check runs only after the list update, so this boss no longer counts
                     // as alive.
                     if (GameSave.ins.checkWIN())

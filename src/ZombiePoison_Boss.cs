@@ -127,9 +127,9 @@ public class ZombiePoison_Boss : MonoBehaviour
                     GameSave.ins.listBoss.Remove(gameObject);
                     // Frees the boss cell so it counts as a walkable map cell again.
                     GameSetup.ins.setMapLoader(enemy.row, enemy.colt, GameSave.mapToGo);
-                    int x_Zombie = PlayerPrefs.GetInt("KILL_BOSS");
-                    x_Zombie++;
-                    PlayerPrefs.SetInt("KILL_BOSS", x_Zombie);
+                    int bossKills = PlayerPrefs.GetInt("KILL_BOSS");
+                    bossKills++;
+                    PlayerPrefs.SetInt("KILL_BOSS", bossKills);
                     if (GameSave.ins.checkWIN())
                     {
                         StartCoroutine(enemy.showEndGame(enemy.row));
