@@ -186,8 +186,7 @@ public class AI_BossSnow : MonoBehaviour
             {
                 lifeCurrent--;
                 // Health bar fill is the fraction left, e.g. 3 of 5 gives 0.6.
-                float percent = (float)lifeCurrent / lifeStart;
-                uiHeath.fillAmount = percent;
+                uiHeath.fillAmount = (float)lifeCurrent / lifeStart;
                 if (lifeCurrent == 0)
                 {
                     if (GameAudio.audioSound)
@@ -236,8 +235,7 @@ public class AI_BossSnow : MonoBehaviour
     {
         // No cap: life can rise above lifeStart, pushing fill above 1.
         lifeCurrent += 1;
-        float percent = (float)lifeCurrent / lifeStart;
-        uiHeath.fillAmount = percent;
+        uiHeath.fillAmount = (float)lifeCurrent / lifeStart;
     }
     public void randomPosInMap()
     {

@@ -105,8 +105,7 @@ public class AI_SnowMan2_Boss : MonoBehaviour
             if (lifeCurrent >= 1)
             {
                 lifeCurrent--;
-                float percent = (float)lifeCurrent / lifeStart;
-                uiHeath.fillAmount = percent;
+                uiHeath.fillAmount = (float)lifeCurrent / lifeStart;
                 if (lifeCurrent == 0)
                 {
                     if (GameAudio.audioSound)

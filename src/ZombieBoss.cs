@@ -88,8 +88,7 @@ public class ZombieBoss : MonoBehaviour
             {
                 lifeCurrent--;
                 // The bar fills by life fraction, for example 2 of 4 gives 0.5.
-                float x = (float)this.lifeCurrent / (float)lifeStart;
-                uiHeath.fillAmount = x;
+                uiHeath.fillAmount = (float)this.lifeCurrent / lifeStart;
                 enemy.animator.Play("die_normal");
                 if (lifeCurrent == 0)
                 {
@@ -148,8 +147,7 @@ public class ZombieBoss : MonoBehaviour
     {
         // No cap, so life can go above lifeStart and the fill goes past 1, which Image clamps.
         lifeCurrent++;
-        float x = (float)this.lifeCurrent / (float)lifeStart;
-        uiHeath.fillAmount = x;
+        uiHeath.fillAmount = (float)this.lifeCurrent / lifeStart;
     }
 
     void Test()

@@ -103,8 +103,7 @@ public class ZombiePoison_Boss : MonoBehaviour
               if (lifeCurrent >= 1)
             {
                 lifeCurrent--;
-                float x = (float)this.lifeCurrent / (float)lifeStart;
-                uiHeath.fillAmount = x;
+                uiHeath.fillAmount = (float)this.lifeCurrent / lifeStart;
                 if (lifeCurrent == 0)
                 {
                     // The cloud is destroyed before the death effects; the second Destroy below
