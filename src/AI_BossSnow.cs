@@ -22,8 +22,8 @@ public class AI_BossSnow : MonoBehaviour
     public Vector3 target;
     [SerializeField] private GameObject objFlash;
     [SerializeField] private GameObject objSnow_Boss;
-    private int indexRandom1;
-    private int indexRandom2;
+    private int randomRow;
+    private int randomColt;
     bool isStart;
     [SerializeField] private AudioSource source;
     [SerializeField] private AudioClip clipFire;
@@ -165,8 +165,7 @@ public class AI_BossSnow : MonoBehaviour
     void Ins_Bullet(float _rotateZ)
     {
         GameObject objBullet = Instantiate(objBall, Vector3.zero, Quaternion.Euler(target));
-        Transform transBulllet = objBullet.transform;
-        transBulllet.SetParent(enemy.transform.parent);
+        objBullet.transform.SetParent(enemy.transform.parent);
         AI_Bullet_Boss ai_Bullet = objBullet.GetComponent<AI_Bullet_Boss>();
         ai_Bullet.rowTarget = playerNPC.row;
         ai_Bullet.colTarget = playerNPC.colt;
@@ -239,9 +238,9 @@ public class AI_BossSnow : MonoBehaviour
     }
     public void randomPosInMap()
     {
-        indexRandom1 = Random.Range(1, GameSetup.ins.totalRow - 1);
-        indexRandom2 = Random.Range(1, GameSetup.ins.totalColt - 1);
-        if (GameSetup.ins.returnMapLoad(indexRandom1, indexRandom2) != GameSave.mapToGo)
+        randomRow = Random.Range(1, GameSetup.ins.totalRow - 1);
+        randomColt = Random.Range(1, GameSetup.ins.totalColt - 1);
+        if (GameSetup.ins.returnMapLoad(randomRow, randomColt) != GameSave.mapToGo)
         {
             randomPosInMap();
         }
@@ -255,17 +254,16 @@ public class AI_BossSnow : MonoBehaviour
         GameObject obj = Instantiate(objFlash, Vector3.zero, Quaternion.identity);
         Transform transObj = obj.transform;
         transObj.SetParent(GameSetup.ins.mapParent.transform);
-        transObj.localPosition = GameSetup.allObjMap[indexRandom1, indexRandom2].transform.localPosition;
-        UnityEngine.Rendering.SortingGroup sortChild = obj.GetComponent<UnityEngine.Rendering.SortingGroup>();
+        transObj.localPosition = GameSetup.allObjMap[randomRow, randomColt].transform.localPosition;
         // Sorting order follows the row so lower rows draw on top.
-        sortChild.sortingOrder = -enemy.row - 1;
+        obj.GetComponent<UnityEngine.Rendering.SortingGroup>().sortingOrder = -enemy.row - 1;
         Invoke("appearNPCNewPosition", 3f);
         Destroy(obj, 3f);
     }
 
     void appearNPCNewPosition()
     {
-        transform.localPosition = GameSetup.allObjMap[indexRandom1, indexRandom2].transform.localPosition;
+        transform.localPosition = GameSetup.allObjMap[randomRow, randomColt].transform.localPosition;
         transform.localScale = new Vector2(1.5f, 1.5f);
         Invoke("randomPosInMap", 3f);
     }
@@ -279,16 +277,16 @@ public class AI_BossSnow : MonoBehaviour
     }
     void random_Snow()
     {
-        indexRandom1 = Random.Range(1, GameSetup.ins.totalRow - 1);
-        indexRandom2 = Random.Range(1, GameSetup.ins.totalColt - 1);
-        if (GameSetup.ins.returnMapLoad(indexRandom1, indexRandom2) != GameSave.mapToGo)
+        randomRow = Random.Range(1, GameSetup.ins.totalRow - 1);
+        randomColt = Random.Range(1, GameSetup.ins.totalColt - 1);
+        if (GameSetup.ins.returnMapLoad(randomRow, randomColt) != GameSave.mapToGo)
         {
             random_Snow();
         }
         else
         {
             apply_random_snow();
-            GameSetup.ins.setMapLoader(indexRandom1, indexRandom2, GameSave.mapToGo);
+            GameSetup.ins.setMapLoader(randomRow, randomColt, GameSave.mapToGo);
         }
     }
     void apply_random_snow()
@@ -296,9 +294,8 @@ public class AI_BossSnow : MonoBehaviour
         GameObject obj = Instantiate(objSnow_Boss, Vector3.zero, Quaternion.identity);
         Transform transObj = obj.transform;
         transObj.SetParent(GameSetup.ins.mapParent.transform);
-        transObj.localPosition = GameSetup.allObjMap[indexRandom1, indexRandom2].transform.localPosition;
-        UnityEngine.Rendering.SortingGroup sortChild = obj.GetComponent<UnityEngine.Rendering.SortingGroup>();
-        sortChild.sortingOrder = -indexRandom1;
+        transObj.localPosition = GameSetup.allObjMap[randomRow, randomColt].transform.localPosition;
+        obj.GetComponent<UnityEngine.Rendering.SortingGroup>().sortingOrder = -randomRow;
         Destroy(obj, 5f);
     }
 }
