@@ -10,8 +10,8 @@ public class AI_Zombie_Spider : MonoBehaviour
     public int curRow;
     public int curCol;
     [SerializeField] Animator thisAnimator;
-    int index1;
-    int index2;
+    int randomRow;
+    int randomColt;
     protected AudioSource source;
     [SerializeField] AudioClip clipFire;
 
@@ -44,10 +44,10 @@ public class AI_Zombie_Spider : MonoBehaviour
     /// </summary>
     public void randomPosInMap()
     {
-        // Random.Range with ints excludes the upper bound, so index1 runs from 1 to totalRow - 2.
-        index1 = UnityEngine.Random.Range(1, GameSetup.ins.totalRow - 1);
-        index2 = UnityEngine.Random.Range(1, GameSetup.ins.totalColt - 1);
-        if (GameSetup.ins.returnMapLoad(index1, index2) != GameSave.mapToGo)
+        // Random.Range with ints excludes the upper bound, so randomRow runs from 1 to totalRow - 2.
+        randomRow = UnityEngine.Random.Range(1, GameSetup.ins.totalRow - 1);
+        randomColt = UnityEngine.Random.Range(1, GameSetup.ins.totalColt - 1);
+        if (GameSetup.ins.returnMapLoad(randomRow, randomColt) != GameSave.mapToGo)
         {
             randomPosInMap();
         }
@@ -59,7 +59,7 @@ public class AI_Zombie_Spider : MonoBehaviour
     }
     void appearNPCNewPosition()
     {
-        enemy.randomMapSpider(index1, index2);
+        enemy.randomMapSpider(randomRow, randomColt);
     }
     void attack()
     {

@@ -159,19 +159,19 @@ public class Enemy : PlayerNPC
         isGetPosWhenRandom = false;
     }
 
-    public void randomMap(int index1, int index2)
+    public void randomMap(int newRow, int newColt)
     {
         isGetPosWhenRandom = true;
-        transfomThisss.localPosition = GameSetup.allObjMap[index1, index2].transform.localPosition;
+        transfomThisss.localPosition = GameSetup.allObjMap[newRow, newColt].transform.localPosition;
         transfomThisss.localScale = new Vector2(1.5f, 1.5f);
     }
-    public void randomMapSpider(int index1, int index2)
+    public void randomMapSpider(int newRow, int newColt)
     {
         isGetPosWhenRandom = true;
-        transfomThisss.localPosition = GameSetup.allObjMap[index1, index2].transform.localPosition;
+        transfomThisss.localPosition = GameSetup.allObjMap[newRow, newColt].transform.localPosition;
         transfomThisss.localScale = new Vector2(1.0f, 1.0f);
-        row = index1;
-        colt = index2;
+        row = newRow;
+        colt = newColt;
         getRowColtPlayer();
     }
 
