@@ -19,7 +19,7 @@ public class AI_Penguin : MonoBehaviour
     int indexRight;
     int indexUp;
     int indexDown;
-    int num;
+    int legFrame;
 
     public bool isFirstFlash = true;
     public bool isHaveFlash;
@@ -54,8 +54,7 @@ public class AI_Penguin : MonoBehaviour
     void random()
     {
         // Wait of 1 or 2 seconds; the upper bound of Range on ints is exclusive.
-        int index = Random.Range(1, 3);
-        StartCoroutine(showLeg(index));
+        StartCoroutine(showLeg(Random.Range(1, 3)));
     }
     IEnumerator showLeg(float times)
     {
@@ -64,8 +63,7 @@ public class AI_Penguin : MonoBehaviour
         sortParent.enabled = false;        
         InvokeRepeating("Ins_Leg", 1f, 1f);
         // Footprints last 5 to 9 seconds, after which disableLeg starts the cycle again.
-        int indexRd = Random.Range(5, 10);
-        StartCoroutine(disableLeg(indexRd));
+        StartCoroutine(disableLeg(Random.Range(5, 10)));
     }
     void Ins_Leg()
     {
@@ -88,30 +86,30 @@ public class AI_Penguin : MonoBehaviour
                             // between two frames, e.g. the first step up plays frame 1, the second
                             // frame 0.
                             indexUp += 1;
-                            num = indexUp % 2 == 0 ? 0 : 1;
+                            legFrame = indexUp % 2 == 0 ? 0 : 1;
                         }
                         break;
                     case "down":
                         {
                             indexDown += 1;
-                            num = indexDown % 2 == 0 ? 0 : 1;
+                            legFrame = indexDown % 2 == 0 ? 0 : 1;
                         }
                         break;
                     case "left":
                         {
                             indexLeft += 1;
-                            num = indexLeft % 2 == 0 ? 0 : 1;
+                            legFrame = indexLeft % 2 == 0 ? 0 : 1;
                         }
                         break;
                     case "right":
                         {
                             indexRight += 1;
-                            num = indexRight % 2 == 0 ? 0 : 1;
+                            legFrame = indexRight % 2 == 0 ? 0 : 1;
                         }
                         break;
 
                 }
-                childLeg.GetComponent<Animator>().Play("leg_" + enemy.taregtPos.direct + "_" + num);
+                childLeg.GetComponent<Animator>().Play("leg_" + enemy.taregtPos.direct + "_" + legFrame);
                 sortChildLeg = childLeg.GetComponent<UnityEngine.Rendering.SortingGroup>();
                 if (sortChildLeg.enabled)
                 {
@@ -130,29 +128,29 @@ public class AI_Penguin : MonoBehaviour
                     case "up":
                         {
                             indexUp += 1;
-                            num = indexUp % 2 == 0 ? 0 : 1;
+                            legFrame = indexUp % 2 == 0 ? 0 : 1;
                         }
                         break;
                     case "down":
                         {
                             indexDown += 1;
-                            num = indexDown % 2 == 0 ? 0 : 1;
+                            legFrame = indexDown % 2 == 0 ? 0 : 1;
                         }
                         break;
                     case "left":
                         {
                             indexLeft += 1;
-                            num = indexLeft % 2 == 0 ? 0 : 1;
+                            legFrame = indexLeft % 2 == 0 ? 0 : 1;
                         }
                         break;
                     case "right":
                         {
                             indexRight += 1;
-                            num = indexRight % 2 == 0 ? 0 : 1;
+                            legFrame = indexRight % 2 == 0 ? 0 : 1;
                         }
                         break;
                 }
-                childLeg.GetComponent<Animator>().Play("leg_" + enemy.taregtPos.direct + "_" + num);
+                childLeg.GetComponent<Animator>().Play("leg_" + enemy.taregtPos.direct + "_" + legFrame);
                 if (sortChildLeg.enabled)
                 {
                     sortChildLeg.sortingOrder = -enemy.row;
