@@ -43,12 +43,12 @@ public class Enemy : PlayerNPC
     private int mapToGo;
 
     public bool isDie;
-    Transform transfomThisss;
+    Transform thisTransform;
     public bool isGetPosWhenRandom;
 
     void Start()
     {
-        transfomThisss = transform;
+        thisTransform = transform;
         base.Start();
         rowOld = row;
         coltOld = colt;
@@ -91,7 +91,7 @@ public class Enemy : PlayerNPC
             GameSave.ins.addEnemy(data);
         }
     }
-    bool isCheck1;
+    bool isRandomPosHandled;
     void FixedUpdate()
     {
         if (isAlive && !enemyScripts.isZombieBoss && !enemyScripts.isNotMove)
@@ -127,12 +127,12 @@ public class Enemy : PlayerNPC
             }
         }
 
-        // Runs once after a random relocation; isCheck1 blocks a second run until
+        // Runs once after a random relocation; isRandomPosHandled blocks a second run until
         // returnCheckRandomMap clears both flags half a second later.
-        if (isGetPosWhenRandom && !isCheck1)
+        if (isGetPosWhenRandom && !isRandomPosHandled)
         {
             Invoke("returnCheckRandomMap", 0.5f);
-            isCheck1 = true;
+            isRandomPosHandled = true;
             // The target is reset to the cell it is standing on, so the target left over from
             // before the jump is not chased across the map.
             taregtPos = new TargetPosition(row, colt, x, y);
@@ -155,21 +155,21 @@ public class Enemy : PlayerNPC
 
     void returnCheckRandomMap()
     {
-        isCheck1 = false;
+        isRandomPosHandled = false;
         isGetPosWhenRandom = false;
     }
 
     public void randomMap(int newRow, int newColt)
     {
         isGetPosWhenRandom = true;
-        transfomThisss.localPosition = GameSetup.allObjMap[newRow, newColt].transform.localPosition;
-        transfomThisss.localScale = new Vector2(1.5f, 1.5f);
+        thisTransform.localPosition = GameSetup.allObjMap[newRow, newColt].transform.localPosition;
+        thisTransform.localScale = new Vector2(1.5f, 1.5f);
     }
     public void randomMapSpider(int newRow, int newColt)
     {
         isGetPosWhenRandom = true;
-        transfomThisss.localPosition = GameSetup.allObjMap[newRow, newColt].transform.localPosition;
-        transfomThisss.localScale = new Vector2(1.0f, 1.0f);
+        thisTransform.localPosition = GameSetup.allObjMap[newRow, newColt].transform.localPosition;
+        thisTransform.localScale = new Vector2(1.0f, 1.0f);
         row = newRow;
         colt = newColt;
         getRowColtPlayer();
@@ -592,7 +592,7 @@ public class Enemy : PlayerNPC
         speed = 0;
         // Scaled to zero at once, so it vanishes while the 1.5 second delayed Destroy lets the
         // death effect play out.
-        transfomThisss.localScale = Vector3.zero;
+        thisTransform.localScale = Vector3.zero;
         GameAudio.ins.audioEnemyDie();
         GameObject effecDie = Instantiate(GameSave.ins.effectEnemyDie, transform.position, Quaternion.identity);
         Destroy(effecDie, 1.5f);
@@ -609,7 +609,7 @@ public class Enemy : PlayerNPC
         #region EffectDie
         Transform effecDieTransform = effecDie.transform;
         effecDieTransform.SetParent(GameSetup.ins.mapParent.transform);
-        effecDieTransform.localPosition = transfomThisss.localPosition;
+        effecDieTransform.localPosition = thisTransform.localPosition;
         #endregion
 
         Destroy(this.gameObject, 1.5f);
