@@ -70,9 +70,9 @@ public class Enemy : PlayerNPC
 
     void getPosition()
     {
-        float[] VtoaDo = GameSetup.getXYFromROWCOLT(row, colt);
-        x = VtoaDo[0];
-        y = VtoaDo[1];
+        float[] XY = GameSetup.getXYFromROWCOLT(row, colt);
+        x = XY[0];
+        y = XY[1];
         transform.localPosition = new Vector2(x,y);
         getRowColtPlayer();
     }
@@ -177,13 +177,13 @@ public class Enemy : PlayerNPC
 
     public BoomScripts checkPlayerCollisonBomb(Vector2 new_pos)
     {
-        int[] arr = GameSetup.getROWCOLTFromXY(new_pos.x, new_pos.y);
+        int[] cell = GameSetup.getROWCOLTFromXY(new_pos.x, new_pos.y);
         for (int i = 0; i < GameSetup.listBoom.Count; i++)
         {
             if (GameSetup.listBoom[i] != null && GameSetup.listBoom[i].isAlive)
             {
-                int[] arr1 = GameSetup.getRCFromObj(GameSetup.listBoom[i].gameObject);
-                if (arr[0] == arr1[0] && arr[1] == arr1[1])
+                int[] bombCell = GameSetup.getRCFromObj(GameSetup.listBoom[i].gameObject);
+                if (cell[0] == bombCell[0] && cell[1] == bombCell[1])
                 {
                     return GameSetup.listBoom[i];
                 }
@@ -195,14 +195,13 @@ public class Enemy : PlayerNPC
     {
         // The enemy is taken as a 225 by 225 box and each wall as a 1 by 1 box, so a hit means the
         // wall's centre lies inside the enemy's box.
-        Rect ob1 = new Rect(new_pos.x, new_pos.y, 225, 225);
+        Rect enemyBox = new Rect(new_pos.x, new_pos.y, 225, 225);
 
         for (int i = 0; i < GameSetup.listWall.Count; i++)
         {
                 GameObject obj = GameSetup.listWall[i];
-                Rect ob2 = new Rect(obj.transform.localPosition.x, obj.transform.localPosition.y, 1f, 1f);
-                bool isOva = collision2Obj(ob1, ob2);
-                if (isOva)
+                Rect wallBox = new Rect(obj.transform.localPosition.x, obj.transform.localPosition.y, 1f, 1f);
+                if (collision2Obj(enemyBox, wallBox))
                 {
                     return true;
                 }
@@ -236,19 +235,19 @@ public class Enemy : PlayerNPC
     {
         pos = getMove();
 
-        List<TargetPosition> temp = new List<TargetPosition>();
+        List<TargetPosition> safeFromBombs = new List<TargetPosition>();
         foreach (var tp in pos)
         {
             if (checkIsSafeWithBomb(tp.row, tp.colt))
-                temp.Add(tp);
+                safeFromBombs.Add(tp);
         }
         if (enemyScripts.goTargetSafety)
         {
             // With safe cells on offer, only those are kept. With none, and the current cell
             // itself safe, the list is emptied so the enemy stays where it is. With none and the
             // current cell unsafe, all moves stay, so it still tries to flee.
-            if (temp.Count > 0)
-                pos = temp;
+            if (safeFromBombs.Count > 0)
+                pos = safeFromBombs;
             else
                 if (checkIsSafeWithBomb(row, colt))
                 pos = new List<TargetPosition>();
@@ -256,16 +255,16 @@ public class Enemy : PlayerNPC
 
         if (enemyScripts.findTargetNotBoom)
         {
-            List<TargetPosition> temp2 = new List<TargetPosition>();
+            List<TargetPosition> safeFromExplosions = new List<TargetPosition>();
             foreach (var tp in pos)
             {
                 if (checkIsSafeWithBombExplosion(tp.row, tp.colt))
-                    temp2.Add(tp);
+                    safeFromExplosions.Add(tp);
             }
             if (enemyScripts.goTargetNotBoom)
             {
-                if (temp2.Count > 0)
-                    pos = temp2;
+                if (safeFromExplosions.Count > 0)
+                    pos = safeFromExplosions;
                 else
                 if (checkIsSafeWithBombExplosion(row, colt))
                     pos = new List<TargetPosition>();
@@ -291,8 +290,7 @@ public class Enemy : PlayerNPC
         {
             // The upper bound of Random.Range(int, int) is exclusive, so every index from 0 to
             // Count minus 1 can be picked.
-            int ran = Random.Range(0, pos.Count);
-            taregtPos = pos.ToArray()[ran];
+            taregtPos = pos.ToArray()[Random.Range(0, pos.Count)];
             dirX = taregtPos.colt - colt;
             dirY = taregtPos.row - row;
         }
@@ -314,9 +312,9 @@ public class Enemy : PlayerNPC
     /// </summary>
     public bool checkIsSafeWithBombExplosion(int row_, int col_)
     {
-        foreach (var ar in GameSetup.listExplosion)
+        foreach (var explosion in GameSetup.listExplosion)
         {
-            if (row_ == ar.row && col_ == ar.colt)
+            if (row_ == explosion.row && col_ == explosion.colt)
             {
                 return false;
             }
@@ -329,20 +327,20 @@ public class Enemy : PlayerNPC
     /// </summary>
     public bool checkIsSafeWithBomb(int row_, int col_)
     {
-        foreach (var ar in GameSetup.listBoom)
+        foreach (var bomb in GameSetup.listBoom)
         {
             // A bomb blasts in a plus shape: a cell is unsafe when it shares the bomb's row within
             // the left and right ranges, or its column within the down and up ranges. "down"
             // lowers the row index.
-            int row1 = ar.row - ar.getRange("down");
-            int row2 = ar.row + ar.getRange("up");
-            int col1 = ar.colt - ar.getRange("left");
-            int col2 = ar.colt + ar.getRange("right");
-            if (row_ == ar.row && (col1 <= col_ && col_ <= col2))
+            int row1 = bomb.row - bomb.getRange("down");
+            int row2 = bomb.row + bomb.getRange("up");
+            int col1 = bomb.colt - bomb.getRange("left");
+            int col2 = bomb.colt + bomb.getRange("right");
+            if (row_ == bomb.row && (col1 <= col_ && col_ <= col2))
             {
                 return false;
             }
-            else if (col_ == ar.colt && (row1 <= row_ && row_ <= row2))
+            else if (col_ == bomb.colt && (row1 <= row_ && row_ <= row2))
             {
                 return false;
             }
@@ -354,38 +352,38 @@ public class Enemy : PlayerNPC
     /// </summary>
     public bool checkBombing()
     {
-        bool kq1 = false, kq2 = false;
+        bool isBombNext = false, hasSafeMove = false;
         // Only the four neighbours are read, so row and colt must lie at least one cell inside the
         // map bounds. A value of 2 or more counts as a bomb next to this cell.
         if (GameSetup.mapLoader[row, colt + 1] >= 2)
         {
-            kq1 = true;
+            isBombNext = true;
         }
         else if (GameSetup.mapLoader[row, colt - 1] >= 2)
         {
-            kq1 = true;
+            isBombNext = true;
         }
         else if (GameSetup.mapLoader[row - 1, colt] >= 2)
         {
-            kq1 = true;
+            isBombNext = true;
         }
         else if (GameSetup.mapLoader[row + 1, colt] >= 2)
         {
-            kq1 = true;
+            isBombNext = true;
         }
 
-        List<TargetPosition> tar = getMove();
-        foreach (var ar in tar)
+        List<TargetPosition> moves = getMove();
+        foreach (var tp in moves)
         {
-            if (checkIsSafeWithBomb(ar.row, ar.colt) && checkIsSafeWithBombExplosion(ar.row, ar.colt))
+            if (checkIsSafeWithBomb(tp.row, tp.colt) && checkIsSafeWithBombExplosion(tp.row, tp.colt))
             {
-                kq2 = true;
+                hasSafeMove = true;
                 break;
             }
         }
         // True only when a bomb is adjacent and at least one neighbouring move is safe from both
         // the blast reach and live explosions.
-        return kq1 && kq2;
+        return isBombNext && hasSafeMove;
     }
     /// <summary>
     /// Get list pos có thể đến từ vị trí (row,colt)
@@ -393,32 +391,32 @@ public class Enemy : PlayerNPC
     public List<TargetPosition> getMove()
     {
         List<TargetPosition> arrPos = new List<TargetPosition>();
-        float[] VtoaDo;
+        float[] XY;
         // Only cells holding exactly this level's floor value are walkable. Direction labels
         // follow the grid: a row minus 1 is "down" and a row plus 1 is "up".
         if (GameSetup.mapLoader[row, colt + 1] == mapToGo)
         {
-            VtoaDo = GameSetup.getXYFromROWCOLT(row, colt + 1);
-            arrPos.Add(new TargetPosition(row, colt + 1, VtoaDo[0], VtoaDo[1], "right"));
+            XY = GameSetup.getXYFromROWCOLT(row, colt + 1);
+            arrPos.Add(new TargetPosition(row, colt + 1, XY[0], XY[1], "right"));
 
         }
         if (GameSetup.mapLoader[row, colt - 1] == mapToGo)
         {
-             VtoaDo = GameSetup.getXYFromROWCOLT(row, colt - 1);
-            arrPos.Add(new TargetPosition(row, colt - 1, VtoaDo[0], VtoaDo[1], "left"));
+             XY = GameSetup.getXYFromROWCOLT(row, colt - 1);
+            arrPos.Add(new TargetPosition(row, colt - 1, XY[0], XY[1], "left"));
         }
         if (GameSetup.mapLoader[row - 1, colt] == mapToGo)
         {
-            VtoaDo = GameSetup.getXYFromROWCOLT(row - 1, colt);
-            arrPos.Add(new TargetPosition(row - 1, colt, VtoaDo[0], VtoaDo[1], "down"));
+            XY = GameSetup.getXYFromROWCOLT(row - 1, colt);
+            arrPos.Add(new TargetPosition(row - 1, colt, XY[0], XY[1], "down"));
         }
         if (GameSetup.mapLoader[row + 1, colt] == mapToGo)
         {
-            VtoaDo = GameSetup.getXYFromROWCOLT(row + 1, colt);
-            arrPos.Add(new TargetPosition(row + 1, colt, VtoaDo[0], VtoaDo[1], "up"));
+            XY = GameSetup.getXYFromROWCOLT(row + 1, colt);
+            arrPos.Add(new TargetPosition(row + 1, colt, XY[0], XY[1], "up"));
         }
 
-        List<TargetPosition> arrPoss = new List<TargetPosition>();
+        List<TargetPosition> freeMoves = new List<TargetPosition>();
         foreach (TargetPosition pos in arrPos)
         {
             bool isAdd = true;
@@ -433,10 +431,10 @@ public class Enemy : PlayerNPC
             }
             if (isAdd)
             {
-                arrPoss.Add(pos);
+                freeMoves.Add(pos);
             }
         }
-        arrPos = arrPoss;
+        arrPos = freeMoves;
         return arrPos;
     }
     void returnCollision()
