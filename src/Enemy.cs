@@ -87,8 +87,7 @@ public class Enemy : PlayerNPC
         {
             GameSave.ins.listEnemy.Add(this);
             // Stored as "name|row|colt", for example "Spider|3|5"; the pipe separates the fields.
-            string data = gameObject.name + "|" + row + "|" + colt;
-            GameSave.ins.addEnemy(data);
+            GameSave.ins.addEnemy(gameObject.name + "|" + row + "|" + colt);
         }
     }
     bool isRandomPosHandled;
@@ -594,10 +593,9 @@ public class Enemy : PlayerNPC
         GameAudio.ins.audioEnemyDie();
         GameObject effecDie = Instantiate(GameSave.ins.effectEnemyDie, transform.position, Quaternion.identity);
         Destroy(effecDie, 1.5f);
-        UnityEngine.Rendering.SortingGroup instance = effecDie.GetComponent<UnityEngine.Rendering.SortingGroup>();
         // The effect's sorting order is the negated row, so effects on lower rows draw above those
         // on higher ones.
-        instance.sortingOrder = -row;
+        effecDie.GetComponent<UnityEngine.Rendering.SortingGroup>().sortingOrder = -row;
         isAlive = false;
         speed = 0;
         idBonuss = GameSetup.BonusGameDefine.randomEnemyDie();
@@ -726,15 +724,15 @@ public class Enemy : PlayerNPC
     IEnumerator showText(float time)
     {
         yield return new WaitForSeconds(time);
-        int index1 = 0;
-        // When listTextDialog is empty, index1 stays 0 and the read below it throws.
+        int lineIndex = 0;
+        // When listTextDialog is empty, lineIndex stays 0 and the read below it throws.
         if (listTextDialog.Count > 0)
         {
-            index1 = Random.Range(0, listTextDialog.Count);
+            lineIndex = Random.Range(0, listTextDialog.Count);
         }
         imgIconStatus.gameObject.SetActive(false);
         textDialog.gameObject.SetActive(true); 
-        textDialog.text = listTextDialog[index1];
+        textDialog.text = listTextDialog[lineIndex];
         for (int i = 0; i < listForce.Count; i++)
         {
             listForce[i].SetActive(false); // out bubble chat
