@@ -16,7 +16,7 @@ public class ZombieBoss : MonoBehaviour
     [SerializeField] Image uiHeath;
     [SerializeField] GameObject pointThrow;
     [SerializeField] GameObject objThrow;
-    GameObject escapeThrow;
+    GameObject thrownObj;
     GameObject player;
     public List<string> listEnemyTurn;
     public int numThrow;
@@ -71,9 +71,9 @@ public class ZombieBoss : MonoBehaviour
             audioSource.Play(); 
             }
             animator.Play("attack");
-            escapeThrow = Instantiate(objThrow, pointThrow.transform.position, Quaternion.identity);
+            thrownObj = Instantiate(objThrow, pointThrow.transform.position, Quaternion.identity);
             // The projectile locks onto the player's position once, in its Start.
-            escapeThrow.GetComponent<objBossThrow>().target = player;
+            thrownObj.GetComponent<objBossThrow>().target = player;
             throwLoop = StartCoroutine(action(4));
         }
     }
@@ -173,8 +173,8 @@ public class ZombieBoss : MonoBehaviour
             // Each entry is "name|row|colt". Spawns are staggered 1, 2, 3... seconds apart.
             for (int i = 0; i < GameSave.ins.listDetailsEnemy.Count; i++)
             {
-                string[] row_colt = GameSave.ins.listDetailsEnemy[i].Split('|');
-                StartCoroutine(delayShow(i + 1, row_colt[0], int.Parse(row_colt[1]), int.Parse(row_colt[2])));
+                string[] enemyDetails = GameSave.ins.listDetailsEnemy[i].Split('|');
+                StartCoroutine(delayShow(i + 1, enemyDetails[0], int.Parse(enemyDetails[1]), int.Parse(enemyDetails[2])));
                 if (i == GameSave.ins.listDetailsEnemy.Count - 1)
                 {
                     Invoke("actionThrow", 3);
