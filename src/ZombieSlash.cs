@@ -10,7 +10,7 @@ public class ZombieSlash : MonoBehaviour
     public Enemy enemy;
     public Animator animator;
     bool checkSlash;
-    bool checkSlash2;
+    bool isSlashCoolingDown;
     AudioSource source;
     void Start()
     {
@@ -22,21 +22,21 @@ public class ZombieSlash : MonoBehaviour
         if (coll.gameObject.tag == "Player")
         {
             PlayerNPC player = coll.GetComponent<PlayerNPC>();
-            // Checks the grid cell, not just the collider overlap; checkSlash2 keeps stay events
+            // Checks the grid cell, not just the collider overlap; isSlashCoolingDown keeps stay events
             // from starting more slashes.
-            if (player.row == enemy.row && player.colt == enemy.colt && !checkSlash2)
+            if (player.row == enemy.row && player.colt == enemy.colt && !isSlashCoolingDown)
             {
                 this.checkSlash = true;
                 StartCoroutine(Slash(coll.GetComponent<PlayerNPC>(), 0));
                 Invoke("returnBools", 3);
-                checkSlash2 = true;
+                isSlashCoolingDown = true;
             }
         }
     }
 
     void returnBools()
     {
-        checkSlash2 = false;
+        isSlashCoolingDown = false;
     }
 
     private void OnTriggerExit2D(Collider2D coll)
@@ -47,7 +47,7 @@ public class ZombieSlash : MonoBehaviour
             // once.
             enemy.isAlive = true;
             checkSlash = false;
-            checkSlash2 = false;
+            isSlashCoolingDown = false;
         }
     }
 
