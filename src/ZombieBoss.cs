@@ -16,7 +16,7 @@ public class ZombieBoss : MonoBehaviour
     [SerializeField] Image uiHeath;
     [SerializeField] GameObject pointThrow;
     [SerializeField] GameObject objThrow;
-    GameObject escapeThrow;
+    GameObject thrownObj;
     GameObject player;
     public List<string> listEnemyTurn;
     public int numThrow;
@@ -71,9 +71,9 @@ public class ZombieBoss : MonoBehaviour
             audioSource.Play(); 
             }
             animator.Play("attack");
-            escapeThrow = Instantiate(objThrow, pointThrow.transform.position, Quaternion.identity);
+            thrownObj = Instantiate(objThrow, pointThrow.transform.position, Quaternion.identity);
             // The projectile locks onto the player's position once, in its Start.
-            escapeThrow.GetComponent<objBossThrow>().target = player;
+            thrownObj.GetComponent<objBossThrow>().target = player;
             throwLoop = StartCoroutine(action(4));
         }
     }
@@ -88,8 +88,7 @@ public class ZombieBoss : MonoBehaviour
             {
                 lifeCurrent--;
                 // The bar fills by life fraction, for example 2 of 4 gives 0.5.
-                float x = (float)this.lifeCurrent / (float)lifeStart;
-                uiHeath.fillAmount = x;
+                uiHeath.fillAmount = (float)this.lifeCurrent / lifeStart;
                 enemy.animator.Play("die_normal");
                 if (lifeCurrent == 0)
                 {
@@ -112,9 +111,9 @@ public class ZombieBoss : MonoBehaviour
                     GameSave.ins.listBoss.RemoveAll(list_item => list_item == null);
                     // The persisted kill count is kept across sessions, separate from
                     // totalKillBoss for this game.
-                    int x_Zombie = PlayerPrefs.GetInt("KILL_BOSS");
-                    x_Zombie++;
-                    PlayerPrefs.SetInt("KILL_BOSS", x_Zombie);
+                    int bossKills = PlayerPrefs.GetInt("KILL_BOSS");
+                    bossKills++;
+                    PlayerPrefs.SetInt("KILL_BOSS", bossKills);
                     // The win check runs only after the list update, so this boss no longer counts
                     // as alive.
                     if (GameSave.ins.checkWIN())
@@ -148,8 +147,7 @@ public class ZombieBoss : MonoBehaviour
     {
         // No cap, so life can go above lifeStart and the fill goes past 1, which Image clamps.
         lifeCurrent++;
-        float x = (float)this.lifeCurrent / (float)lifeStart;
-        uiHeath.fillAmount = x;
+        uiHeath.fillAmount = (float)this.lifeCurrent / lifeStart;
     }
 
     void Test()
@@ -175,8 +173,8 @@ public class ZombieBoss : MonoBehaviour
             // Each entry is "name|row|colt". Spawns are staggered 1, 2, 3... seconds apart.
             for (int i = 0; i < GameSave.ins.listDetailsEnemy.Count; i++)
             {
-                string[] row_colt = GameSave.ins.listDetailsEnemy[i].Split('|');
-                StartCoroutine(delayShow(i + 1, row_colt[0], int.Parse(row_colt[1]), int.Parse(row_colt[2])));
+                string[] enemyDetails = GameSave.ins.listDetailsEnemy[i].Split('|');
+                StartCoroutine(delayShow(i + 1, enemyDetails[0], int.Parse(enemyDetails[1]), int.Parse(enemyDetails[2])));
                 if (i == GameSave.ins.listDetailsEnemy.Count - 1)
                 {
                     Invoke("actionThrow", 3);

@@ -103,8 +103,7 @@ public class ZombiePoison_Boss : MonoBehaviour
               if (lifeCurrent >= 1)
             {
                 lifeCurrent--;
-                float x = (float)this.lifeCurrent / (float)lifeStart;
-                uiHeath.fillAmount = x;
+                uiHeath.fillAmount = (float)this.lifeCurrent / lifeStart;
                 if (lifeCurrent == 0)
                 {
                     // The cloud is destroyed before the death effects; the second Destroy below
@@ -127,9 +126,9 @@ public class ZombiePoison_Boss : MonoBehaviour
                     GameSave.ins.listBoss.Remove(gameObject);
                     // Frees the boss cell so it counts as a walkable map cell again.
                     GameSetup.ins.setMapLoader(enemy.row, enemy.colt, GameSave.mapToGo);
-                    int x_Zombie = PlayerPrefs.GetInt("KILL_BOSS");
-                    x_Zombie++;
-                    PlayerPrefs.SetInt("KILL_BOSS", x_Zombie);
+                    int bossKills = PlayerPrefs.GetInt("KILL_BOSS");
+                    bossKills++;
+                    PlayerPrefs.SetInt("KILL_BOSS", bossKills);
                     if (GameSave.ins.checkWIN())
                     {
                         StartCoroutine(enemy.showEndGame(enemy.row));
