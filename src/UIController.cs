@@ -165,8 +165,7 @@ public class UIController : MonoBehaviour
 		}
 		// A missing key would give an empty string, but the block above guarantees the key exists
 		// here.
-		string @string = PlayerPrefs.GetString("ISFIRST");
-		if (@string.Equals("NO"))
+		if (PlayerPrefs.GetString("ISFIRST").Equals("NO"))
 		{
 			this.giftFirstDialog.SetActive(true);
 			PlayerPrefs.SetString("ISBACKUP", "NO");
@@ -206,8 +205,7 @@ public class UIController : MonoBehaviour
 		}
 		// "MAP" sends the player straight to map selection; openCamPainFast clears the flag back
 		// to HOME so this happens once.
-		string string2 = PlayerPrefs.GetString("NAVIGATE_HOME");
-		if (string2.Equals("MAP"))
+		if (PlayerPrefs.GetString("NAVIGATE_HOME").Equals("MAP"))
 		{
 			this.home.SetActive(false);
 			this.top.SetActive(false);
@@ -307,8 +305,7 @@ public class UIController : MonoBehaviour
 	/// </summary>
 	public void showSpin()
 	{
-		int @int = PlayerPrefs.GetInt("CHECKIN_DAYGIFT");
-		this.spinDailyGift.SetActive(@int >= 1);
+		this.spinDailyGift.SetActive(PlayerPrefs.GetInt("CHECKIN_DAYGIFT") >= 1);
 	}
 
 	public void openAudioUI()
@@ -343,8 +340,7 @@ public class UIController : MonoBehaviour
 
 	public void getRotateSpin()
 	{
-		int @int = PlayerPrefs.GetInt("TOTAL_ROTATE");
-		this.txtTotalRotate.text = @int.ToString();
+		this.txtTotalRotate.text = PlayerPrefs.GetInt("TOTAL_ROTATE").ToString();
 	}
 
 	/// <summary>
@@ -387,22 +383,21 @@ public class UIController : MonoBehaviour
 		{
 			PlayerPrefs.SetString("SELECTED_HERO", "ROCKY");
 		}
-		string @string = PlayerPrefs.GetString("SELECTED_HERO");
-		string text = "Logo/";
+		string heroName = PlayerPrefs.GetString("SELECTED_HERO");
 		// Spaces are trimmed for the sprite paths only; the Player below gets the untrimmed name.
-		string name = text + @string.Trim(new char[]
+		string logoPath = "Logo/" + heroName.Trim(new char[]
 		{
 			' '
 		});
-		string name2 = "Reward/Hero/" + @string.Trim(new char[]
+		string heroPath = "Reward/Hero/" + heroName.Trim(new char[]
 		{
 			' '
 		});
-		this.imgAvatarDefault.sprite = Resources.Load<Sprite>(name);
-		this.imgPlayerBottom.sprite = Resources.Load<Sprite>(name2);
+		this.imgAvatarDefault.sprite = Resources.Load<Sprite>(logoPath);
+		this.imgPlayerBottom.sprite = Resources.Load<Sprite>(heroPath);
 		this.spFaceBook = this.imgAvatarDefault.sprite;
 		Player player = new Player();
-		player.name = @string;
+		player.name = heroName;
 		player.init();
 		// Level is stored from 0 and shown from 1, e.g. a stored level of 2 displays "3".
 		this.txtLevelPlayer.text = (player.level + 1).ToString();
@@ -435,16 +430,16 @@ public class UIController : MonoBehaviour
 	/// </summary>
 	public void setGold(int num)
 	{
-		int num2 = this.getCurrentGold() + num;
-		PlayerPrefs.SetInt("GOLD", num2);
-		this.txtGold.text = num2.ToString();
+		int gold = this.getCurrentGold() + num;
+		PlayerPrefs.SetInt("GOLD", gold);
+		this.txtGold.text = gold.ToString();
 	}
 
 	public void setDiamond(int num)
 	{
-		int num2 = this.getCurentDiamond() + num;
-		PlayerPrefs.SetInt("DIAMOND", num2);
-		this.txtDiamond.text = num2.ToString();
+		int diamond = this.getCurentDiamond() + num;
+		PlayerPrefs.SetInt("DIAMOND", diamond);
+		this.txtDiamond.text = diamond.ToString();
 	}
 
 	/// <summary>
@@ -453,14 +448,12 @@ public class UIController : MonoBehaviour
 	/// </summary>
 	public void setGoldNormal(int num)
 	{
-		int num2 = this.getCurrentGold() + num;
-		PlayerPrefs.SetInt("GOLD", num2);
+		PlayerPrefs.SetInt("GOLD", this.getCurrentGold() + num);
 	}
 
 	public void setDiamondNormal(int num)
 	{
-		int num2 = this.getCurentDiamond() + num;
-		PlayerPrefs.SetInt("DIAMOND", num2);
+		PlayerPrefs.SetInt("DIAMOND", this.getCurentDiamond() + num);
 	}
 
 	/// <summary>
@@ -780,7 +773,7 @@ public class UIController : MonoBehaviour
 		yield break;
 	}
 
-	private void writeJSON()
+	private void writeBoomKeys()
 	{
 		this.write("BOOM_BLUE_1EYES");
 		this.write("BOOM_FOX");
@@ -804,8 +797,7 @@ public class UIController : MonoBehaviour
 	/// </summary>
 	public void backGoldDiamond()
 	{
-		string @string = PlayerPrefs.GetString("NAVIGATE_MENU");
-		switch (@string)
+		switch (PlayerPrefs.GetString("NAVIGATE_MENU"))
 		{
 		case "PROFILE":
 			this.openProfile();
@@ -856,38 +848,37 @@ public class UIController : MonoBehaviour
 	{
 		// Looks up which screen is open through NAVIGATEUI; values with no case leave every dialog
 		// as it is.
-		string @string = PlayerPrefs.GetString("NAVIGATEUI");
-		switch (@string)
+		switch (PlayerPrefs.GetString("NAVIGATEUI"))
 		{
 		case "HOME":
-			this.disableLog(this.dialogHome);
+			this.disableChildren(this.dialogHome);
 			break;
 		case "SHOP":
-			this.disableLog(this.dialogShop);
+			this.disableChildren(this.dialogShop);
 			break;
 		case "HERO":
-			this.disableLog(this.dialogSelectHero);
+			this.disableChildren(this.dialogSelectHero);
 			break;
 		case "PET":
-			this.disableLog(this.dialogSelectPet);
+			this.disableChildren(this.dialogSelectPet);
 			break;
 		case "GOLDDIAMOND":
-			this.disableLog(this.dialogGoldDiamond);
+			this.disableChildren(this.dialogGoldDiamond);
 			break;
 		case "VQMM":
-			this.disableLog(this.dialogVQMM);
+			this.disableChildren(this.dialogVQMM);
 			break;
 		case "GIFT":
-			this.disableLog(this.dialogDailyGift);
+			this.disableChildren(this.dialogDailyGift);
 			break;
 		case "MISSION":
-			this.disableLog(this.dialogMission);
+			this.disableChildren(this.dialogMission);
 			break;
 		case "FREECOIN":
-			this.disableLog(this.dialogFreeCoint);
+			this.disableChildren(this.dialogFreeCoint);
 			break;
 		case "UPGRADE":
-			this.disableLog(this.dialogUpgradeHero);
+			this.disableChildren(this.dialogUpgradeHero);
 			break;
 		}
 	}
@@ -895,11 +886,11 @@ public class UIController : MonoBehaviour
 	/// <summary>
 	/// Hides only the direct children of trans, not trans itself.
 	/// </summary>
-	private void disableLog(Transform trans)
+	private void disableChildren(Transform trans)
 	{
-		foreach (Transform transform in trans)
+		foreach (Transform child in trans)
 		{
-			transform.gameObject.SetActive(false);
+			child.gameObject.SetActive(false);
 		}
 	}
 
@@ -919,26 +910,22 @@ public class UIController : MonoBehaviour
 	/// </summary>
 	public void addGoldMission(int num)
 	{
-		int num2 = PlayerPrefs.GetInt("COLLECT_GOLD") + num;
-		PlayerPrefs.SetInt("COLLECT_GOLD", num2);
+		PlayerPrefs.SetInt("COLLECT_GOLD", PlayerPrefs.GetInt("COLLECT_GOLD") + num);
 	}
 
 	public void addDiamondMission(int num)
 	{
-		int num2 = PlayerPrefs.GetInt("COLLECT_DIAMOND") + num;
-		PlayerPrefs.SetInt("COLLECT_DIAMOND", num2);
+		PlayerPrefs.SetInt("COLLECT_DIAMOND", PlayerPrefs.GetInt("COLLECT_DIAMOND") + num);
 	}
 
 	public void addWatchVideo(int num)
 	{
-		int num2 = PlayerPrefs.GetInt("WATCH_VIDEO") + num;
-		PlayerPrefs.SetInt("WATCH_VIDEO", num2);
+		PlayerPrefs.SetInt("WATCH_VIDEO", PlayerPrefs.GetInt("WATCH_VIDEO") + num);
 	}
 
 	public void addCollectCardHero(int num)
 	{
-		int num2 = PlayerPrefs.GetInt("CARD_HERO") + num;
-		PlayerPrefs.SetInt("CARD_HERO", num2);
+		PlayerPrefs.SetInt("CARD_HERO", PlayerPrefs.GetInt("CARD_HERO") + num);
 	}
 
 	/// <summary>
@@ -946,8 +933,7 @@ public class UIController : MonoBehaviour
 	/// </summary>
 	public void addHero(int num, string name)
 	{
-		int num2 = PlayerPrefs.GetInt("COLLECT_HERO") + num;
-		PlayerPrefs.SetInt("COLLECT_HERO", num2);
+		PlayerPrefs.SetInt("COLLECT_HERO", PlayerPrefs.GetInt("COLLECT_HERO") + num);
 		BagHero bagHero = new BagHero();
 		bagHero.init();
 		bagHero.addNewHero(name);
@@ -955,20 +941,17 @@ public class UIController : MonoBehaviour
 
 	public void addItemSupport(int num)
 	{
-		int num2 = PlayerPrefs.GetInt("COLLECT_ITEM_SUPPORT") + num;
-		PlayerPrefs.SetInt("COLLECT_ITEM_SUPPORT", num2);
+		PlayerPrefs.SetInt("COLLECT_ITEM_SUPPORT", PlayerPrefs.GetInt("COLLECT_ITEM_SUPPORT") + num);
 	}
 
 	public void addTypeBoom(int num)
 	{
-		int num2 = PlayerPrefs.GetInt("COLLECT_TYPE_BOOM") + num;
-		PlayerPrefs.SetInt("COLLECT_TYPE_BOOM", num2);
+		PlayerPrefs.SetInt("COLLECT_TYPE_BOOM", PlayerPrefs.GetInt("COLLECT_TYPE_BOOM") + num);
 	}
 
 	public void addEFFECTBoom(int num)
 	{
-		int num2 = PlayerPrefs.GetInt("COLLECT_EFFECT_BOOM") + num;
-		PlayerPrefs.SetInt("COLLECT_EFFECT_BOOM", num2);
+		PlayerPrefs.SetInt("COLLECT_EFFECT_BOOM", PlayerPrefs.GetInt("COLLECT_EFFECT_BOOM") + num);
 	}
 
 	/// <summary>
@@ -978,8 +961,7 @@ public class UIController : MonoBehaviour
 	/// </summary>
 	public void addCollectPET(int num, string name)
 	{
-		int num2 = PlayerPrefs.GetInt("COLLECT_PET") + num;
-		PlayerPrefs.SetInt("COLLECT_PET", num2);
+		PlayerPrefs.SetInt("COLLECT_PET", PlayerPrefs.GetInt("COLLECT_PET") + num);
 		Pet pet = new Pet();
 		pet.name = name.Replace("PET_", "");
 		pet.init();
@@ -991,8 +973,7 @@ public class UIController : MonoBehaviour
 
 	public void addCollectPower(int num)
 	{
-		int num2 = PlayerPrefs.GetInt("COLLECT_POWERUP") + num;
-		PlayerPrefs.SetInt("COLLECT_POWERUP", num2);
+		PlayerPrefs.SetInt("COLLECT_POWERUP", PlayerPrefs.GetInt("COLLECT_POWERUP") + num);
 	}
 
 	/// <summary>
@@ -1001,12 +982,12 @@ public class UIController : MonoBehaviour
 	/// </summary>
 	public void backFreeCoin()
 	{
-		string @string = PlayerPrefs.GetString("NAVIGATE_FREECOIN");
-		if (@string.Equals("HOME"))
+		string navigateFrom = PlayerPrefs.GetString("NAVIGATE_FREECOIN");
+		if (navigateFrom.Equals("HOME"))
 		{
 			this.backToHome(this.freeCoins);
 		}
-		if (@string.Equals("MAP"))
+		if (navigateFrom.Equals("MAP"))
 		{
 			this.openCampain();
 		}
@@ -1029,7 +1010,7 @@ public class UIController : MonoBehaviour
 	/// </summary>
 	public void writeGA(string _values, int _quantity)
 	{
-		GoogleAnalyticsV4.getInstance().LogEvent("Shop", "Buy", _values, (long)_quantity);
+		GoogleAnalyticsV4.getInstance().LogEvent("Shop", "Buy", _values, _quantity);
 	}
 
 	private void initAll()
