@@ -121,14 +121,14 @@ public class DailyGiftController : MonoBehaviour
         StartCoroutine(checkTimeOut());
         if (checkConnection())
         {
-            UnityWebRequest data = null;
-            UnityWebRequest data2 = null;
-            data = UnityWebRequest.Get(URLGET);
-            data2 = UnityWebRequest.Get(urlTIME);
-            yield return data.Send();
-            yield return data2.Send();
-            dataGet = data.downloadHandler.text;
-            dataGetTime = data2.downloadHandler.text;
+            UnityWebRequest giftRequest = null;
+            UnityWebRequest timeRequest = null;
+            giftRequest = UnityWebRequest.Get(URLGET);
+            timeRequest = UnityWebRequest.Get(urlTIME);
+            yield return giftRequest.Send();
+            yield return timeRequest.Send();
+            dataGet = giftRequest.downloadHandler.text;
+            dataGetTime = timeRequest.downloadHandler.text;
 
             if (isHaveData(dataGet) && isHaveData(dataGetTime))
             {
@@ -136,9 +136,9 @@ public class DailyGiftController : MonoBehaviour
                 objChild.SetActive(true);
                 loadDone = true;
                 StopCoroutine(checkTimeOut());
-                string[] separators = dataGetTime.Split('/');
-                string value = separators[2] + "##" + separators[1] + "##" + separators[0];
-                DateTime parsedDate = DateTime.ParseExact(value.ToString(), "yyyy##MM##dd", null);
+                string[] dateParts = dataGetTime.Split('/');
+                string yearMonthDay = dateParts[2] + "##" + dateParts[1] + "##" + dateParts[0];
+                DateTime parsedDate = DateTime.ParseExact(yearMonthDay, "yyyy##MM##dd", null);
                 foreach (KeyValuePair<string, int> item in dicDAYINWEEK)
                 {
                     if (item.Key == parsedDate.DayOfWeek.ToString())
@@ -149,9 +149,7 @@ public class DailyGiftController : MonoBehaviour
                 }
 
 
-                JsonData _jsonObj = null;
-                _jsonObj = JsonMapper.ToObject(dataGet);
-                listInfo = JsonMapper.ToObject<List<info>>(_jsonObj["data"].ToJson());            
+                listInfo = JsonMapper.ToObject<List<info>>(JsonMapper.ToObject(dataGet)["data"].ToJson());            
 
                 // chuyen den ngay can mo dc qua
                 onSelected(dayInWeek - 1);
@@ -202,8 +200,8 @@ public class DailyGiftController : MonoBehaviour
         else if ((id + 1) == dayInWeek)
         {
             int check = PlayerPrefs.GetInt("CHECKIN_DAYGIFT");
-            objbtnGet.SetActive(check >= 1 ? true : false);
-            btnReceived.SetActive(check >= 1 ? false : true);
+            objbtnGet.SetActive(check >= 1);
+            btnReceived.SetActive(check < 1);
             btnWatchVideo.SetActive(false);
         }
         else if ((id + 1) > dayInWeek)
@@ -227,16 +225,16 @@ public class DailyGiftController : MonoBehaviour
             }
             if (_amount == 2)
             {
-                string[] test = codeChild.Split(',');
-                GDU[0].code = test[0];
-                GDU[1].code = test[1];
+                string[] codes = codeChild.Split(',');
+                GDU[0].code = codes[0];
+                GDU[1].code = codes[1];
             }
             if (_amount == 3)
             {
-                string[] test = codeChild.Split(',');
-                GDU[0].code = test[0];
-                GDU[1].code = test[1];
-                GDU[2].code = test[2];
+                string[] codes = codeChild.Split(',');
+                GDU[0].code = codes[0];
+                GDU[1].code = codes[1];
+                GDU[2].code = codes[2];
             }
             for (int index = 0; index < GDU.Length; index++)
             {
