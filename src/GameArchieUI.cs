@@ -21,11 +21,11 @@ public class GameArchieUI : MonoBehaviour
     int gift_gold;
     int gift_diamond;
     int gift_exp;
-    string[] arr;
-    public void getCode(string _res)
-    { rewardCode = "REWARD_" + _res;
-        string isReward = PlayerPrefs.GetString(rewardCode);
-        if(isReward.Equals("rewarded").Equals(true))
+    string[] rewardParts;
+    public void getCode(string _code)
+    { rewardCode = "REWARD_" + _code;
+        string rewardState = PlayerPrefs.GetString(rewardCode);
+        if(rewardState.Equals("rewarded"))
         {
             isgetRewarded = true;
         }
@@ -39,7 +39,7 @@ public class GameArchieUI : MonoBehaviour
     {
         curPercent.text = _percent;
     }
-    public void getMaxPercent(bool check)
+    public void getMaxPercent(bool reachedTarget)
     {
         if(isgetRewarded)
         {
@@ -47,7 +47,7 @@ public class GameArchieUI : MonoBehaviour
             btnGetReward.SetActive(false);
             btnDone.SetActive(true);
         }
-        else if(check)
+        else if(reachedTarget)
         {
             btnDo.SetActive(false);
             btnGetReward.SetActive(true);
@@ -65,20 +65,20 @@ public class GameArchieUI : MonoBehaviour
     }
     public void getGoldDiamond(string _val)
     {
-        arr = _val.Split('_');
-       if(arr[1].Equals("GOLD"))
+        rewardParts = _val.Split('_');
+       if(rewardParts[1].Equals("GOLD"))
         {
             imgGoldExp.sprite = MissionController.ins.sp_Gold;
-            gift_gold = int.Parse(arr[0]);
+            gift_gold = int.Parse(rewardParts[0]);
             gift_diamond = 0;
         }
-        else if (arr[1].Equals("DIAMOND"))
+        else if (rewardParts[1].Equals("DIAMOND"))
         {
             imgGoldExp.sprite = MissionController.ins.sp_Diamond;
-            gift_diamond = int.Parse(arr[0]);
+            gift_diamond = int.Parse(rewardParts[0]);
             gift_gold = 0;
         }
-            txtGold.text = arr[0].ToString();
+            txtGold.text = rewardParts[0];
     }
     public void getType(string _type)
     {
@@ -154,12 +154,12 @@ public class GameArchieUI : MonoBehaviour
         player.init(); player.addExp(exp);
         UIController.ins.updateLevelHero();
         PlayerPrefs.SetString(rewardCode, "rewarded");
-        if (arr[1].Equals("GOLD"))
+        if (rewardParts[1].Equals("GOLD"))
         {
             MissionController.ins.showContentDialog(this.gift_gold, MissionController.ins.sp_Gold, this.gift_exp);
         }
 
-        else if (arr[1].Equals("DIAMOND"))
+        else if (rewardParts[1].Equals("DIAMOND"))
         {
             MissionController.ins.showContentDialog(this.gift_diamond, MissionController.ins.sp_Diamond, this.gift_exp);
         }
