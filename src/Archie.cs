@@ -20,8 +20,7 @@ public class Archie
     public void init()
     {
         // Replaces the list with the one TASKDEFINE supplies.
-        Archie archie = TASKDEFINE.getListArchie();
-        archies = archie.archies;
+        archies = TASKDEFINE.getListArchie().archies;
     }
 
     public void saveData()

@@ -20,8 +20,7 @@ public class DailyArchieClass
     public void init()
     {
         // Uses TASKDEFINE's daily list, wrapped in an Archie, and keeps only its entries.
-        Archie archie = TASKDEFINE.getListArchie_Daily();
-        archies = archie.archies;
+        archies = TASKDEFINE.getListArchie_Daily().archies;
     }
 
     public void saveData()

@@ -145,11 +145,11 @@ public class GameArchie
 	{
 		if (done < amountMustDone)
 		{
-			return (done + "/" + amountMustDone).ToString();
+			return done + "/" + amountMustDone;
 		}
 		else
 		{
-			return (amountMustDone + "/" + amountMustDone).ToString();
+			return amountMustDone + "/" + amountMustDone;
 		}
 	}
 
