@@ -54,22 +54,21 @@ public class GiftVQMMController : MonoBehaviour
     }
 
     /// <summary>
-    /// Picks one random name from listRandom and a count in [_indexStart, _indexEnd), then shows it
-    /// in slot _indexGO. An empty list makes the index access throw.
+    /// Picks one random name from listRandom and a count in [_amountFrom, _amountTo), then shows it
+    /// in slot _slot. An empty list makes the index access throw.
     /// </summary>
-    private void dropBox(List<string> listRandom,string _type,string _sourcePath,string _typeCard,int _indexGO,int _indexStart,int _indexEnd)
+    private void dropBox(List<string> listRandom,string _type,string _sourcePath,string _typeCard,int _slot,int _amountFrom,int _amountTo)
     {
-        int indexOfHero = UnityEngine.Random.Range(0, listRandom.Count);
-        string name = listRandom[indexOfHero];
-        int count = getRandom(_indexStart, _indexEnd);
-        boxUI[_indexGO].gameObject.SetActive(true);
-        boxUI[_indexGO].getVales(name, _type, count, _sourcePath, _typeCard);
-        boxUI[_indexGO].refresh(getSprites(_type));
+        string pickedName = listRandom[UnityEngine.Random.Range(0, listRandom.Count)];
+        int count = getRandom(_amountFrom, _amountTo);
+        boxUI[_slot].gameObject.SetActive(true);
+        boxUI[_slot].getVales(pickedName, _type, count, _sourcePath, _typeCard);
+        boxUI[_slot].refresh(getSprites(_type));
     }
 
-    private int getRandom(int index1,int index2)
+    private int getRandom(int min,int max)
     {
-       return UnityEngine.Random.Range(index1,index2);
+       return UnityEngine.Random.Range(min,max);
     }
 
     /// <summary>

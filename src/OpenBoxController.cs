@@ -60,12 +60,12 @@ public class OpenBoxController : MonoBehaviour
         dropBox(listHero, string.Empty, "Reward/Hero/", "HERO", 2, 2, 6);
     }
 
-    private void runClip(AudioClip clippp)
+    private void runClip(AudioClip clip)
     {
         // The clip plays only while the sound setting is on.
         if (AudioControl.ins.audioSound)
         {
-            source.clip = clippp;
+            source.clip = clip;
             source.Play();
         }
     }
@@ -129,22 +129,21 @@ public class OpenBoxController : MonoBehaviour
     }
 
     /// <summary>
-    /// Picks a random name and a count in [_indexStart, _indexEnd) for slot _indexGO; an empty list
+    /// Picks a random name and a count in [_amountFrom, _amountTo) for slot _slot; an empty list
     /// throws.
     /// </summary>
-    private void dropBox(List<string> listRandom,string _type,string _sourcePath,string _typeCard,int _indexGO,int _indexStart,int _indexEnd)
+    private void dropBox(List<string> listRandom,string _type,string _sourcePath,string _typeCard,int _slot,int _amountFrom,int _amountTo)
     {
-        int indexOfHero = UnityEngine.Random.Range(0, listRandom.Count);
-        string name = listRandom[indexOfHero];
-        int count = getRandom(_indexStart, _indexEnd);
-        boxUI[_indexGO].gameObject.SetActive(true);
-        boxUI[_indexGO].getVales(name, _type, count, _sourcePath, _typeCard);
-        boxUI[_indexGO].refresh(getSprites(_type));
+        string pickedName = listRandom[UnityEngine.Random.Range(0, listRandom.Count)];
+        int count = getRandom(_amountFrom, _amountTo);
+        boxUI[_slot].gameObject.SetActive(true);
+        boxUI[_slot].getVales(pickedName, _type, count, _sourcePath, _typeCard);
+        boxUI[_slot].refresh(getSprites(_type));
     }
 
-    private int getRandom(int index1,int index2)
+    private int getRandom(int min,int max)
     {
-       return UnityEngine.Random.Range(index1,index2);
+       return UnityEngine.Random.Range(min,max);
     }
 
     /// <summary>
@@ -171,14 +170,12 @@ public class OpenBoxController : MonoBehaviour
     /// <summary>
     /// Like dropBox but with a fixed amount; only the name is random.
     /// </summary>
-    private void dropBox2(List<string> listRandom, string _type, string _sourcePath, string _typeCard, int _indexGO,int _amounttt)
+    private void dropBox2(List<string> listRandom, string _type, string _sourcePath, string _typeCard, int _slot,int _amount)
     {
-        int indexOfHero = UnityEngine.Random.Range(0, listRandom.Count);
-        string name = listRandom[indexOfHero];
-        int count = _amounttt;
-        boxUI[_indexGO].gameObject.SetActive(true);
-        boxUI[_indexGO].getVales(name, _type, count, _sourcePath, _typeCard);
-        boxUI[_indexGO].refresh(getSprites(_type));
+        string pickedName = listRandom[UnityEngine.Random.Range(0, listRandom.Count)];
+        boxUI[_slot].gameObject.SetActive(true);
+        boxUI[_slot].getVales(pickedName, _type, _amount, _sourcePath, _typeCard);
+        boxUI[_slot].refresh(getSprites(_type));
     }
 
 
