@@ -34,8 +34,7 @@ public class GiftVQMMUI : MonoBehaviour
             nameFull = nameIcons;
             type.gameObject.SetActive(false);
         }
-        string path = (sourcePath + nameFull);
-        icons.sprite = Resources.Load<Sprite>(path);
+        icons.sprite = Resources.Load<Sprite>(sourcePath + nameFull);
         txtAmount.text = this.amount.ToString();
         saveData();
     }
@@ -54,17 +53,17 @@ public class GiftVQMMUI : MonoBehaviour
                 player.addPercent(amount);
                 break;
             case "ITEMSPECIAL":
-                Item it = new Item();
-                it.type = "ITEMSPECIAL";
-                it.code = nameIcons;
-                it.init();
-                it.addAmount(amount);
+                Item item = new Item();
+                item.type = "ITEMSPECIAL";
+                item.code = nameIcons;
+                item.init();
+                item.addAmount(amount);
                 break;
             case "POWERUP":
-                Card carss = new Card();
-                carss.code = nameFull;
-                carss.init();
-                carss.addQuantity(amount);
+                Card powerUpCard = new Card();
+                powerUpCard.code = nameFull;
+                powerUpCard.init();
+                powerUpCard.addQuantity(amount);
                 break;
         }
     }
