@@ -13,7 +13,7 @@ public class GiftDailyUI : MonoBehaviour
 
     public int totalCode;
 
-    string[] arrStr;
+    string[] codeParts;
     public string code = string.Empty;
     string sourceRANDOM = "Reward/Random/";
     public bool isFirst = true;
@@ -28,8 +28,8 @@ public class GiftDailyUI : MonoBehaviour
         }
         else
         {
-            arrStr = code.Split('_');
-            if (arrStr[1].Equals("DIAMOND") || arrStr[1].Equals("GOLD"))
+            codeParts = code.Split('_');
+            if (codeParts[1].Equals("DIAMOND") || codeParts[1].Equals("GOLD"))
             {
                 thisImage.sprite = DailyGiftController.ins.bgGoldDiamond;
             }
@@ -38,14 +38,14 @@ public class GiftDailyUI : MonoBehaviour
                 thisImage.sprite = DailyGiftController.ins.bgCardHeroItem;
             }
 
-            txtAmount.text = "x " + (arrStr[0]).ToString();
+            txtAmount.text = "x " + codeParts[0];
             getImageAvatar();
         }
     }
 
     void getImageAvatar()
     {
-        switch (arrStr[1])
+        switch (codeParts[1])
         {
             case "DIAMOND":
                 thisAvatar.sprite = DailyGiftController.ins.spDiamond;
