@@ -29,7 +29,7 @@ public class PassMapController : MonoBehaviour {
 
     [SerializeField] private GameObject btnGroup;
 
-    private int levelStandrad;
+    private int levelInMap;
 
     [SerializeField] private List<runScore> listRunScoreX2;
 
@@ -38,7 +38,7 @@ public class PassMapController : MonoBehaviour {
     [SerializeField] private GameObject btnX2;
 
 
-    private Dictionary<int, string> info = new Dictionary<int, string>() {
+    private Dictionary<int, string> levelKeyOfMap = new Dictionary<int, string>() {
         { 1, "NUMLEVELOFMAP_1"},
         { 2, "NUMLEVELOFMAP_2"},
         { 3, "NUMLEVELOFMAP_3"},
@@ -47,23 +47,19 @@ public class PassMapController : MonoBehaviour {
     };
 
     private void addPassMatch (int _num) {
-        int num = PlayerPrefs.GetInt ("PASS_MATCH") + _num;
-        PlayerPrefs.SetInt ("PASS_MATCH",num);
+        PlayerPrefs.SetInt ("PASS_MATCH", PlayerPrefs.GetInt ("PASS_MATCH") + _num);
     }
 
     private void addCompleteLevel (int _num) {
-        int num = PlayerPrefs.GetInt ("COMPLETE_MATCH") + _num;
-        PlayerPrefs.SetInt ("COMPLETE_MATCH",num);
+        PlayerPrefs.SetInt ("COMPLETE_MATCH", PlayerPrefs.GetInt ("COMPLETE_MATCH") + _num);
     }
 
     private void addCompleteLevel3Star (int _num) {
-        int num = PlayerPrefs.GetInt ("COMPLETE_MATCH_3_STAR") + _num;
-        PlayerPrefs.SetInt ("COMPLETE_MATCH_3_STAR",num);
+        PlayerPrefs.SetInt ("COMPLETE_MATCH_3_STAR", PlayerPrefs.GetInt ("COMPLETE_MATCH_3_STAR") + _num);
     }
 
     private void addPlayMatch (int _num) {
-        int num = PlayerPrefs.GetInt ("PLAY_MATCH") + _num;
-        PlayerPrefs.SetInt ("PLAY_MATCH",num);
+        PlayerPrefs.SetInt ("PLAY_MATCH", PlayerPrefs.GetInt ("PLAY_MATCH") + _num);
     }
 
     void Awake () {
@@ -102,12 +98,12 @@ public class PassMapController : MonoBehaviour {
         // The level before and after gaining exp is captured here but not read afterwards.
         int levelBefore = pl.level;
         pl.addExp (exp);
-        int levelAdter = pl.level;
+        int levelAfter = pl.level;
 
         // pl.level is shown plus one, so it is treated as zero-based.
         txtLevel.text = (pl.level + 1).ToString ();
         sliderExp.fillAmount = pl.getValueInSlide ();
-        txtSliderExp.text = (pl.exp + "/" + pl.getExpNext ()).ToString ();
+        txtSliderExp.text = pl.exp + "/" + pl.getExpNext ();
         avatarPlayer.sprite = Resources.Load<Sprite> ("Logo/" + pl.name);
 
         savedataGOLDDIAMOND ();
@@ -121,8 +117,7 @@ public class PassMapController : MonoBehaviour {
         GameSave.ins.addGOLDMission (gold);
         GameSave.ins.addDIAMONDMission(diamond);
 
-        int num_Day100 = PlayerPrefs.GetInt("DAY_COLLECT_100_GOLD") + gold;
-        PlayerPrefs.SetInt("DAY_COLLECT_100_GOLD",num_Day100);
+        PlayerPrefs.SetInt("DAY_COLLECT_100_GOLD", PlayerPrefs.GetInt("DAY_COLLECT_100_GOLD") + gold);
     }
 
     void saveData () {
@@ -131,23 +126,23 @@ public class PassMapController : MonoBehaviour {
 
         // Levels are counted in blocks of 30 per map. level 31 gives 1, level 45 gives 15, and a
         // multiple of 30 such as 30 or 60 gives 30, the final-level branch below.
-        levelStandrad = (level % 30) == 0 ? 30 : (level % 30);
-        // numMap is used as a key into info, so a stored MAP outside 1..5, including the default
-        // 0, throws KeyNotFoundException.
-        numLevelOfMap = PlayerPrefs.GetInt (info[numMap]);
-        PlayerPrefs.SetInt (info[numMap], numLevelOfMap);
+        levelInMap = (level % 30) == 0 ? 30 : (level % 30);
+        // numMap is used as a key into levelKeyOfMap, so a stored MAP outside 1..5, including the
+        // default 0, throws KeyNotFoundException.
+        numLevelOfMap = PlayerPrefs.GetInt (levelKeyOfMap[numMap]);
+        PlayerPrefs.SetInt (levelKeyOfMap[numMap], numLevelOfMap);
 
-        if(levelStandrad < 30){
+        if(levelInMap < 30){
             
 
             level += 1;
             // The unlocked count for the map only grows when the level just beaten is at or past
             // it. For example, 4 unlocked with level 4 beaten gives 5, while replaying level 2
             // leaves it at 4.
-            if (levelStandrad >= numLevelOfMap) {
+            if (levelInMap >= numLevelOfMap) {
                 numLevelOfMap += 1;
             }
-            PlayerPrefs.SetInt (info[numMap], numLevelOfMap);
+            PlayerPrefs.SetInt (levelKeyOfMap[numMap], numLevelOfMap);
         } else {
 
             switch(numMap){
