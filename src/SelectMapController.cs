@@ -92,11 +92,11 @@ public class SelectMapController : MonoBehaviour {
 		if (PlayerPrefs.GetString ("DONE_FIRST").Equals ("NO")) {
 			GameSave.indexMap = 1;
 		} else {
-			int m = PlayerPrefs.GetInt ("MAP");
-			string s = PlayerPrefs.GetString ("NAVIGATE_CONTROLMAP");
+			int savedMap = PlayerPrefs.GetInt ("MAP");
+			string navigateFrom = PlayerPrefs.GetString ("NAVIGATE_CONTROLMAP");
 
-			if (s.Equals ("HOME")) {
-				switch (m) {
+			if (navigateFrom.Equals ("HOME")) {
+				switch (savedMap) {
 					case 1:
 						GameSave.indexMap = indexMapSnow;
 					break;
@@ -110,7 +110,7 @@ public class SelectMapController : MonoBehaviour {
 			}
 
 			// Returning from a level restores its saved number instead of the world's progress.
-			if (s.Equals ("MAP")) {
+			if (navigateFrom.Equals ("MAP")) {
 				GameSave.indexMap = PlayerPrefs.GetInt ("LEVELSAVE");
 			}
 		}
@@ -221,11 +221,11 @@ public class SelectMapController : MonoBehaviour {
 	/// Level-in-world upper bounds to scroll step, for example level 12 is above 11 and at most 16,
 	/// so step 3.
 	/// </summary>
-	Dictionary<int,int> dic = new Dictionary<int, int>(){{0,1},{1,6},{2,11},{3,16},{4,21},{5,26},{6,29}};
+	Dictionary<int,int> lastLevelOfStep = new Dictionary<int, int>(){{0,1},{1,6},{2,11},{3,16},{4,21},{5,26},{6,29}};
 
 	private void readData()
 	{
-		int numLv = 0;
+		int levelInMap = 0;
 		switch (PlayerPrefs.GetInt ("MAP")) {
 		case 1:
 			listPos = listPosYMap_Snow;
@@ -249,21 +249,21 @@ public class SelectMapController : MonoBehaviour {
 		}
 
 		// Levels count 1 to 30 per world; level 30 gives 0 and maps to the last step, 7.
-		numLv = GameSave.indexMap % 30;
+		levelInMap = GameSave.indexMap % 30;
 
-		foreach(KeyValuePair<int,int> kp in dic){
-			if(numLv<=kp.Value){
+		foreach(KeyValuePair<int,int> kp in lastLevelOfStep){
+			if(levelInMap<=kp.Value){
 				step = kp.Key;
 				break;
 			}
 		}
 
 		// Level 1 would match key 0, so it is pinned to step 1 to keep step-1 at least 0.
-		if(numLv==1){
+		if(levelInMap==1){
 			step = 1;
 		}
 
-		if(numLv==0){
+		if(levelInMap==0){
 			step = 7;
 		}
 
