@@ -8,7 +8,7 @@ public class MapUI : MonoBehaviour
     [SerializeField] Animator thisAnimator;
     public int id;
     public int numStep;
-    private GameObject objj;
+    private GameObject objAvatar;
     public bool isClickOK;
     public void init(int levelOfMap)
     {
@@ -18,8 +18,8 @@ public class MapUI : MonoBehaviour
             objLock.SetActive(false);
             if (int.Parse(this.name) == levelOfMap)
             {
-                objj = SelectMapController.ins.listObjAvatar[numStep];
-                Transform objTransform = objj.transform;
+                objAvatar = SelectMapController.ins.listObjAvatar[numStep];
+                Transform objTransform = objAvatar.transform;
                 objTransform.SetParent(transform.parent);
                 objTransform.localPosition = new Vector3(this.transform.localPosition.x, this.transform.localPosition.y + 50, this.transform.localPosition.z);
                 objTransform.localScale = new Vector3(1, 1, 1);
