@@ -26,13 +26,13 @@ public class GuideController : MonoBehaviour
         // guide.
         if (doneStep.Equals("NO"))
         {
-            int val = PlayerPrefs.GetInt("STEP_GUIDE");
+            int step = PlayerPrefs.GetInt("STEP_GUIDE");
             // Stops advancing at 8, so at most eight steps are shown.
-            if (val < 8)
+            if (step < 8)
             {
-                val += 1;
-                PlayerPrefs.SetInt("STEP_GUIDE", val);
-                enableGUI(val);
+                step += 1;
+                PlayerPrefs.SetInt("STEP_GUIDE", step);
+                enableGUI(step);
             }
         }
     }
