@@ -26,15 +26,15 @@ public class ProfileController : MonoBehaviour
     {
         // Only spaces are trimmed; the name must equal a child name exactly for its preview to
         // show.
-        string str = PlayerPrefs.GetString("SELECTED_HERO").Trim(' ');
+        string heroName = PlayerPrefs.GetString("SELECTED_HERO").Trim(' ');
         foreach (Transform child in this.listHero)
         {
-            child.gameObject.SetActive(child.gameObject.name.Equals(str));
+            child.gameObject.SetActive(child.gameObject.name.Equals(heroName));
         }
         Player pl = new Player();
-        pl.name = str;
+        pl.name = heroName;
         pl.init();
-        this.txtNameHero.text = str;
+        this.txtNameHero.text = heroName;
         this.txtGold.text = UIController.ins.getCurrentGold() + "";
         this.txtDiamond.text = UIController.ins.getCurentDiamond() + "";
         txtKill.text = PlayerPrefs.GetInt("KILL_ENEMY")+"";
