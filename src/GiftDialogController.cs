@@ -16,13 +16,13 @@ public class GiftDialogController : MonoBehaviour
     
     void randomGift()
     {
-        int rd = UnityEngine.Random.Range(0, 2);
-        if(rd == 0)
+        int giftKind = UnityEngine.Random.Range(0, 2);
+        if(giftKind == 0)
         {
             objGOLD.SetActive(true);
             GameSave.ins.addGOLD(amountGOLD);
         }
-        if(rd == 1)
+        if(giftKind == 1)
         {
             objDIAMOND.SetActive(true);
             GameSave.ins.addDIAMOND(amountDIAMOND);
