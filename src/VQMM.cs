@@ -160,8 +160,7 @@ public class VQMM : MonoBehaviour
                 txtDialog.gameObject.SetActive(true);
                 // _val of 0 means no segment was touched since Start, and index -1 throws. Each
                 // listGift entry must contain '_' so that arrTag[1] exists.
-                string _tag = listGift[targetVQMM._val - 1];
-                string[] arrTag = _tag.Split('_');
+                string[] arrTag = listGift[targetVQMM._val - 1].Split('_');
                 switch (arrTag[1])
                 {
                     case "GOLD":
@@ -169,14 +168,14 @@ public class VQMM : MonoBehaviour
                         txtDialogReceive.text = "Congratulations you have recieved " + arrTag[0] + " gold !";
                         // The amount is both added to the balance and reported to mission
                         // progress, so gold won here counts toward COLLECT_GOLD tasks.
-                        UIController.ins.setGold(int.Parse((arrTag[0])));
+                        UIController.ins.setGold(int.Parse(arrTag[0]));
                         UIController.ins.addGoldMission(int.Parse(arrTag[0]));
                         setStep(4, 0);
                         break;
                     case "DIAMOND":
                         dialogReceive.SetActive(true);
                         txtDialogReceive.text = "Congratulations you have recieved " + arrTag[0] + " diamond !";
-                        UIController.ins.setDiamond(int.Parse((arrTag[0])));
+                        UIController.ins.setDiamond(int.Parse(arrTag[0]));
                         UIController.ins.addDiamondMission(int.Parse(arrTag[0]));
                         setStep(4, 0);
                         break;
@@ -279,8 +278,7 @@ public class VQMM : MonoBehaviour
         };
 
 
-        int indexLs = UnityEngine.Random.Range(0, listRotateRandom.Count);
-        objVQMM.transform.Rotate(0, 0, listRotateRandom[indexLs]);
+        objVQMM.transform.Rotate(0, 0, listRotateRandom[UnityEngine.Random.Range(0, listRotateRandom.Count)]);
     }
 
     //open popup buy spin 30 diamond
@@ -296,9 +294,7 @@ public class VQMM : MonoBehaviour
     /// </summary>
     public void ConfirmBuySpin()
     {
-        int totalDiamond = PlayerPrefs.GetInt("DIAMOND");
-
-        if (totalDiamond >= priceSpin)
+        if (PlayerPrefs.GetInt("DIAMOND") >= priceSpin)
         {
             AudioControl.ins.audioGetSpin();
             UIController.ins.setDiamond(-priceSpin);
@@ -332,8 +328,7 @@ public class VQMM : MonoBehaviour
         {
             PlayerPrefs.SetString("GET_SPIN", "NO");
         }
-        string status = PlayerPrefs.GetString("GET_SPIN");
-        if (status.Equals("NO"))
+        if (PlayerPrefs.GetString("GET_SPIN").Equals("NO"))
         {
             PlayerPrefs.SetString("GET_SPIN", "YES");
         }
@@ -363,16 +358,12 @@ public class VQMM : MonoBehaviour
     /// </summary>
     public void saveRotate(int _amount)
     {
-        int total = PlayerPrefs.GetInt("TOTAL_ROTATE") + _amount;
-
-        PlayerPrefs.SetInt("TOTAL_ROTATE", total);
+        PlayerPrefs.SetInt("TOTAL_ROTATE", PlayerPrefs.GetInt("TOTAL_ROTATE") + _amount);
     }
 
     public void saveSpin(int _amount)
     {
-        int total = PlayerPrefs.GetInt("TOTAL_SPIN") + _amount;
-
-        PlayerPrefs.SetInt("TOTAL_SPIN", total);
+        PlayerPrefs.SetInt("TOTAL_SPIN", PlayerPrefs.GetInt("TOTAL_SPIN") + _amount);
     }
 
     public void callClose(GameObject obj)
@@ -415,8 +406,7 @@ public class VQMM : MonoBehaviour
     public void setStepDialog(int index)
     {
 
-        string status = PlayerPrefs.GetString("DONE_GUIDE_VQMM");
-        if (status.Equals("NO"))
+        if (PlayerPrefs.GetString("DONE_GUIDE_VQMM").Equals("NO"))
         {
             PlayerPrefs.SetInt("STEP_GUIDE_VQMM", index);
         }
