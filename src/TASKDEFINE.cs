@@ -124,22 +124,22 @@ public class TASKDEFINE
         archies.Add(CollectPowerUp(200));
 
         //Collect item support
-        archies.Add(CollectItemSupport1000(200));
+        archies.Add(CollectItemSupport200(200));
 
         //Collect card hero
-        archies.Add(CollectSuperCard1000(500));
+        archies.Add(CollectSuperCard500(500));
 
         //Collect pet
         archies.Add(CollectPet6(6));
 
         //Collect hero
-        archies.Add(CollectHero5(10));
+        archies.Add(CollectHero10(10));
 
         //Collect type boom
-        archies.Add(CollectTypeBoom5(6));
+        archies.Add(CollectTypeBoom6(6));
 
         //Collect effect boom
-        archies.Add(CollectEffectBoom5(6));
+        archies.Add(CollectEffectBoom6(6));
 
         //PassMatch
         archies.Add(CollectPassMap50(50));
@@ -327,12 +327,12 @@ public class TASKDEFINE
         GameArchie task = new GameArchie("COLLECTOR", "Thu thập " + number + " thẻ hỗ trợ", "Collect " + number + " card support", COLLECT_POWERUP, number, "5000_GOLD", 750);
         return task;
     }
-    private static GameArchie CollectItemSupport1000(int number)
+    private static GameArchie CollectItemSupport200(int number)
     {
         GameArchie task = new GameArchie("COLLECTOR", "Thu thập " + number + " vật phẩm hỗ trợ", "Collect " + number + " item support", COLLECT_ITEM_SUPPORT, number, "5000_GOLD", 750);
         return task;
     }
-    private static GameArchie CollectSuperCard1000(int number)
+    private static GameArchie CollectSuperCard500(int number)
     {
         GameArchie task = new GameArchie("COLLECTOR", "Thu thập " + number + " thẻ nhân vật", "Collect " + number + " card hero", CARD_HERO, number, "5000_GOLD", 1000);
         return task;
@@ -342,7 +342,7 @@ public class TASKDEFINE
         GameArchie task = new GameArchie("COLLECTOR", "Thu thập " + number + " thú cưỡi", "Collect " + number + " pet", COLLECT_PET, number, "100_DIAMOND", 500);
         return task;
     }
-    private static GameArchie CollectHero5(int number)
+    private static GameArchie CollectHero10(int number)
     {
         GameArchie task = new GameArchie("COLLECTOR", "Thu thập " + number + " nhân vật", "Collect " + number + " hero", COLLECT_HERO, number, "100_DIAMOND", 500);
         return task;
@@ -355,12 +355,12 @@ public class TASKDEFINE
         GameArchie task = new GameArchie("COLLECTOR", "Sở hữu " + number + " loại kỹ năng", "Collect " + number + " type skill", COLLECT_SKILL, number, "150_DIAMOND", 500);
         return task;
     }
-    private static GameArchie CollectTypeBoom5(int number)
+    private static GameArchie CollectTypeBoom6(int number)
     {
         GameArchie task = new GameArchie("COLLECTOR", "Sở hữu " + number + " loại bom", "Collect " + number + " type boom", COLLECT_TYPE_BOOM, number, "100_DIAMOND", 500);
         return task;
     }
-    private static GameArchie CollectEffectBoom5(int number)
+    private static GameArchie CollectEffectBoom6(int number)
     {
         GameArchie task = new GameArchie("COLLECTOR", "Sở hữu " + number + " hiệu ứng bom", "Collect " + number + " effect boom", COLLECT_EFFECT_BOOM, number, "100_DIAMOND", 500);
         return task;
