@@ -177,9 +177,9 @@ public class GoldDiamondController : MonoBehaviour
         UIController.ins.addDiamondMission(10);
     }
 
-    public void saveVal(int _res)
+    public void saveVal(int _value)
     {
-        valsave = _res;
+        valsave = _value;
     }
 
     public void saveImg(Image img)
