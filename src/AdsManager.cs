@@ -102,25 +102,25 @@ public class AdsManager : MonoBehaviour
 
         Debug.Log("_val: " + _val);
 
-        string[] _tmp = _val.Split('_');
-        if (_tmp[0].Equals("LOSE"))
+        string[] parts = _val.Split('_');
+        if (parts[0].Equals("LOSE"))
         {
-            if (_tmp[1].Equals("NEXT"))
+            if (parts[1].Equals("NEXT"))
             {
                 Lose.ins.next();
             }
-            if (_tmp[1].Equals("REPLAY"))
+            if (parts[1].Equals("REPLAY"))
             {
                 Lose.ins.replay();
             }
         }
-        else if (_tmp[0].Equals("WIN"))
+        else if (parts[0].Equals("WIN"))
         {
-            if (_tmp[1].Equals("NEXT"))
+            if (parts[1].Equals("NEXT"))
             {
                 Win.ins.next();
             }
-            if (_tmp[1].Equals("REPLAY"))
+            if (parts[1].Equals("REPLAY"))
             {
                 Win.ins.replay();
             }
