@@ -31,26 +31,26 @@ public class AudioControl : MonoBehaviour
     /// </summary>
     void OnEnable()
     {
-        string tmp = PlayerPrefs.GetString("AUDIO_MUSIC");
-        if (tmp.Equals("ON"))
+        string music = PlayerPrefs.GetString("AUDIO_MUSIC");
+        if (music.Equals("ON"))
         {
             // AudioSource volume is clamped to 0..1, so 100 plays at full volume.
             BGMSource.volume = 100;
             audioMusic = true;
             imgMusic.sprite = spMusic_ON;
-        }else if (tmp.Equals("OFF"))
+        }else if (music.Equals("OFF"))
         {
             BGMSource.volume = 0;
             audioMusic = false;
             imgMusic.sprite = spMusic_OFF;
         }
 
-        string tmp2 = PlayerPrefs.GetString("AUDIO_SOUND");
-        if (tmp2.Equals("ON"))
+        string sound = PlayerPrefs.GetString("AUDIO_SOUND");
+        if (sound.Equals("ON"))
         {
             audioSound = true;
             imgSound.sprite = spSound_ON;
-        }else if (tmp2.Equals("OFF"))
+        }else if (sound.Equals("OFF"))
         {
             audioSound = false;
             imgSound.sprite = spSound_OFF;
