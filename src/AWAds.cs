@@ -33,8 +33,7 @@ public class AWAds : MonoBehaviour
         Dictionary<string, string> dic = new Dictionary<string, string>();
         dic.Add("package", "com.lannenor.nanoNinjaRun");
         dic.Add("os", os);
-        IEnumerator action = NH.callAPI("http://ads.lormerix.com/getAdsGame.php", dic, onSuccess, onFail);
-        StartCoroutine(action);
+        StartCoroutine(NH.callAPI("http://ads.lormerix.com/getAdsGame.php", dic, onSuccess, onFail));
     }
 
     void onSuccess(string res)
@@ -50,7 +49,7 @@ public class AWAds : MonoBehaviour
             }
             else
             {
-                this.urlStore = json["link_appstore"].ToString(); ;
+                this.urlStore = json["link_appstore"].ToString();
             }
             StartCoroutine(downloadIcon(null, iconUrl));
         }
