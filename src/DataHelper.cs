@@ -62,7 +62,6 @@ public class DataHelper : YMonobehaviour
 
     void getHero()
     {
-        string listheo = PlayerPrefs.GetString("BAGHERO");
         BagHero heroes = new BagHero();
         heroes.init();
         listHero = heroes.LISTOWRNEDHERO;
@@ -78,7 +77,6 @@ public class DataHelper : YMonobehaviour
 
     void getPet()
     {
-        string listpwowerup = PlayerPrefs.GetString("BAGPET");
         BagPet pets = new BagPet();
         pets.init();
         listPet = pets.LISTOWRNEDPET;
@@ -94,7 +92,6 @@ public class DataHelper : YMonobehaviour
 
     void getHeroCard()
     {
-        string listCardhero = PlayerPrefs.GetString("BAGHEROCARD");
         BagHeroCard cardHero = new BagHeroCard();
         cardHero.init();
         listHeroCard = cardHero.LISTOWRNEDHEROCARD;
@@ -113,7 +110,6 @@ public class DataHelper : YMonobehaviour
 
     void getBox()
     {
-        string listbagBox = PlayerPrefs.GetString("BAGHBOX");
         BagBox box = new BagBox();
         box.init();
         listBox = box.LISTOWRNED;
@@ -132,7 +128,6 @@ public class DataHelper : YMonobehaviour
 
     void getItem()
     {
-        string listbagItem = PlayerPrefs.GetString("BAGHITEM");
         BagItem itemSpecial = new BagItem();
         itemSpecial.init();
         listItem = itemSpecial.LISTOWRNED;
@@ -151,7 +146,6 @@ public class DataHelper : YMonobehaviour
 
     void getPower()
     {
-        string listbagPower = PlayerPrefs.GetString("BAGPOWER");
         BagPower power = new BagPower();
         power.init();
         listPower = power.LISTOWRNED;
@@ -170,7 +164,6 @@ public class DataHelper : YMonobehaviour
 
     void getType()
     {
-        string listbagTypeBoom = PlayerPrefs.GetString("BAGTYPE");
         BagType type = new BagType();
         type.init();
         listType = type.LISTOWRNEDHEROCARD;
@@ -186,7 +179,6 @@ public class DataHelper : YMonobehaviour
 
     void getEffect()
     {
-        string listEff = PlayerPrefs.GetString("BAGEFFECT");
         BagEffect effect = new BagEffect();
         effect.init();
         listEffect = effect.LISTOWRNEDHEROCARD;
