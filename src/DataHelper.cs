@@ -413,45 +413,45 @@ public class DataHelper : YMonobehaviour
         timeoutHandler(false);
     }
 
-    void splitNormalHero(string _values, List<string> listVaues)
+    void splitNormalHero(string section, List<string> list)
     {
-        string[] values = _values.Split('=');
+        string[] values = section.Split('=');
         string[] hero = values[1].Split('/');
         for (int i = 0; i < hero.Length; i++)
         {
             if (hero[i] != null && hero[i] != string.Empty)
             {
-                listVaues.Add(hero[i]);
+                list.Add(hero[i]);
             }
         }
     }
 
-    void splitNormal(string _values, List<string> listVaues)
+    void splitNormal(string section, List<string> list)
     {
-        string[] values = _values.Split('=');
-        string[] hero = values[1].Split('_');
-        for (int i = 0; i < hero.Length; i++)
+        string[] values = section.Split('=');
+        string[] entries = values[1].Split('_');
+        for (int i = 0; i < entries.Length; i++)
         {
-            if (hero[i] != null && hero[i] != string.Empty)
+            if (entries[i] != null && entries[i] != string.Empty)
             {
-                listVaues.Add(hero[i]);
+                list.Add(entries[i]);
             }
         }
     }
 
-    void splitQuantity(string _values, List<string> listVaues)
+    void splitQuantity(string section, List<string> list)
     {
-        string[] values = _values.Split('=');
+        string[] values = section.Split('=');
 
         if (values[1] != null && values[1] != string.Empty)
         {
-            string[] hero = values[1].Split('|');
+            string[] entries = values[1].Split('|');
 
-            for (int i = 0; i < hero.Length; i++)
+            for (int i = 0; i < entries.Length; i++)
             {
-                if (hero[i] != null && hero[i] != string.Empty)
+                if (entries[i] != null && entries[i] != string.Empty)
                 {
-                    listVaues.Add(hero[i]);
+                    list.Add(entries[i]);
                 }
             }
         }
