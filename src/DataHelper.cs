@@ -221,7 +221,7 @@ public class DataHelper : YMonobehaviour
 
         Dictionary<string, string> dic = new Dictionary<string, string>();
         dic.Add("game_id", "bomberman");
-        dic.Add("device_id", SystemInfo.deviceUniqueIdentifier.ToString());
+        dic.Add("device_id", SystemInfo.deviceUniqueIdentifier);
         dic.Add("dataSave", dataFull);
 
         POST(HOST_BACKUP, dic, onBackupSuccess, onBackupFail, 10f, null);
@@ -252,7 +252,7 @@ public class DataHelper : YMonobehaviour
     {
         Dictionary<string, string> dic = new Dictionary<string, string>();
         dic.Add("game_id", "bomberman");
-        dic.Add("device_id", SystemInfo.deviceUniqueIdentifier.ToString());
+        dic.Add("device_id", SystemInfo.deviceUniqueIdentifier);
         POST(HOST_RESTORE, dic, onRestoreSuccess, onRestoreFailed, 10f, null);
     }
 
@@ -308,7 +308,7 @@ public class DataHelper : YMonobehaviour
             for (int index = 0; index < LstrHeroCard.Count; index++)
             {
                 string[] value = LstrHeroCard[index].Split(':');
-                HEROCARDDEFINE.restore((value[0]), int.Parse(value[1]));
+                HEROCARDDEFINE.restore(value[0], int.Parse(value[1]));
                 if (!bagHeroCard.OWNEDHEROCARD.Contains(value[0])) bagHeroCard.addNewHero(value[0]);
             }
         }
@@ -321,7 +321,7 @@ public class DataHelper : YMonobehaviour
             for (int index = 0; index < LstrBox.Count; index++)
             {
                 string[] value = LstrBox[index].Split(':');
-                BOXDEFINE.restore((value[0]), int.Parse(value[1]));
+                BOXDEFINE.restore(value[0], int.Parse(value[1]));
                 if (!bagBox.OWNED.Contains(value[0])) bagBox.addNewHero(value[0]);
             }
         }
@@ -334,7 +334,7 @@ public class DataHelper : YMonobehaviour
             for (int index = 0; index < LstrItem.Count; index++)
             {
                 string[] value = LstrItem[index].Split(':');
-                ITEMDEFINE.restore((value[0]), int.Parse(value[1]));
+                ITEMDEFINE.restore(value[0], int.Parse(value[1]));
                 if (!bagItem.OWNED.Contains(value[0])) bagItem.addNewHero(value[0]);
             }
         }
