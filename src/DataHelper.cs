@@ -10,7 +10,7 @@ public class DataHelper : YMonobehaviour
     private const string HOST_BACKUP = "http://ads.gamestudio.example/bomberman/saveData.php?game_id=bomberman";
     private const string HOST_RESTORE = "http://ads.gamestudio.example/bomberman/getData.php?game_id=bomberman";
     private const string DEVICE_ID = "&device_id=";
-    private const string DATAHANDER = "&dataSave=";
+    private const string DATA_SAVE = "&dataSave=";
     private string deviceid = string.Empty;
 
     List<Player> listHero;
@@ -44,7 +44,7 @@ public class DataHelper : YMonobehaviour
         {5,"NUMLEVELOFMAP_5"},
     };
 
-    Coroutine co;
+    Coroutine timeoutRoutine;
 
     void Start()
     {
@@ -479,12 +479,12 @@ public class DataHelper : YMonobehaviour
     {
         if (start)
         {
-            co = StartCoroutine("requestTimeout");
+            timeoutRoutine = StartCoroutine("requestTimeout");
         }
         else
         {
-            if (co != null)
-                StopCoroutine(co);
+            if (timeoutRoutine != null)
+                StopCoroutine(timeoutRoutine);
         }
     }
 
