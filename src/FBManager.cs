@@ -141,8 +141,7 @@ public class FBManager : MonoBehaviour
 
     public void Share()
     {
-        string urlGame = string.Empty;
-        urlGame = "https://play.google.com/store/apps/details?id=YOUR_PACKAGE_NAME";
+        string urlGame = "https://play.google.com/store/apps/details?id=YOUR_PACKAGE_NAME";
         FB.ShareLink(
             new System.Uri(
                 urlGame), "Bomberman", "Welcome to play this game ", new Uri("http://cdn.example/images/iconbomberman.png"), ShareCallBack);
