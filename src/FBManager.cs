@@ -330,8 +330,8 @@ public class FBManager : MonoBehaviour
         scoreList = Util.DeserializeScores(result.RawResult);
         foreach (object o in scoreList)
         {
-            var listName = (Dictionary<string, object>)o;
-            var getUser = (Dictionary<string, object>)((Dictionary<string, object>)o)["user"];
+            var entry = (Dictionary<string, object>)o;
+            var user = (Dictionary<string, object>)entry["user"];
         }
 
         scoreListrReturn["Vuong Trung Duong"] = 1;
