@@ -244,7 +244,7 @@ public class FBScripts : MonoBehaviour
         if (dayInvited <= 1)
         {
             FBManager.Instance.Invite();
-            txtAmountInvite.text = (PlayerPrefs.GetInt("INVITE_DAY") + "/2").ToString();
+            txtAmountInvite.text = PlayerPrefs.GetInt("INVITE_DAY") + "/2";
         }
     }
 
@@ -275,7 +275,7 @@ public class FBScripts : MonoBehaviour
             var listName = (Dictionary<string, object>)o;
             var getUser = (Dictionary<string, object>)((Dictionary<string, object>)o)["user"];
 
-            GameObject myFriend = Instantiate(FriendItem) as GameObject;
+            GameObject myFriend = Instantiate(FriendItem);
             Transform parent = UIFBisLoggedIn.transform.Find("FriendList");
             myFriend.transform.SetParent(parent);
             // After SetParent, scale, z position and rotation are reset so the row matches the
@@ -328,9 +328,7 @@ public class FBScripts : MonoBehaviour
     /// </summary>
     void FriendCallBack(IGraphResult result)
     {
-        IDictionary<string, object> test = result.ResultDictionary;
-
-        List<object> data = (List<object>)test["data"];
+        List<object> data = (List<object>)result.ResultDictionary["data"];
         foreach (object o in data)
         {
             Dictionary<string, object> item = (Dictionary<string, object>)o;
@@ -340,7 +338,7 @@ public class FBScripts : MonoBehaviour
 
     void CreateFriend(string name, string id)
     {
-        GameObject myFriend = Instantiate(FriendItem) as GameObject;
+        GameObject myFriend = Instantiate(FriendItem);
         Transform parent = UIFBisLoggedIn.transform.Find("FriendList");
         myFriend.transform.SetParent(parent);
         myFriend.transform.localScale = new Vector3(1, 1, 1);
@@ -351,9 +349,9 @@ public class FBScripts : MonoBehaviour
 
         // A score is shown only when the display name matches a key in scoreListrReturn; otherwise
         // the prefab's default text stays.
-        if (FBManager.Instance.scoreListrReturn.ContainsKey(name.ToString()))
+        if (FBManager.Instance.scoreListrReturn.ContainsKey(name))
         {
-            int scorePointer = FBManager.Instance.scoreListrReturn[name.ToString()];
+            int scorePointer = FBManager.Instance.scoreListrReturn[name];
             myFriend.transform.Find("FriendScore").GetComponent<Text>().text = scorePointer.ToString();
         }
         FB.API(id + "/picture?width=100&height=100", HttpMethod.GET, delegate (IGraphResult result)
