@@ -272,8 +272,8 @@ public class FBScripts : MonoBehaviour
 
         foreach (object o in scoreList)
         {
-            var listName = (Dictionary<string, object>)o;
-            var getUser = (Dictionary<string, object>)((Dictionary<string, object>)o)["user"];
+            var entry = (Dictionary<string, object>)o;
+            var user = (Dictionary<string, object>)entry["user"];
 
             GameObject myFriend = Instantiate(FriendItem);
             Transform parent = UIFBisLoggedIn.transform.Find("FriendList");
@@ -290,15 +290,15 @@ public class FBScripts : MonoBehaviour
             Text friendScore = friendScoreText.GetComponent<Text>();
 
 
-            friendName.text = getUser["name"].ToString();
-            friendScore.text = listName["score"].ToString();
+            friendName.text = user["name"].ToString();
+            friendScore.text = entry["score"].ToString();
 
             //FRIEND AVATAR
             Transform friendAvatarLoad = myFriend.transform.Find("FriendAvatar");
             Image friendAvatarImage = friendAvatarLoad.GetComponent<Image>();
             // friendAvatarImage is declared inside the loop, so each callback writes to its own
             // row.
-            FB.API(Util.GetPictureURL(getUser["id"].ToString(), 100, 100), HttpMethod.GET, delegate (IGraphResult pictureResult)
+            FB.API(Util.GetPictureURL(user["id"].ToString(), 100, 100), HttpMethod.GET, delegate (IGraphResult pictureResult)
             {
                 if (pictureResult.Error != null)
                 {
@@ -351,8 +351,8 @@ public class FBScripts : MonoBehaviour
         // the prefab's default text stays.
         if (FBManager.Instance.scoreListrReturn.ContainsKey(name))
         {
-            int scorePointer = FBManager.Instance.scoreListrReturn[name];
-            myFriend.transform.Find("FriendScore").GetComponent<Text>().text = scorePointer.ToString();
+            int score = FBManager.Instance.scoreListrReturn[name];
+            myFriend.transform.Find("FriendScore").GetComponent<Text>().text = score.ToString();
         }
         FB.API(id + "/picture?width=100&height=100", HttpMethod.GET, delegate (IGraphResult result)
         {
