@@ -14,10 +14,10 @@ public class Test_Audio : MonoBehaviour
         source = GetComponent<AudioSource>();
     }
 
-    public void useBGM(string _vl)
+    public void useBGM(string clipName)
     {
         // If the clip isn't found, clip is set to null and nothing plays.
-        source.clip = Resources.Load<AudioClip>(_path + _vl);
+        source.clip = Resources.Load<AudioClip>(_path + clipName);
         source.Play();
     }
 }
