@@ -10,7 +10,7 @@ public class DataHelper : YMonobehaviour
     private const string HOST_BACKUP = "http://ads.gamestudio.example/bomberman/saveData.php?game_id=bomberman";
     private const string HOST_RESTORE = "http://ads.gamestudio.example/bomberman/getData.php?game_id=bomberman";
     private const string DEVICE_ID = "&device_id=";
-    private const string DATAHANDER = "&dataSave=";
+    private const string DATA_SAVE = "&dataSave=";
     private string deviceid = string.Empty;
 
     List<Player> listHero;
@@ -44,7 +44,7 @@ public class DataHelper : YMonobehaviour
         {5,"NUMLEVELOFMAP_5"},
     };
 
-    Coroutine co;
+    Coroutine timeoutRoutine;
 
     void Start()
     {
@@ -62,7 +62,6 @@ public class DataHelper : YMonobehaviour
 
     void getHero()
     {
-        string listheo = PlayerPrefs.GetString("BAGHERO");
         BagHero heroes = new BagHero();
         heroes.init();
         listHero = heroes.LISTOWRNEDHERO;
@@ -78,7 +77,6 @@ public class DataHelper : YMonobehaviour
 
     void getPet()
     {
-        string listpwowerup = PlayerPrefs.GetString("BAGPET");
         BagPet pets = new BagPet();
         pets.init();
         listPet = pets.LISTOWRNEDPET;
@@ -94,7 +92,6 @@ public class DataHelper : YMonobehaviour
 
     void getHeroCard()
     {
-        string listCardhero = PlayerPrefs.GetString("BAGHEROCARD");
         BagHeroCard cardHero = new BagHeroCard();
         cardHero.init();
         listHeroCard = cardHero.LISTOWRNEDHEROCARD;
@@ -113,7 +110,6 @@ public class DataHelper : YMonobehaviour
 
     void getBox()
     {
-        string listbagBox = PlayerPrefs.GetString("BAGHBOX");
         BagBox box = new BagBox();
         box.init();
         listBox = box.LISTOWRNED;
@@ -132,7 +128,6 @@ public class DataHelper : YMonobehaviour
 
     void getItem()
     {
-        string listbagItem = PlayerPrefs.GetString("BAGHITEM");
         BagItem itemSpecial = new BagItem();
         itemSpecial.init();
         listItem = itemSpecial.LISTOWRNED;
@@ -151,7 +146,6 @@ public class DataHelper : YMonobehaviour
 
     void getPower()
     {
-        string listbagPower = PlayerPrefs.GetString("BAGPOWER");
         BagPower power = new BagPower();
         power.init();
         listPower = power.LISTOWRNED;
@@ -170,7 +164,6 @@ public class DataHelper : YMonobehaviour
 
     void getType()
     {
-        string listbagTypeBoom = PlayerPrefs.GetString("BAGTYPE");
         BagType type = new BagType();
         type.init();
         listType = type.LISTOWRNEDHEROCARD;
@@ -186,7 +179,6 @@ public class DataHelper : YMonobehaviour
 
     void getEffect()
     {
-        string listEff = PlayerPrefs.GetString("BAGEFFECT");
         BagEffect effect = new BagEffect();
         effect.init();
         listEffect = effect.LISTOWRNEDHEROCARD;
@@ -229,7 +221,7 @@ public class DataHelper : YMonobehaviour
 
         Dictionary<string, string> dic = new Dictionary<string, string>();
         dic.Add("game_id", "bomberman");
-        dic.Add("device_id", SystemInfo.deviceUniqueIdentifier.ToString());
+        dic.Add("device_id", SystemInfo.deviceUniqueIdentifier);
         dic.Add("dataSave", dataFull);
 
         POST(HOST_BACKUP, dic, onBackupSuccess, onBackupFail, 10f, null);
@@ -260,7 +252,7 @@ public class DataHelper : YMonobehaviour
     {
         Dictionary<string, string> dic = new Dictionary<string, string>();
         dic.Add("game_id", "bomberman");
-        dic.Add("device_id", SystemInfo.deviceUniqueIdentifier.ToString());
+        dic.Add("device_id", SystemInfo.deviceUniqueIdentifier);
         POST(HOST_RESTORE, dic, onRestoreSuccess, onRestoreFailed, 10f, null);
     }
 
@@ -316,7 +308,7 @@ public class DataHelper : YMonobehaviour
             for (int index = 0; index < LstrHeroCard.Count; index++)
             {
                 string[] value = LstrHeroCard[index].Split(':');
-                HEROCARDDEFINE.restore((value[0]), int.Parse(value[1]));
+                HEROCARDDEFINE.restore(value[0], int.Parse(value[1]));
                 if (!bagHeroCard.OWNEDHEROCARD.Contains(value[0])) bagHeroCard.addNewHero(value[0]);
             }
         }
@@ -329,7 +321,7 @@ public class DataHelper : YMonobehaviour
             for (int index = 0; index < LstrBox.Count; index++)
             {
                 string[] value = LstrBox[index].Split(':');
-                BOXDEFINE.restore((value[0]), int.Parse(value[1]));
+                BOXDEFINE.restore(value[0], int.Parse(value[1]));
                 if (!bagBox.OWNED.Contains(value[0])) bagBox.addNewHero(value[0]);
             }
         }
@@ -342,7 +334,7 @@ public class DataHelper : YMonobehaviour
             for (int index = 0; index < LstrItem.Count; index++)
             {
                 string[] value = LstrItem[index].Split(':');
-                ITEMDEFINE.restore((value[0]), int.Parse(value[1]));
+                ITEMDEFINE.restore(value[0], int.Parse(value[1]));
                 if (!bagItem.OWNED.Contains(value[0])) bagItem.addNewHero(value[0]);
             }
         }
@@ -421,45 +413,45 @@ public class DataHelper : YMonobehaviour
         timeoutHandler(false);
     }
 
-    void splitNormalHero(string _values, List<string> listVaues)
+    void splitNormalHero(string section, List<string> list)
     {
-        string[] values = _values.Split('=');
+        string[] values = section.Split('=');
         string[] hero = values[1].Split('/');
         for (int i = 0; i < hero.Length; i++)
         {
             if (hero[i] != null && hero[i] != string.Empty)
             {
-                listVaues.Add(hero[i]);
+                list.Add(hero[i]);
             }
         }
     }
 
-    void splitNormal(string _values, List<string> listVaues)
+    void splitNormal(string section, List<string> list)
     {
-        string[] values = _values.Split('=');
-        string[] hero = values[1].Split('_');
-        for (int i = 0; i < hero.Length; i++)
+        string[] values = section.Split('=');
+        string[] entries = values[1].Split('_');
+        for (int i = 0; i < entries.Length; i++)
         {
-            if (hero[i] != null && hero[i] != string.Empty)
+            if (entries[i] != null && entries[i] != string.Empty)
             {
-                listVaues.Add(hero[i]);
+                list.Add(entries[i]);
             }
         }
     }
 
-    void splitQuantity(string _values, List<string> listVaues)
+    void splitQuantity(string section, List<string> list)
     {
-        string[] values = _values.Split('=');
+        string[] values = section.Split('=');
 
         if (values[1] != null && values[1] != string.Empty)
         {
-            string[] hero = values[1].Split('|');
+            string[] entries = values[1].Split('|');
 
-            for (int i = 0; i < hero.Length; i++)
+            for (int i = 0; i < entries.Length; i++)
             {
-                if (hero[i] != null && hero[i] != string.Empty)
+                if (entries[i] != null && entries[i] != string.Empty)
                 {
-                    listVaues.Add(hero[i]);
+                    list.Add(entries[i]);
                 }
             }
         }
@@ -487,12 +479,12 @@ public class DataHelper : YMonobehaviour
     {
         if (start)
         {
-            co = StartCoroutine("requestTimeout");
+            timeoutRoutine = StartCoroutine("requestTimeout");
         }
         else
         {
-            if (co != null)
-                StopCoroutine(co);
+            if (timeoutRoutine != null)
+                StopCoroutine(timeoutRoutine);
         }
     }
 

@@ -141,8 +141,7 @@ public class FBManager : MonoBehaviour
 
     public void Share()
     {
-        string urlGame = string.Empty;
-        urlGame = "https://play.google.com/store/apps/details?id=YOUR_PACKAGE_NAME";
+        string urlGame = "https://play.google.com/store/apps/details?id=YOUR_PACKAGE_NAME";
         FB.ShareLink(
             new System.Uri(
                 urlGame), "Bomberman", "Welcome to play this game ", new Uri("http://cdn.example/images/iconbomberman.png"), ShareCallBack);
@@ -331,8 +330,8 @@ public class FBManager : MonoBehaviour
         scoreList = Util.DeserializeScores(result.RawResult);
         foreach (object o in scoreList)
         {
-            var listName = (Dictionary<string, object>)o;
-            var getUser = (Dictionary<string, object>)((Dictionary<string, object>)o)["user"];
+            var entry = (Dictionary<string, object>)o;
+            var user = (Dictionary<string, object>)entry["user"];
         }
 
         scoreListrReturn["Vuong Trung Duong"] = 1;

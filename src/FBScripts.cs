@@ -244,7 +244,7 @@ public class FBScripts : MonoBehaviour
         if (dayInvited <= 1)
         {
             FBManager.Instance.Invite();
-            txtAmountInvite.text = (PlayerPrefs.GetInt("INVITE_DAY") + "/2").ToString();
+            txtAmountInvite.text = PlayerPrefs.GetInt("INVITE_DAY") + "/2";
         }
     }
 
@@ -272,10 +272,10 @@ public class FBScripts : MonoBehaviour
 
         foreach (object o in scoreList)
         {
-            var listName = (Dictionary<string, object>)o;
-            var getUser = (Dictionary<string, object>)((Dictionary<string, object>)o)["user"];
+            var entry = (Dictionary<string, object>)o;
+            var user = (Dictionary<string, object>)entry["user"];
 
-            GameObject myFriend = Instantiate(FriendItem) as GameObject;
+            GameObject myFriend = Instantiate(FriendItem);
             Transform parent = UIFBisLoggedIn.transform.Find("FriendList");
             myFriend.transform.SetParent(parent);
             // After SetParent, scale, z position and rotation are reset so the row matches the
@@ -290,15 +290,15 @@ public class FBScripts : MonoBehaviour
             Text friendScore = friendScoreText.GetComponent<Text>();
 
 
-            friendName.text = getUser["name"].ToString();
-            friendScore.text = listName["score"].ToString();
+            friendName.text = user["name"].ToString();
+            friendScore.text = entry["score"].ToString();
 
             //FRIEND AVATAR
             Transform friendAvatarLoad = myFriend.transform.Find("FriendAvatar");
             Image friendAvatarImage = friendAvatarLoad.GetComponent<Image>();
             // friendAvatarImage is declared inside the loop, so each callback writes to its own
             // row.
-            FB.API(Util.GetPictureURL(getUser["id"].ToString(), 100, 100), HttpMethod.GET, delegate (IGraphResult pictureResult)
+            FB.API(Util.GetPictureURL(user["id"].ToString(), 100, 100), HttpMethod.GET, delegate (IGraphResult pictureResult)
             {
                 if (pictureResult.Error != null)
                 {
@@ -328,9 +328,7 @@ public class FBScripts : MonoBehaviour
     /// </summary>
     void FriendCallBack(IGraphResult result)
     {
-        IDictionary<string, object> test = result.ResultDictionary;
-
-        List<object> data = (List<object>)test["data"];
+        List<object> data = (List<object>)result.ResultDictionary["data"];
         foreach (object o in data)
         {
             Dictionary<string, object> item = (Dictionary<string, object>)o;
@@ -340,7 +338,7 @@ public class FBScripts : MonoBehaviour
 
     void CreateFriend(string name, string id)
     {
-        GameObject myFriend = Instantiate(FriendItem) as GameObject;
+        GameObject myFriend = Instantiate(FriendItem);
         Transform parent = UIFBisLoggedIn.transform.Find("FriendList");
         myFriend.transform.SetParent(parent);
         myFriend.transform.localScale = new Vector3(1, 1, 1);
@@ -351,10 +349,10 @@ public class FBScripts : MonoBehaviour
 
         // A score is shown only when the display name matches a key in scoreListrReturn; otherwise
         // the prefab's default text stays.
-        if (FBManager.Instance.scoreListrReturn.ContainsKey(name.ToString()))
+        if (FBManager.Instance.scoreListrReturn.ContainsKey(name))
         {
-            int scorePointer = FBManager.Instance.scoreListrReturn[name.ToString()];
-            myFriend.transform.Find("FriendScore").GetComponent<Text>().text = scorePointer.ToString();
+            int score = FBManager.Instance.scoreListrReturn[name];
+            myFriend.transform.Find("FriendScore").GetComponent<Text>().text = score.ToString();
         }
         FB.API(id + "/picture?width=100&height=100", HttpMethod.GET, delegate (IGraphResult result)
         {
