@@ -25,7 +25,7 @@ public class BagBox
             this.loadData();
             foreach (string item in OWNED)
             {
-                LISTOWRNED.Add(getHeroCard(item));
+                LISTOWRNED.Add(getBox(item));
             }
         }
     }
@@ -34,22 +34,22 @@ public class BagBox
     {
         // Removes only the first match. addNewHero allows duplicate names.
         OWNED.Remove(name);
-        LISTOWRNED.Remove(getHeroCard(name));
+        LISTOWRNED.Remove(getBox(name));
         this.saveData();
     }
     public void addNewHero(string name)
     {
         OWNED.Add(name);
-        LISTOWRNED.Add(getHeroCard(name));
+        LISTOWRNED.Add(getBox(name));
         this.saveData();
     }
-    Item getHeroCard(string name)
+    Item getBox(string name)
     {
-        Item tmp = new Item();
-        tmp.type = "BOX";
-        tmp.code = name;
-        tmp.init();
-        return tmp;
+        Item item = new Item();
+        item.type = "BOX";
+        item.code = name;
+        item.init();
+        return item;
     }
     public void saveData()
     {

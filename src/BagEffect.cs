@@ -23,24 +23,24 @@ public class BagEffect
         // Runs even when nothing is saved. The list is then empty and nothing is added.
         foreach (string key in OWNEDHEROCARD)
         {
-            LISTOWRNEDHEROCARD.Add(getHeroCard(key));
+            LISTOWRNEDHEROCARD.Add(getEffect(key));
         }
 
     }
     public void addNewHero(string name)
     {
         OWNEDHEROCARD.Add(name);
-        LISTOWRNEDHEROCARD.Add(getHeroCard(name));
+        LISTOWRNEDHEROCARD.Add(getEffect(name));
         this.saveData();
 
     }
-    Item getHeroCard(string name)
+    Item getEffect(string name)
     {
-        Item tmp = new Item();
-        tmp.type = "EFFECTBOOM";
-        tmp.code = name;
-        tmp.init();
-        return tmp;
+        Item item = new Item();
+        item.type = "EFFECTBOOM";
+        item.code = name;
+        item.init();
+        return item;
     }
     public void saveData()
     {

@@ -25,9 +25,9 @@ public class BagItem
         {
             loadData();
         }
-        foreach (string h_card in OWNED)
+        foreach (string code in OWNED)
         {
-            LISTOWRNED.Add(getHeroCard(h_card));
+            LISTOWRNED.Add(getItem(code));
         }
     }
     public void removeCardHero(string name)
@@ -35,16 +35,16 @@ public class BagItem
         OWNED.Remove(name);
         // A fresh Item is removed by equality, so the stored entry goes only if Item compares by
         // value.
-        LISTOWRNED.Remove(getHeroCard(name));
+        LISTOWRNED.Remove(getItem(name));
         saveData();
     }
     public void addNewHero(string name)
     {
         OWNED.Add(name);
-        LISTOWRNED.Add(getHeroCard(name));
+        LISTOWRNED.Add(getItem(name));
         saveData();
     }
-    private Item getHeroCard(string name)
+    private Item getItem(string name)
     {
         Item item = new Item();
         item.type = "ITEMSPECIAL";

@@ -23,9 +23,9 @@ public class BagPet
         if (PlayerPrefs.HasKey(KEY))
         {
             loadData();
-            foreach (string pe in OWENPET)
+            foreach (string petName in OWENPET)
             {
-                LISTOWRNEDPET.Add(getPet(pe));
+                LISTOWRNEDPET.Add(getPet(petName));
             }
         }
     }

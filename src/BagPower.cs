@@ -22,26 +22,26 @@ public class BagPower
             Debug.Log("Load data");
             loadData();
         }
-        foreach (string h_card in OWNED)
+        foreach (string code in OWNED)
         {
             // Card.init may write a default entry to storage for a code it has not stored yet.
-            LISTOWRNED.Add(getHeroCard(h_card));
+            LISTOWRNED.Add(getCard(code));
         }
     }
     public void removeCardHero(string name)
     {
         OWNED.Remove(name);
-        LISTOWRNED.Remove(getHeroCard(name));
+        LISTOWRNED.Remove(getCard(name));
         saveData();
     }
     public void addNewHero(string name)
     {
         // Add does not check for duplicates, so adding a code already held stores it twice.
         OWNED.Add(name);
-        LISTOWRNED.Add(getHeroCard(name));
+        LISTOWRNED.Add(getCard(name));
         saveData();
     }
-    private Card getHeroCard(string name)
+    private Card getCard(string name)
     {
         Card item = new Card();
         item.code = name;

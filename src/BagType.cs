@@ -26,18 +26,18 @@ public class BagType
         {
             loadData();
         }
-        foreach (string h_card in OWNEDHEROCARD)
+        foreach (string code in OWNEDHEROCARD)
         {
-            LISTOWRNEDHEROCARD.Add(getHeroCard(h_card));
+            LISTOWRNEDHEROCARD.Add(getTypeBoom(code));
         }
     }
     public void addNewHero(string name)
     {
         OWNEDHEROCARD.Add(name);
-        LISTOWRNEDHEROCARD.Add(getHeroCard(name));
+        LISTOWRNEDHEROCARD.Add(getTypeBoom(name));
         saveData();
     }
-    private Item getHeroCard(string name)
+    private Item getTypeBoom(string name)
     {
         Item item = new Item();
         item.type = "TYPEBOOM";
