@@ -47,10 +47,8 @@ public class Card
     {
         if (!PlayerPrefs.HasKey(code.Trim(' ')))
         {
-            Card item = null;
             // A code missing from CARDDEFINE throws KeyNotFoundException here.
-            string value = CARDDEFINE.INFO_CARD[code.Trim(' ')];
-            item = JsonMapper.ToObject<Card>(value);
+            Card item = JsonMapper.ToObject<Card>(CARDDEFINE.INFO_CARD[code.Trim(' ')]);
             code = item.code;
             quantity = item.quantity;
             typeVN = item.typeVN;
@@ -67,8 +65,7 @@ public class Card
     }
     private void getData()
     {
-        string str = PlayerPrefs.GetString(code.Trim(' '));
-        Card item = JsonMapper.ToObject<Card>(str);
+        Card item = JsonMapper.ToObject<Card>(PlayerPrefs.GetString(code.Trim(' ')));
         code = item.code;
         quantity = item.quantity;
         typeVN = item.typeVN;

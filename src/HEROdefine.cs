@@ -335,10 +335,7 @@ public class HERODEFINE {
     {
         for (int i = 0; i < listTYPE.Count; i++)
         {
-            // This instance is replaced on the next line by the one JsonMapper builds.
-            Player pl = new Player();
-            var playerInfo = INFO_PLAYER[listTYPE[i].Trim(' ')];
-            pl = JsonMapper.ToObject<Player>(playerInfo);
+            Player pl = JsonMapper.ToObject<Player>(INFO_PLAYER[listTYPE[i].Trim(' ')]);
             pl.resetData();
             pl.saveData();
         }

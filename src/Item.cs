@@ -124,15 +124,14 @@ public class Item
 	/// </summary>
 	public void loadItem()
 	{
-		string json = PlayerPrefs.GetString(code);
-		var JsonData = JsonMapper.ToObject<Item>(json);
-		type = JsonData.type;
-		nameEN = JsonData.nameEN;
-		nameVN = JsonData.nameVN;
-		amount = JsonData.amount;
-		desEN = JsonData.desEN;
-		desVN = JsonData.desVN;
-		level = JsonData.level;
+		var stored = JsonMapper.ToObject<Item>(PlayerPrefs.GetString(code));
+		type = stored.type;
+		nameEN = stored.nameEN;
+		nameVN = stored.nameVN;
+		amount = stored.amount;
+		desEN = stored.desEN;
+		desVN = stored.desVN;
+		level = stored.level;
 	}
 
 	public string getName()
@@ -224,7 +223,6 @@ public class Item
 
 	public void saveData()
 	{
-		string json = JsonMapper.ToJson(this);
-		PlayerPrefs.SetString(code, json);
+		PlayerPrefs.SetString(code, JsonMapper.ToJson(this));
 	}
 }

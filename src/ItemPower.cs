@@ -79,16 +79,15 @@ public class ItemPower
 
 	public void loadItem()
 	{
-		string json = PlayerPrefs.GetString(code);
-		var JsonData = JsonMapper.ToObject<ItemPower>(json);
-		type = JsonData.type;
-		nameEN = JsonData.nameEN;
-		nameVN = JsonData.nameVN;
-		amount = JsonData.amount;
-		desEN = JsonData.desEN;
-		desVN = JsonData.desVN;
-		isActive = JsonData.isActive;
-		level = JsonData.level;
+		var stored = JsonMapper.ToObject<ItemPower>(PlayerPrefs.GetString(code));
+		type = stored.type;
+		nameEN = stored.nameEN;
+		nameVN = stored.nameVN;
+		amount = stored.amount;
+		desEN = stored.desEN;
+		desVN = stored.desVN;
+		isActive = stored.isActive;
+		level = stored.level;
 	}
 
 	public string getType()
@@ -128,7 +127,6 @@ public class ItemPower
 
 	public void saveData()
 	{
-		string json = JsonMapper.ToJson(this);
-		PlayerPrefs.SetString(code, json);
+		PlayerPrefs.SetString(code, JsonMapper.ToJson(this));
 	}
 }

@@ -33,9 +33,7 @@ public class Pet
 		// The record and the define table are both keyed by the name with spaces trimmed.
 		if (!PlayerPrefs.HasKey(name.Trim(' ')))
 		{
-			Pet pet = null;
-			string json = PETDEFINE.INFO_PET[name.Trim(' ')];
-			pet = JsonMapper.ToObject<Pet>(json);
+			Pet pet = JsonMapper.ToObject<Pet>(PETDEFINE.INFO_PET[name.Trim(' ')]);
 
 			this.name = pet.name;
 			this.speed = pet.speed;
@@ -47,17 +45,15 @@ public class Pet
 
 	private void getData()
 	{
-		string json = PlayerPrefs.GetString(name.Trim(' '));
-		var JsonData = JsonMapper.ToObject<Pet>(json);
-		name = JsonData.name;
-		speed = JsonData.speed;
-		isOwner = JsonData.isOwner;
+		var stored = JsonMapper.ToObject<Pet>(PlayerPrefs.GetString(name.Trim(' ')));
+		name = stored.name;
+		speed = stored.speed;
+		isOwner = stored.isOwner;
 	}
 
 	public void saveData()
 	{
-		string json = JsonMapper.ToJson(this);
 		// Saved under the trimmed name, the key init and getData read.
-		PlayerPrefs.SetString(name.Trim(' '), json);
+		PlayerPrefs.SetString(name.Trim(' '), JsonMapper.ToJson(this));
 	}
 }

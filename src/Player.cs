@@ -45,9 +45,7 @@ public class Player
 	{
 		if (!PlayerPrefs.HasKey(name.Trim(' ')))
 		{
-			Player player = null;
-			string json = HERODEFINE.INFO_PLAYER[name.Trim(' ')];
-			player = JsonMapper.ToObject<Player>(json);
+			Player player = JsonMapper.ToObject<Player>(HERODEFINE.INFO_PLAYER[name.Trim(' ')]);
 
 			this.exp = player.exp;
 			this.name = player.name;
@@ -70,28 +68,26 @@ public class Player
 
 	private void getData()
 	{
-		string json = PlayerPrefs.GetString(name.Trim(' '));
-		var JsonData = JsonMapper.ToObject<Player>(json);
-		exp = JsonData.exp;
-		name = JsonData.name;
-		level = JsonData.level;
-		levelUpgrade = JsonData.levelUpgrade;
-		life = JsonData.life;
-		speed = JsonData.speed;
-		damage = JsonData.damage;
-		boomLength = JsonData.boomLength;
-		boomCountStart = JsonData.boomCountStart;
-		timeBoomAlive = JsonData.timeBoomAlive;
-		percent = JsonData.percent;
-		unLock = JsonData.unLock;
-		skillSpecial = JsonData.skillSpecial;
-		type = JsonData.type;
+		var stored = JsonMapper.ToObject<Player>(PlayerPrefs.GetString(name.Trim(' ')));
+		exp = stored.exp;
+		name = stored.name;
+		level = stored.level;
+		levelUpgrade = stored.levelUpgrade;
+		life = stored.life;
+		speed = stored.speed;
+		damage = stored.damage;
+		boomLength = stored.boomLength;
+		boomCountStart = stored.boomCountStart;
+		timeBoomAlive = stored.timeBoomAlive;
+		percent = stored.percent;
+		unLock = stored.unLock;
+		skillSpecial = stored.skillSpecial;
+		type = stored.type;
 	}
 
 	public void saveData()
 	{
-		string json = JsonMapper.ToJson(this);
-		PlayerPrefs.SetString(name.Trim(' '), json);
+		PlayerPrefs.SetString(name.Trim(' '), JsonMapper.ToJson(this));
 	}
 
 	public void addPercent(int _amount)
