@@ -82,9 +82,9 @@ public class EFFECTBOOMDEFINE {
 	/// </summary>
 	public static void restore(string  name)  {
 		listTYPE.Remove(name);
-		Item o = new Item();
-		o.type = "EFFECTBOOM"; o.code = name; o.init();
-		o.setAmound(1);
+		Item item = new Item();
+		item.type = "EFFECTBOOM"; item.code = name; item.init();
+		item.setAmound(1);
 	}
 
 	/// <summary>
@@ -92,9 +92,9 @@ public class EFFECTBOOMDEFINE {
 	/// </summary>
 	public static void restoreAll()  {
 		for(int i = 0; i < listTYPE.Count; i++)  {
-			Item o = new Item();
-			o.type = "EFFECTBOOM"; o.code = listTYPE[i]; o.init();
-			o.setAmound(0);
+			Item item = new Item();
+			item.type = "EFFECTBOOM"; item.code = listTYPE[i]; item.init();
+			item.setAmound(0);
 		}
 		listTYPE = new List <string> (listBackUp);
 	}

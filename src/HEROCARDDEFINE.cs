@@ -95,9 +95,9 @@ public class HEROCARDDEFINE {
 	/// </summary>
 	public static void restore(string name , int quantity)  {
 		listTYPE.Remove(name);
-		Item o = new Item();
-		o.type = "HEROCARD"; o.code = name; o.init();
-		o.setAmound(quantity);
+		Item item = new Item();
+		item.type = "HEROCARD"; item.code = name; item.init();
+		item.setAmound(quantity);
 	}
 
 	/// <summary>
@@ -105,9 +105,9 @@ public class HEROCARDDEFINE {
 	/// </summary>
 	public static void restoreAll()  {
 		for(int i = 0; i < listTYPE.Count; i++)  {
-			Item o = new Item();
-			o.type = "HEROCARD"; o.code = listTYPE[i]; o.init();
-			o.setAmound(0);
+			Item item = new Item();
+			item.type = "HEROCARD"; item.code = listTYPE[i]; item.init();
+			item.setAmound(0);
 		}
 		listTYPE = new List <string> (listBackUp);
 	}
