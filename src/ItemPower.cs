@@ -55,16 +55,16 @@ public class ItemPower
 				switch (_id)
 				{
 					case 1:
-						nameVN = val.ToString();
+						nameVN = val;
 						break;
 					case 2:
-						nameEN = val.ToString();
+						nameEN = val;
 						break;
 					case 3:
-						desVN = val.ToString();
+						desVN = val;
 						break;
 					case 4:
-						desEN = val.ToString();
+						desEN = val;
 						break;
 				}
 				break;

@@ -645,7 +645,7 @@ public class ReadyPlayController : MonoBehaviour
         playerInfo.init();
         txtLevel.text = (playerInfo.level + 1).ToString();
         // Upgrade level is shown out of a fixed maximum of 5.
-        txtLevelUpgrade.text = (playerInfo.levelUpgrade + "/" + 5).ToString();
+        txtLevelUpgrade.text = playerInfo.levelUpgrade + "/" + 5;
         txtCardHave.text = playerInfo.percent.ToString();
     }
 

@@ -121,7 +121,7 @@ public class SelectHeroUI : MonoBehaviour {
             // Below 10 percent only the buy-fast option shows; at 10 or more only normal unlock.
             objBuyFast.SetActive(pl.percent < 10);
             objUnlockNormal.SetActive(pl.percent >= 10);
-            txtPercent.text = (pl.percent + "/10").ToString();
+            txtPercent.text = pl.percent + "/10";
             // Progress out of 10, capped at full: percent 7 fills 0.7, percent 14 fills 1.
             float _percent = (float)pl.percent / 10;
             if (_percent > 1) {
