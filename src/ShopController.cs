@@ -102,13 +102,13 @@ public class ShopController : MonoBehaviour {
 	/// </summary>
 	void OnEnable(){
 		animShop.Play("back");
-		string txt = PlayerPrefs.GetString("SAVENAVIGATESHOP");
-		if(txt.Equals("READYPLAY")) {
+		string navigateFrom = PlayerPrefs.GetString("SAVENAVIGATESHOP");
+		if(navigateFrom.Equals("READYPLAY")) {
 			Navigate(2);
 			// idSave must be a valid index into tableHeroCard, or this throws.
 			tableHeroCard[ReadyPlayController.idSave].selectHeroCard();
 			tableHeroCard[ReadyPlayController.idSave].initHero();
-		}else if(txt.Equals("HOME")) {
+		}else if(navigateFrom.Equals("HOME")) {
 			Navigate(0);
 		}
 		// The purchase quantity starts again at 1 each time the shop opens, so a count chosen
@@ -121,7 +121,7 @@ public class ShopController : MonoBehaviour {
 		childUPgrade.SetActive(true);
 		// The NAVIGATE_UPGRADE value set above is later read by UpgradeHeroController.backUpgrade
 		// to return here.
-		UpgradeHeroController.ins.init(itemBuy.GetComponent<ItemShop>().name);
+		UpgradeHeroController.ins.init(itemBuy.name);
 		gameObject.SetActive(false);
 		PlayerPrefs.SetString("NAVIGATEUI","UPGRADE");
 	}
@@ -418,10 +418,8 @@ public class ShopController : MonoBehaviour {
 			Player pl = new Player();
 			pl.name = PlayerPrefs.GetString("SELECTED_HERO");
 			pl.init();
-			// This local hides the levelPlayer field, which stays unchanged.
-			int levelPlayer = pl.level;
 			// The comparison is strict, so a player exactly at levelItem is refused.
-			if(levelPlayer > levelItem) {
+			if(pl.level > levelItem) {
 				showBuyPopup();
 			}else {
 				requiredLevelPopup.SetActive(true);
@@ -521,8 +519,7 @@ public class ShopController : MonoBehaviour {
 	void BuySuccess() {
 		AudioControl.ins.audiobuySuucess();
 		// Counts completed shop purchases in a stored running total.
-		int dayBuyInShop = PlayerPrefs.GetInt("DAY_BUY_ITEM_IN_SHOP")+1;
-		PlayerPrefs.SetInt("DAY_BUY_ITEM_IN_SHOP", dayBuyInShop);
+		PlayerPrefs.SetInt("DAY_BUY_ITEM_IN_SHOP", PlayerPrefs.GetInt("DAY_BUY_ITEM_IN_SHOP")+1);
 		Item item = new Item();
 		item.code = code;
 		item.init();
@@ -543,8 +540,7 @@ public class ShopController : MonoBehaviour {
 			break;
 		case "ITEMSPECIAL":
 			itemBuy.update_Amount(item.amount);
-			int camp = PlayerPrefs.GetInt("COLLECT_SKILL") + 1;
-			PlayerPrefs.SetInt("COLLECT_SKILL", camp);
+			PlayerPrefs.SetInt("COLLECT_SKILL", PlayerPrefs.GetInt("COLLECT_SKILL") + 1);
 			amountItem_PowerCard.text = item.amount.ToString();
 			amountItem.text = item.amount.ToString();
 			UIController.ins.addItemSupport(numBuy);
@@ -588,7 +584,7 @@ public class ShopController : MonoBehaviour {
 		itemBuy.update_Amount(card.quantity);
 		UIController.ins.addCollectPower(numBuy);
 		// 15 cards are needed to upgrade; UpgradeController spends exactly 15.
-		btnUpgrade.SetActive(card.getQuantity() >= 15);
+		btnUpgrade.SetActive(card.getQuantity() >= CARDDEFINE.NUM_UPGRADE);
 	}
 
 	public void upgradePowerUp() {
@@ -640,8 +636,8 @@ public class ShopController : MonoBehaviour {
 		Navigate_Amount(numBuy);
 	}
 
-	void Navigate_Amount(int index) {
-		txtAmount.text = index.ToString();
+	void Navigate_Amount(int amount) {
+		txtAmount.text = amount.ToString();
 		txtPrice.text = (numBuy * priceItemToBuy).ToString();
 	}
 
