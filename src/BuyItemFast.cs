@@ -87,10 +87,10 @@ public class BuyItemFast : MonoBehaviour
         Navigate_Amount(quantity);
     }
 
-    void Navigate_Amount(int index)
+    void Navigate_Amount(int amount)
     {
-        txtQuantity.text = index.ToString();
-        // Uses the field quantity, not index; both hold the same value when called from
+        txtQuantity.text = amount.ToString();
+        // Uses the field quantity, not amount; both hold the same value when called from
         // NavigateAmount.
         txtPriceHaveAmount.text = (quantity * priceItem).ToString();
     }
@@ -152,8 +152,7 @@ public class BuyItemFast : MonoBehaviour
     {
         buySuccessDialog.SetActive(true);
         // Counts purchases, not units: buying 5 at once adds 1.
-        int _dayBuyItem = PlayerPrefs.GetInt("DAY_BUY_ITEM_IN_SHOP") + 1;
-        PlayerPrefs.SetInt("DAY_BUY_ITEM_IN_SHOP", _dayBuyItem);
+        PlayerPrefs.SetInt("DAY_BUY_ITEM_IN_SHOP", PlayerPrefs.GetInt("DAY_BUY_ITEM_IN_SHOP") + 1);
 
         Item _item = new Item();
         _item.code = nameItemBuy;
@@ -163,16 +162,13 @@ public class BuyItemFast : MonoBehaviour
         switch (type)
         {
             case "ITEMSPECIAL":
-                int _collectSkill = PlayerPrefs.GetInt("COLLECT_SKILL") + 1;
-                PlayerPrefs.SetInt("COLLECT_SKILL", _collectSkill);
+                PlayerPrefs.SetInt("COLLECT_SKILL", PlayerPrefs.GetInt("COLLECT_SKILL") + 1);
                 break;
             case "TYPEBOOM":
-                int _collectTypeBoom = PlayerPrefs.GetInt("COLLECT_TYPE_BOOM") + 1;
-                PlayerPrefs.SetInt("COLLECT_TYPE_BOOM", _collectTypeBoom);
+                PlayerPrefs.SetInt("COLLECT_TYPE_BOOM", PlayerPrefs.GetInt("COLLECT_TYPE_BOOM") + 1);
                 break;
             case "EFFECTBOOM":
-                int _collectEffectBoom = PlayerPrefs.GetInt("COLLECT_EFFECT_BOOM") + 1;
-                PlayerPrefs.SetInt("COLLECT_EFFECT_BOOM", _collectEffectBoom);
+                PlayerPrefs.SetInt("COLLECT_EFFECT_BOOM", PlayerPrefs.GetInt("COLLECT_EFFECT_BOOM") + 1);
                 break;
             case "PET":
                 UIController.ins.writeGA(nameItemBuy, 1);
@@ -189,8 +185,7 @@ public class BuyItemFast : MonoBehaviour
     {
         buySuccessDialog.SetActive(true);
         AudioControl.ins.audiobuySuucess();
-        int _dayBuyItem = PlayerPrefs.GetInt("DAY_BUY_ITEM_IN_SHOP") + 1;
-        PlayerPrefs.SetInt("DAY_BUY_ITEM_IN_SHOP", _dayBuyItem);
+        PlayerPrefs.SetInt("DAY_BUY_ITEM_IN_SHOP", PlayerPrefs.GetInt("DAY_BUY_ITEM_IN_SHOP") + 1);
 
         // Power cards are stored as cards rather than items and saved straight away.
         Card _card = new Card();
