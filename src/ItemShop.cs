@@ -255,7 +255,7 @@ public class ItemShop : MonoBehaviour {
         if (!player.unLock)
         {
             shopController.btnUpgradeHero.SetActive(false);
-            shopController.btnUnlockHero.SetActive(player.percent >= 10);
+            shopController.btnUnlockHero.SetActive(player.percent >= HERODEFINE.AMOUNT_HEROCARD_UNLOCL);
         }
         else
         {

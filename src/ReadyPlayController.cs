@@ -518,7 +518,7 @@ public class ReadyPlayController : MonoBehaviour
         imgBuyHeroFast.sprite = listImgHero[idSaveBuyHeroFast];
         // Quick buy costs ten times the single-card price. For example, a card price of 30 gives
         // 300 gold. Throws if the trimmed name is not in priceCard.
-        priceBuyHeroFast = 10 * PRICEDEFINE.priceCard[nameHeroSelected.Trim(' ')];
+        priceBuyHeroFast = HERODEFINE.AMOUNT_HEROCARD_UNLOCL * PRICEDEFINE.priceCard[nameHeroSelected.Trim(' ')];
         txtPriceBuyHeroFast.text = priceBuyHeroFast.ToString();
     }
 

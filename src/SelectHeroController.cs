@@ -104,7 +104,7 @@ public class SelectHeroController : MonoBehaviour {
 		_price = PRICEDEFINE.priceCard [_name.Trim ()];
 		// Shown price is ten times the card price, for example 10 * 50 = 500; confirmUnlockFast
 		// charges the same amount.
-		txtPriceCard.text = (10 * _price).ToString ();
+		txtPriceCard.text = (HERODEFINE.AMOUNT_HEROCARD_UNLOCL * _price).ToString ();
 
 		disableSortGroup ();
 	}
@@ -164,11 +164,11 @@ public class SelectHeroController : MonoBehaviour {
 
 	public void confirmUnlockFast(){
 		// As with confirmUnlock, exactly the price is enough.
-		if (UIController.ins.getCurrentGold () >= 10 * _price) {
+		if (UIController.ins.getCurrentGold () >= HERODEFINE.AMOUNT_HEROCARD_UNLOCL * _price) {
 			int collectHero = PlayerPrefs.GetInt ("DAY_BUY_ITEM_IN_SHOP") + 1;
 			PlayerPrefs.SetInt ("DAY_BUY_ITEM_IN_SHOP", collectHero);
 
-			UIController.ins.setGold (-10 * _price);
+			UIController.ins.setGold (-HERODEFINE.AMOUNT_HEROCARD_UNLOCL * _price);
 
 			listHero [id].disableUI ();
 
@@ -215,13 +215,13 @@ public class SelectHeroController : MonoBehaviour {
 			pl.levelUpgrade = 0;
 
 			// Spends ten hero cards: both the player percent and the HEROCARD item drop by 10.
-			pl.addPercent (-10);
+			pl.addPercent (-HERODEFINE.AMOUNT_HEROCARD_UNLOCL);
 
 			Item item = new Item ();
 			item.type = "HEROCARD";
 			item.code = "CARD_" + nameHero;
 			item.init ();
-			item.addAmount (-10);
+			item.addAmount (-HERODEFINE.AMOUNT_HEROCARD_UNLOCL);
 
 			// The upgrade button appears only if at least 20 remain after spending the 10 cards.
 			if(pl.percent>=20){

@@ -73,7 +73,7 @@ public class SelectHeroReady : MonoBehaviour {
             {
                 // 10 percent is the unlock threshold: at or above it the unlock button replaces
                 // the buy-card button.
-                if (player.percent >= 10)
+                if (player.percent >= HERODEFINE.AMOUNT_HEROCARD_UNLOCL)
                 {
                     objUnlock.SetActive(true);
                     ReadyPlayController.ins.objUnlock.SetActive(true);
@@ -116,7 +116,7 @@ public class SelectHeroReady : MonoBehaviour {
         {
             if(player.levelUpgrade == 0)
             {
-                if (player.percent >= 10)
+                if (player.percent >= HERODEFINE.AMOUNT_HEROCARD_UNLOCL)
                 {
                     objUnlock.SetActive(true);
                     objLock.SetActive(true);

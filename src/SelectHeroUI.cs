@@ -119,11 +119,11 @@ public class SelectHeroUI : MonoBehaviour {
             objUnlockNormal.SetActive(false);
             objBuyFast.SetActive(true);
             // Below 10 percent only the buy-fast option shows; at 10 or more only normal unlock.
-            objBuyFast.SetActive(pl.percent < 10);
-            objUnlockNormal.SetActive(pl.percent >= 10);
+            objBuyFast.SetActive(pl.percent < HERODEFINE.AMOUNT_HEROCARD_UNLOCL);
+            objUnlockNormal.SetActive(pl.percent >= HERODEFINE.AMOUNT_HEROCARD_UNLOCL);
             txtPercent.text = pl.percent + "/10";
             // Progress out of 10, capped at full: percent 7 fills 0.7, percent 14 fills 1.
-            float _percent = (float)pl.percent / 10;
+            float _percent = (float)pl.percent / HERODEFINE.AMOUNT_HEROCARD_UNLOCL;
             if (_percent > 1) {
                 _percent = 1;
             }
