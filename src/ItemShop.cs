@@ -162,8 +162,7 @@ public class ItemShop : MonoBehaviour {
         }
            
 
-        int amount = item.amount;
-        if (amount >= 1)
+        if (item.amount >= 1)
         {
             if(!isShowAmount)
                 showOwned();
@@ -214,8 +213,7 @@ public class ItemShop : MonoBehaviour {
 
         if (isShowUpgradePowerUp)
         {
-            int amount = card.getQuantity();
-            shopController.btnUpgrade.SetActive(amount >= 15);
+            shopController.btnUpgrade.SetActive(card.getQuantity() >= CARDDEFINE.NUM_UPGRADE);
         }
 
         update_Amount(card.quantity);
