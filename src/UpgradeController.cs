@@ -22,7 +22,7 @@ public class UpgradeController : MonoBehaviour {
 		if(arrStr[2].Equals("COMMON")) {
 			typeNext = "RATE";
 			//from
-			txtTypeFrom.GetComponent<Text>().color = new Color32(30,255,0,255);
+			txtTypeFrom.color = new Color32(30,255,0,255);
 			txtTypeTo.color = new Color32(0,171,255,255);
 		}
 		// Only COMMON and RATE have a next rarity. For other names typeNext keeps its earlier
@@ -54,7 +54,7 @@ public class UpgradeController : MonoBehaviour {
 			card.init();
 			// The 15-card requirement is not checked here; callers rely on btnUpgrade being shown
 			// only at 15 or more.
-			card.quantity -= 15;
+			card.quantity -= CARDDEFINE.NUM_UPGRADE;
 			card.saveData();
 			itemBuy.update_Amount(card.quantity);
 			Card itemCard = new Card();
@@ -69,7 +69,7 @@ public class UpgradeController : MonoBehaviour {
 					break;
 				}
 			}
-			ShopController.ins.btnUpgrade.SetActive(card.quantity >= 15);
+			ShopController.ins.btnUpgrade.SetActive(card.quantity >= CARDDEFINE.NUM_UPGRADE);
 		}else{
 			AudioControl.ins.audioFailed();
 			ShopController.ins.notEnoughtGoldUpgradeDialog.SetActive(true);
