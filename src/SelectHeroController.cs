@@ -165,8 +165,7 @@ public class SelectHeroController : MonoBehaviour {
 	public void confirmUnlockFast(){
 		// As with confirmUnlock, exactly the price is enough.
 		if (UIController.ins.getCurrentGold () >= HERODEFINE.AMOUNT_HEROCARD_UNLOCL * _price) {
-			int collectHero = PlayerPrefs.GetInt ("DAY_BUY_ITEM_IN_SHOP") + 1;
-			PlayerPrefs.SetInt ("DAY_BUY_ITEM_IN_SHOP", collectHero);
+			PlayerPrefs.SetInt ("DAY_BUY_ITEM_IN_SHOP", PlayerPrefs.GetInt ("DAY_BUY_ITEM_IN_SHOP") + 1);
 
 			UIController.ins.setGold (-HERODEFINE.AMOUNT_HEROCARD_UNLOCL * _price);
 
