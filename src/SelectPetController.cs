@@ -34,7 +34,7 @@ public class SelectPetController : MonoBehaviour {
 	/// <summary>
 	/// Pet code to slot in listPet; listPet order must follow these indexes.
 	/// </summary>
-	Dictionary<string,int> indexHero = new Dictionary<string, int>(){
+	Dictionary<string,int> indexPet = new Dictionary<string, int>(){
 		{"PET_TURTLE",0},
 		{"PET_DONKEY",1},
 		{"PET_OSTRICK",2},
@@ -63,15 +63,15 @@ public class SelectPetController : MonoBehaviour {
 			listPet [i].sortGroup.sortingLayerName = "UI";
 		}
 
-		string getPet = PlayerPrefs.GetString ("SAVE_PET");
+		string savedPet = PlayerPrefs.GetString ("SAVE_PET");
 		// With nothing saved, the first pet is selected and the list is scrolled to the start.
-		if (getPet == null || getPet==string.Empty) {
+		if (savedPet == null || savedPet==string.Empty) {
 			listPet[0].onSelected ();
 			rectTrans.localPosition = new Vector2 (0,rectTrans.localPosition.y);
 		} else {
 			// A saved code that is not a key here throws KeyNotFoundException.
-			listPet[indexHero[getPet]].onSelected ();
-			rectTrans.localPosition = new Vector2 (posPet[getPet],rectTrans.localPosition.y);
+			listPet[indexPet[savedPet]].onSelected ();
+			rectTrans.localPosition = new Vector2 (posPet[savedPet],rectTrans.localPosition.y);
 		}
 	}
 

@@ -26,7 +26,7 @@ static class MenuHeroes
 	static readonly string[] TypeBooms = { "BOOM_DEFAULT", "BOOM_HALOWEEN", "BOOM_BLUE_1EYES", "BOOM_SUPERMAN_PINK", "BOOM_SNOW", "BOOM_FOX", "BOOM_GREEN_1EYES" };
 	static readonly string[] Effects = { "TYPE_DEFAULT", "TYPE_GREEN", "TYPE_VIOLET", "TYPE_RED_HEART", "TYPE_STAR", "TYPE_WHITE", "TYPE_LIGHT" };
 	static readonly string[] ReadyPets = { "DEFAULT", "PET_TURTLE", "PET_OSTRICK", "PET_DONKEY", "PET_TIGER", "PET_ELEPHANT", "PET_DRAGON" };
-	// SelectPetController.indexHero order.
+	// SelectPetController.indexPet order.
 	static readonly string[] Pets = { "PET_TURTLE", "PET_DONKEY", "PET_OSTRICK", "PET_TIGER", "PET_ELEPHANT", "PET_DRAGON" };
 
 	public static void Build(UIController ui)
