@@ -393,7 +393,7 @@ public class ReadyPlayController : MonoBehaviour
         }
         #region SELECTEDHERO
         // Trim is needed because names are stored with padding spaces elsewhere. If the name
-        // matches no entry, no hero is selected and the item slots keep the state from line 295.
+        // matches no entry, no hero is selected and the item slots keep the zeros set above.
         string nameSelected = PlayerPrefs.GetString("SELECTED_HERO").Trim(' ');
 
         foreach (KeyValuePair<string, int> entry in dicHero)
@@ -576,9 +576,9 @@ public class ReadyPlayController : MonoBehaviour
     public void UpdateCardHave()
     {
         // Only reads percent; init is not called here, unlike getAvatarHero.
-        string name = PlayerPrefs.GetString("SELECTED_HERO");
+        string heroName = PlayerPrefs.GetString("SELECTED_HERO");
         Player _player = new Player();
-        _player.name = name.Trim();
+        _player.name = heroName.Trim();
         txtCardHave.text = _player.percent.ToString();
     }
     #endregion
@@ -704,9 +704,8 @@ public class ReadyPlayController : MonoBehaviour
 
     private void applySlotSkillDefault()
     {
-        int id = 0;
         // Overwrites slot 0 with the hero's default skill every time a hero is selected.
-        id = dicItem[skillDefault];
+        int id = dicItem[skillDefault];
         listNumItem[0] = id;
         saveNumItem();
         listImgITEM[0].sprite = listSpriteITEM[id];
@@ -754,8 +753,7 @@ public class ReadyPlayController : MonoBehaviour
     {
         // Expects exactly three comma-separated integers, as written by saveNumItem. A missing key
         // gives an empty string, which makes int.Parse throw.
-        string str = PlayerPrefs.GetString("SLOTITEM");
-        string[] listSlot = str.Split(',');
+        string[] listSlot = PlayerPrefs.GetString("SLOTITEM").Split(',');
 
         listNumItem[0] = int.Parse(listSlot[0]);
         listNumItem[1] = int.Parse(listSlot[1]);
@@ -925,7 +923,7 @@ public class ReadyPlayController : MonoBehaviour
     #endregion
 
     #region CHOOSE_SPECIAL
-    #region ITEM
+    #region TYPEBOOM
     public void onSelectedTypeBoom(int id)
     {
         for (int i = 0; i < listChooseTypeBoom.Count; i++)
@@ -967,7 +965,7 @@ public class ReadyPlayController : MonoBehaviour
     }
     #endregion
 
-    #region POWER
+    #region EFFECTBOOM
     public void onSelectedEffectBoom(int id)
     {
         for (int i = 0; i < listChooseEffectBoom.Count; i++)
@@ -1084,14 +1082,12 @@ public class ReadyPlayController : MonoBehaviour
     private void saveNumItem()
     {
         // Format "a,b,c" is what openItem parses; keep the two in step.
-        string str = listNumItem[0] + "," + listNumItem[1] + "," + listNumItem[2];
-        PlayerPrefs.SetString("SLOTITEM", str);
+        PlayerPrefs.SetString("SLOTITEM", listNumItem[0] + "," + listNumItem[1] + "," + listNumItem[2]);
     }
 
     private void saveNumPower()
     {
-        string str = listNumPower[0] + "," + listNumPower[1] + "," + listNumPower[2];
-        PlayerPrefs.SetString("SLOTPOWER", str);
+        PlayerPrefs.SetString("SLOTPOWER", listNumPower[0] + "," + listNumPower[1] + "," + listNumPower[2]);
     }
 
     private void saveTypeBoom()
@@ -1388,8 +1384,7 @@ public class ReadyPlayController : MonoBehaviour
     public void enableStepHERO()
     {
         #region GUIDE
-        string str = PlayerPrefs.GetString("DONE_READY");
-        if (str.Equals("NO"))
+        if (PlayerPrefs.GetString("DONE_READY").Equals("NO"))
         {
             int index = PlayerPrefs.GetInt("NUM_GUIDE_HERO");
             // Steps 1 and 3 advance on their own after 4 seconds; the others wait for a call.
@@ -1411,8 +1406,7 @@ public class ReadyPlayController : MonoBehaviour
     public void enableStepTYPE()
     {
         #region GUIDE
-        string str = PlayerPrefs.GetString("DONE_TYPEBOOM");
-        if (str.Equals("NO"))
+        if (PlayerPrefs.GetString("DONE_TYPEBOOM").Equals("NO"))
         {
             int index = PlayerPrefs.GetInt("NUM_GUIDE_TYPE");
             // Marks the type guide done at step 5, but step 6 can still be shown by a further call
@@ -1440,8 +1434,7 @@ public class ReadyPlayController : MonoBehaviour
     public void enableStepEFFECT()
     {
         #region GUIDE
-        string str = PlayerPrefs.GetString("DONE_EFFECTBOOM");
-        if (str.Equals("NO"))
+        if (PlayerPrefs.GetString("DONE_EFFECTBOOM").Equals("NO"))
         {
             int index = PlayerPrefs.GetInt("NUM_GUIDE_EFFECT");
             // Uses <= 5, so the counter can reach 6. Step 4 marks the guide done, and the 5-second
@@ -1465,8 +1458,7 @@ public class ReadyPlayController : MonoBehaviour
     public void enableStepPET()
     {
         #region GUIDE
-        string str = PlayerPrefs.GetString("DONE_PET");
-        if (str.Equals("NO"))
+        if (PlayerPrefs.GetString("DONE_PET").Equals("NO"))
         {
             int index = PlayerPrefs.GetInt("NUM_GUIDE_PET");
             if (index < 5)
@@ -1489,8 +1481,7 @@ public class ReadyPlayController : MonoBehaviour
     public void enableStepUPGRADE()
     {
         #region GUIDE
-        string str = PlayerPrefs.GetString("DONE_UPGRADEHERO");
-        if (str.Equals("NO"))
+        if (PlayerPrefs.GetString("DONE_UPGRADEHERO").Equals("NO"))
         {
             int index = PlayerPrefs.GetInt("NUM_GUIDE_UPGRADE");
             if (index < 5)
@@ -1516,8 +1507,7 @@ public class ReadyPlayController : MonoBehaviour
     public void enableStepITEM()
     {
         #region GUIDE
-        string str = PlayerPrefs.GetString("DONE_ITEMPOWER");
-        if (str.Equals("NO"))
+        if (PlayerPrefs.GetString("DONE_ITEMPOWER").Equals("NO"))
         {
             int index = PlayerPrefs.GetInt("NUM_GUIDE_ITEM");
             if (index < 6)
@@ -1538,8 +1528,7 @@ public class ReadyPlayController : MonoBehaviour
     public void enableStepPOWER()
     {
         #region GUIDE
-        string str = PlayerPrefs.GetString("DONE_POWER");
-        if (str.Equals("NO"))
+        if (PlayerPrefs.GetString("DONE_POWER").Equals("NO"))
         {
             int index = PlayerPrefs.GetInt("NUM_GUIDE_POWER");
             if (index < 5)
