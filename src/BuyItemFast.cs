@@ -201,13 +201,13 @@ public class BuyItemFast : MonoBehaviour
 
     }
 
-    void BuyFailed(string _val)
+    void BuyFailed(string _currency)
     {
         notEnoughtGoldDiamond.SetActive(true);
 
-        txtContentNotEnough.text = "You not enough " + _val + " to buy this item. Do you want to go shop to buy " + _val + " ?";
+        txtContentNotEnough.text = "You not enough " + _currency + " to buy this item. Do you want to go shop to buy " + _currency + " ?";
         // Shows only the shop button for the currency that was short.
-        btnDIAMOND.SetActive(_val.Equals("diamond"));
-        btnGOLD.SetActive(_val.Equals("gold"));
+        btnDIAMOND.SetActive(_currency.Equals("diamond"));
+        btnGOLD.SetActive(_currency.Equals("gold"));
     }
 }
