@@ -34,11 +34,9 @@ public class UpgradeController : MonoBehaviour {
 			txtTypeTo.color = new Color32(255,13,218,255);
 		}
 		itemNext = arrStr[0]+"_"+arrStr[1]+"_"+typeNext;
-		string src1 = source+itemBuy.gameObject.name;
-		string src2 = source+itemNext;
 		// Sprites are loaded by name from Resources under Reward/PowerUp/.
-		upgradeUI[0].getImg(Resources.Load<Sprite>(src1), getSprites(arrStr[2]));
-		upgradeUI[1].getImg(Resources.Load<Sprite>(src2), getSprites(typeNext));
+		upgradeUI[0].getImg(Resources.Load<Sprite>(source+itemBuy.gameObject.name), getSprites(arrStr[2]));
+		upgradeUI[1].getImg(Resources.Load<Sprite>(source+itemNext), getSprites(typeNext));
 		txtTypeFrom.text = arrStr[2]+"";
 		txtTypeTo.text = typeNext+"";
 	}
