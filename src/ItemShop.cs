@@ -162,8 +162,7 @@ public class ItemShop : MonoBehaviour {
         }
            
 
-        int amount = item.amount;
-        if (amount >= 1)
+        if (item.amount >= 1)
         {
             if(!isShowAmount)
                 showOwned();
@@ -214,8 +213,7 @@ public class ItemShop : MonoBehaviour {
 
         if (isShowUpgradePowerUp)
         {
-            int amount = card.getQuantity();
-            shopController.btnUpgrade.SetActive(amount >= 15);
+            shopController.btnUpgrade.SetActive(card.getQuantity() >= CARDDEFINE.NUM_UPGRADE);
         }
 
         update_Amount(card.quantity);
@@ -255,7 +253,7 @@ public class ItemShop : MonoBehaviour {
         if (!player.unLock)
         {
             shopController.btnUpgradeHero.SetActive(false);
-            shopController.btnUnlockHero.SetActive(player.percent >= 10);
+            shopController.btnUnlockHero.SetActive(player.percent >= HERODEFINE.AMOUNT_HEROCARD_UNLOCL);
         }
         else
         {
