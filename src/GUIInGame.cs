@@ -875,8 +875,7 @@ public class GUIInGame : MonoBehaviour
 
     void addNumRate(int _num)
     {
-        int rs = PlayerPrefs.GetInt("NUM_RATE") + _num;
-        PlayerPrefs.SetInt("NUM_RATE", rs);
+        PlayerPrefs.SetInt("NUM_RATE", PlayerPrefs.GetInt("NUM_RATE") + _num);
     }
     /// <summary>
     /// NUM_WAIT only counts after the player has pressed remind.
@@ -886,8 +885,7 @@ public class GUIInGame : MonoBehaviour
         string c = PlayerPrefs.GetString("PRESS_WAIT");
         if (c.Equals("TRUE"))
         {
-            int rs = PlayerPrefs.GetInt("NUM_WAIT") + _num;
-            PlayerPrefs.SetInt("NUM_WAIT", rs);
+            PlayerPrefs.SetInt("NUM_WAIT", PlayerPrefs.GetInt("NUM_WAIT") + _num);
         }
     }
 

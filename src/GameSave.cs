@@ -280,25 +280,21 @@ public class GameSave : MonoBehaviour
     {
         // New total is built from the value UIController currently reports, not from PlayerPrefs,
         // so the two must agree or earlier gold is overwritten.
-        int _GOLD = UIController.ins.getCurrentGold() + amount;
-        PlayerPrefs.SetInt("GOLD", _GOLD);
+        PlayerPrefs.SetInt("GOLD", UIController.ins.getCurrentGold() + amount);
     }
     public void addDIAMOND(int amount)
     {
-        int _DIAMOND = UIController.ins.getCurentDiamond() + amount;
-        PlayerPrefs.SetInt("DIAMOND", _DIAMOND);
+        PlayerPrefs.SetInt("DIAMOND", UIController.ins.getCurentDiamond() + amount);
     }
     public void addGOLDMission(int amount)
     {
         // Mission counters read and write PlayerPrefs directly; a missing key reads as 0, so the
         // first call stores just the amount.
-        int _GOLD = PlayerPrefs.GetInt("COLLECT_GOLD") + amount;
-        PlayerPrefs.SetInt("COLLECT_GOLD", _GOLD);
+        PlayerPrefs.SetInt("COLLECT_GOLD", PlayerPrefs.GetInt("COLLECT_GOLD") + amount);
     }
     public void addDIAMONDMission(int amount)
     {
-        int _DIAMOND = PlayerPrefs.GetInt("COLLECT_DIAMOND") + amount;
-        PlayerPrefs.SetInt("COLLECT_DIAMOND", _DIAMOND);
+        PlayerPrefs.SetInt("COLLECT_DIAMOND", PlayerPrefs.GetInt("COLLECT_DIAMOND") + amount);
     }
 
 
@@ -330,27 +326,23 @@ public class GameSave : MonoBehaviour
     //---------NHIỆM VỤ
     private void addItemSupport_DAY(int _num)
     {
-        int _val = PlayerPrefs.GetInt("DAY_USE_5_ITEM_SUPPORT") + _num;
-        PlayerPrefs.SetInt("DAY_USE_5_ITEM_SUPPORT", _val);
+        PlayerPrefs.SetInt("DAY_USE_5_ITEM_SUPPORT", PlayerPrefs.GetInt("DAY_USE_5_ITEM_SUPPORT") + _num);
     }
 
     private void addCollectGold_DAY(int _num)
     {
-        int _val = PlayerPrefs.GetInt("DAY_COLLECT_100_GOLD") + _num;
-        PlayerPrefs.SetInt("DAY_COLLECT_100_GOLD", _val);
+        PlayerPrefs.SetInt("DAY_COLLECT_100_GOLD", PlayerPrefs.GetInt("DAY_COLLECT_100_GOLD") + _num);
     }
 
 
     private void addPlayMatch_DAY(int _num)
     {
-        int _val = PlayerPrefs.GetInt("DAY_PLAY_10_MATCH") + _num;
-        PlayerPrefs.SetInt("DAY_PLAY_10_MATCH", _val);
+        PlayerPrefs.SetInt("DAY_PLAY_10_MATCH", PlayerPrefs.GetInt("DAY_PLAY_10_MATCH") + _num);
     }
 
     private void addPlayMatch(int _num)
     {
-        int _val = PlayerPrefs.GetInt("PLAY_MATCH") + _num;
-        PlayerPrefs.SetInt("PLAY_MATCH", _val);
+        PlayerPrefs.SetInt("PLAY_MATCH", PlayerPrefs.GetInt("PLAY_MATCH") + _num);
     }
 
     private void addCollectGold(int _num)
@@ -365,67 +357,56 @@ public class GameSave : MonoBehaviour
     }
     private void addKillEnemy(int _num)
     {
-        int _val = PlayerPrefs.GetInt("KILL_ENEMY") + _num;
-        PlayerPrefs.SetInt("KILL_ENEMY", _val);
+        PlayerPrefs.SetInt("KILL_ENEMY", PlayerPrefs.GetInt("KILL_ENEMY") + _num);
     }
     private void addKillBoss(int _num)
     {
-        int _val = PlayerPrefs.GetInt("KILL_BOSS") + _num;
-        PlayerPrefs.SetInt("KILL_BOSS", _val);
+        PlayerPrefs.SetInt("KILL_BOSS", PlayerPrefs.GetInt("KILL_BOSS") + _num);
 
     }
     private void addWIN(int _num)
     {
-        int _val = PlayerPrefs.GetInt("WIN") + _num;
-        PlayerPrefs.SetInt("WIN", _val);
+        PlayerPrefs.SetInt("WIN", PlayerPrefs.GetInt("WIN") + _num);
     }
 
     private void addLose(int _num)
     {
-        int _val = PlayerPrefs.GetInt("LOSE") + _num;
-        PlayerPrefs.SetInt("LOSE", _val);
+        PlayerPrefs.SetInt("LOSE", PlayerPrefs.GetInt("LOSE") + _num);
     }
 
     private void addDestroyTower(int _num)
     {
-        int _val = PlayerPrefs.GetInt("KILL_TOWER") + _num;
-        PlayerPrefs.SetInt("KILL_TOWER", _val);
+        PlayerPrefs.SetInt("KILL_TOWER", PlayerPrefs.GetInt("KILL_TOWER") + _num);
 
 
     }
     private void addUseSkill(int _num)
     {
-        int _val = PlayerPrefs.GetInt("USE_SKILL") + _num;
-        PlayerPrefs.SetInt("USE_SKILL", _val);
+        PlayerPrefs.SetInt("USE_SKILL", PlayerPrefs.GetInt("USE_SKILL") + _num);
 
     }
     private void addCompleteLevel(int _num)
     {
-        int _val = PlayerPrefs.GetInt("COMPLETE_MATCH") + _num;
-        PlayerPrefs.SetInt("COMPLETE_MATCH", _val);
+        PlayerPrefs.SetInt("COMPLETE_MATCH", PlayerPrefs.GetInt("COMPLETE_MATCH") + _num);
     }
 
 
     private void addCompleteLevel3Star(int _num)
     {
-        int _val = PlayerPrefs.GetInt("COMPLETE_MATCH_3_STAR") + _num;
-        PlayerPrefs.SetInt("COMPLETE_MATCH_3_STAR", _val);
+        PlayerPrefs.SetInt("COMPLETE_MATCH_3_STAR", PlayerPrefs.GetInt("COMPLETE_MATCH_3_STAR") + _num);
     }
 
     public void addShareFB(int _num)
     {
-        int _val = PlayerPrefs.GetInt("SHARE") + _num;
-        PlayerPrefs.SetInt("SHARE", _val);
+        PlayerPrefs.SetInt("SHARE", PlayerPrefs.GetInt("SHARE") + _num);
     }
     public void addInvite(int _num)
     {
-        int _val = PlayerPrefs.GetInt("INVITE") + _num;
-        PlayerPrefs.SetInt("INVITE", _val);
+        PlayerPrefs.SetInt("INVITE", PlayerPrefs.GetInt("INVITE") + _num);
     }
 
     public void addWatchVideo()
     {
-        int _val = PlayerPrefs.GetInt("WATCH_VIDEO") + 1;
-        PlayerPrefs.SetInt("WATCH_VIDEO", _val);
+        PlayerPrefs.SetInt("WATCH_VIDEO", PlayerPrefs.GetInt("WATCH_VIDEO") + 1);
     }
 }

@@ -38,8 +38,7 @@ public class Lose : MonoBehaviour
     }
     void addPlayMatch(int _num)
     {
-        int playMatch = PlayerPrefs.GetInt("PLAY_MATCH") + _num;
-        PlayerPrefs.SetInt("PLAY_MATCH", playMatch);
+        PlayerPrefs.SetInt("PLAY_MATCH", PlayerPrefs.GetInt("PLAY_MATCH") + _num);
     }
     void OnEnable()
     {
@@ -50,8 +49,7 @@ public class Lose : MonoBehaviour
         GameSave.ins.addGOLD(50);
         GameSave.ins.addGOLDMission(50);
         addPlayMatch(1);
-        int add = PlayerPrefs.GetInt("DAY_COLLECT_100_GOLD") + gold;
-        PlayerPrefs.SetInt("DAY_COLLECT_100_GOLD", add);
+        PlayerPrefs.SetInt("DAY_COLLECT_100_GOLD", PlayerPrefs.GetInt("DAY_COLLECT_100_GOLD") + gold);
         listRunScore[0].score = 50;
         listRunScore[0].runShow();
         listRunScore[1].score = 50;

@@ -86,23 +86,19 @@ public class Win : MonoBehaviour
 	[SerializeField] GameObject btnGroup;
 	private void addPassMatch(int _num)
 	{
-		int num = PlayerPrefs.GetInt("PASS_MATCH") + _num;
-		PlayerPrefs.SetInt("PASS_MATCH", num);
+		PlayerPrefs.SetInt("PASS_MATCH", PlayerPrefs.GetInt("PASS_MATCH") + _num);
 	}
 	private void addCompleteLevel(int _num)
 	{
-		int num = PlayerPrefs.GetInt("COMPLETE_MATCH") + _num;
-		PlayerPrefs.SetInt("COMPLETE_MATCH", num);
+		PlayerPrefs.SetInt("COMPLETE_MATCH", PlayerPrefs.GetInt("COMPLETE_MATCH") + _num);
 	}
 	private void addCompleteLevel3Star(int _num)
 	{
-		int num = PlayerPrefs.GetInt("COMPLETE_MATCH_3_STAR") + _num;
-		PlayerPrefs.SetInt("COMPLETE_MATCH_3_STAR", num);
+		PlayerPrefs.SetInt("COMPLETE_MATCH_3_STAR", PlayerPrefs.GetInt("COMPLETE_MATCH_3_STAR") + _num);
 	}
 	private void addPlayMatch(int _num)
     {
-		int num = PlayerPrefs.GetInt("PLAY_MATCH") + _num;
-		PlayerPrefs.SetInt("PLAY_MATCH", num);
+		PlayerPrefs.SetInt("PLAY_MATCH", PlayerPrefs.GetInt("PLAY_MATCH") + _num);
     }
 	private void OnEnable()
 	{		
@@ -190,8 +186,7 @@ public class Win : MonoBehaviour
 		GameSave.ins.addDIAMONDMission(diamond);
 		// This counter is zeroed by the new-day check in getDateTime, so it holds gold collected
 		// since that reset.
-		int num = PlayerPrefs.GetInt("DAY_COLLECT_100_GOLD") + gold;
-		PlayerPrefs.SetInt("DAY_COLLECT_100_GOLD", num);
+		PlayerPrefs.SetInt("DAY_COLLECT_100_GOLD", PlayerPrefs.GetInt("DAY_COLLECT_100_GOLD") + gold);
 	}
 	public void enableBtn()
 	{
