@@ -160,23 +160,19 @@ public class TASKDEFINE
     private static GameArchie buy1ItemInShop(int number)
     {
         // The target is hard-coded to 1, so the number argument changes only the displayed text.
-        GameArchie task = new GameArchie("BUY", "Mua " + number + " vật phẩm trong cửa hàng ", "Buy " + number + " item in shop", DAY_BUY_ITEM_IN_SHOP, 1, "100_GOLD", 100);
-        return task;
+        return new GameArchie("BUY", "Mua " + number + " vật phẩm trong cửa hàng ", "Buy " + number + " item in shop", DAY_BUY_ITEM_IN_SHOP, 1, "100_GOLD", 100);
     }
     private static GameArchie use5ItemSupport(int number)
     {
-        GameArchie task = new GameArchie("USE", "Sử dụng " + number + " vật phẩm hỗ trợ", "Use " + number + " item support ", DAY_USE_5_ITEM_SUPPORT, 5, "150_GOLD", 200);
-        return task;
+        return new GameArchie("USE", "Sử dụng " + number + " vật phẩm hỗ trợ", "Use " + number + " item support ", DAY_USE_5_ITEM_SUPPORT, 5, "150_GOLD", 200);
     }
     private static GameArchie play10Match(int number)
     {
-        GameArchie task = new GameArchie("PLAY", "Chơi " + number + " ván đấu", "Play " + number + " map", DAY_PLAY_10_MATCH, 10, "500_GOLD", 500);
-        return task;
+        return new GameArchie("PLAY", "Chơi " + number + " ván đấu", "Play " + number + " map", DAY_PLAY_10_MATCH, 10, "500_GOLD", 500);
     }
     private static GameArchie collect100Gold(int number)
     {
-        GameArchie task = new GameArchie("COLLECTOR", "Nhặt được " + number + " gold", "Collect " + number + " gold", DAY_COLLECT_100_GOLD, 100, "100_GOLD", 100);
-        return task;
+        return new GameArchie("COLLECTOR", "Nhặt được " + number + " gold", "Collect " + number + " gold", DAY_COLLECT_100_GOLD, 100, "100_GOLD", 100);
     }
     /// <summary>
     /// From here on, builders pass number as the target, so the text and the required count always
@@ -184,33 +180,27 @@ public class TASKDEFINE
     /// </summary>
     private static GameArchie Complete20Level(int number)
     {
-        GameArchie task = new GameArchie("COMPLETE", "Hoàn thành " + number + " màn chơi", "Complete " + number + " map", COMPLETE_MATCH, number, "500_GOLD", 200);
-        return task;
+        return new GameArchie("COMPLETE", "Hoàn thành " + number + " màn chơi", "Complete " + number + " map", COMPLETE_MATCH, number, "500_GOLD", 200);
     }
     private static GameArchie Complete50Level(int number)
     {
-        GameArchie task = new GameArchie("COMPLETE", "Hoàn thành " + number + " màn chơi", "Complete " + number + " map", COMPLETE_MATCH, number, "1000_GOLD", 500);
-        return task;
+        return new GameArchie("COMPLETE", "Hoàn thành " + number + " màn chơi", "Complete " + number + " map", COMPLETE_MATCH, number, "1000_GOLD", 500);
     }
     private static GameArchie Complete100Level(int number)
     {
-        GameArchie task = new GameArchie("COMPLETE", "Hoàn thành " + number + " màn chơi", "Complete " + number + " map", COMPLETE_MATCH, number, "50_DIAMOND", 100);
-        return task;
+        return new GameArchie("COMPLETE", "Hoàn thành " + number + " màn chơi", "Complete " + number + " map", COMPLETE_MATCH, number, "50_DIAMOND", 100);
     }
     private static GameArchie Complete20Level3Star(int number)
     {
-        GameArchie task = new GameArchie("COMPLETE", "Hoàn thành " + number + " màn chơi 3 sao", "Complete " + number + " map 3 star", COMPLETE_MATCH_3_STAR, number, "750_GOLD", 250);
-        return task;
+        return new GameArchie("COMPLETE", "Hoàn thành " + number + " màn chơi 3 sao", "Complete " + number + " map 3 star", COMPLETE_MATCH_3_STAR, number, "750_GOLD", 250);
     }
     private static GameArchie Complete50Level3Star(int number)
     {
-        GameArchie task = new GameArchie("COMPLETE", "Hoàn thành " + number + " màn chơi 3 sao", "Complete " + number + " map 3 star", COMPLETE_MATCH_3_STAR, number, "1000_GOLD", 100);
-        return task;
+        return new GameArchie("COMPLETE", "Hoàn thành " + number + " màn chơi 3 sao", "Complete " + number + " map 3 star", COMPLETE_MATCH_3_STAR, number, "1000_GOLD", 100);
     }
     private static GameArchie Complete100Level3Star(int number)
     {
-        GameArchie task = new GameArchie("COMPLETE", "Hoàn thành " + number + " màn chơi 3 sao", "Complete " + number + " map 3 star", COMPLETE_MATCH_3_STAR, number, "100_DIAMOND", 250);
-        return task;
+        return new GameArchie("COMPLETE", "Hoàn thành " + number + " màn chơi 3 sao", "Complete " + number + " map 3 star", COMPLETE_MATCH_3_STAR, number, "100_DIAMOND", 250);
     }
     /// <summary>
     /// This builder passes 1 as the target whatever number is given. It is not added to either
@@ -218,65 +208,53 @@ public class TASKDEFINE
     /// </summary>
     private static GameArchie Complete1MapWithLimidTime(int number)
     {
-        GameArchie task = new GameArchie("COMPLETE", "Hoàn thành " + number + " màn chơi giới hạn thời gian", "Complete " + number + "match trial time", TRIAL_TIME, 1, "500_GOLD", 500);
-        return task;
+        return new GameArchie("COMPLETE", "Hoàn thành " + number + " màn chơi giới hạn thời gian", "Complete " + number + "match trial time", TRIAL_TIME, 1, "500_GOLD", 500);
     }
     private static GameArchie UseSkill200(int number)
     {
-        GameArchie task = new GameArchie("USE", "Sử dụng kỹ năng " + number + " lần", "Use skill " + number + "turn", USE_SKILL, number, "100_DIAMOND", 750);
-        return task;
+        return new GameArchie("USE", "Sử dụng kỹ năng " + number + " lần", "Use skill " + number + "turn", USE_SKILL, number, "100_DIAMOND", 750);
     }
     private static GameArchie Kill5Enemy(int number)
     {
-        GameArchie task = new GameArchie("KILL", "Hạ gục " + number + " địch", "Kill " + number + " enemy", KILL_ENEMY, number, "100_GOLD", 100);
-        return task;
+        return new GameArchie("KILL", "Hạ gục " + number + " địch", "Kill " + number + " enemy", KILL_ENEMY, number, "100_GOLD", 100);
     }
     private static GameArchie Kill50Enemy(int number)
     {
-        GameArchie task = new GameArchie("KILL", "Hạ gục " + number + " địch", "Kill " + number + " enemy", KILL_ENEMY, number, "250_GOLD", 250);
-        return task;
+        return new GameArchie("KILL", "Hạ gục " + number + " địch", "Kill " + number + " enemy", KILL_ENEMY, number, "250_GOLD", 250);
     }
     private static GameArchie Kill200Enemy(int number)
     {
-        GameArchie task = new GameArchie("KILL", "Hạ gục " + number + " địch", "Kill " + number + " enemy", KILL_ENEMY, number, "750_GOLD", 500);
-        return task;
+        return new GameArchie("KILL", "Hạ gục " + number + " địch", "Kill " + number + " enemy", KILL_ENEMY, number, "750_GOLD", 500);
     }
     private static GameArchie Kill800Enemy(int number)
     {
-        GameArchie task = new GameArchie("KILL", "Hạ gục " + number + " địch", "Kill " + number + " enemy", KILL_ENEMY, number, "2000_GOLD", 750);
-        return task;
+        return new GameArchie("KILL", "Hạ gục " + number + " địch", "Kill " + number + " enemy", KILL_ENEMY, number, "2000_GOLD", 750);
     }
     private static GameArchie Kill5Boss(int number)
     {
         // The Vietnamese text has no space between the number and the noun, so 5 renders as
         // "5tướng địch".
-        GameArchie task = new GameArchie("KILL", "Hạ gục " + number + "tướng địch", "Kill " + number + " boss enemy", KILL_BOSS, number, "500_GOLD", 100);
-        return task;
+        return new GameArchie("KILL", "Hạ gục " + number + "tướng địch", "Kill " + number + " boss enemy", KILL_BOSS, number, "500_GOLD", 100);
     }
     private static GameArchie Kill20Boss(int number)
     {
-        GameArchie task = new GameArchie("KILL", "Hạ gục " + number + "tướng địch", "Kill " + number + " boss enemy", KILL_BOSS, number, "2000_GOLD", 250);
-        return task;
+        return new GameArchie("KILL", "Hạ gục " + number + "tướng địch", "Kill " + number + " boss enemy", KILL_BOSS, number, "2000_GOLD", 250);
     }
     private static GameArchie Kill80Boss(int number)
     {
-        GameArchie task = new GameArchie("KILL", "Hạ gục " + number + "tướng địch", "Kill " + number + " boss enemy", KILL_BOSS, number, "10000_GOLD", 500);
-        return task;
+        return new GameArchie("KILL", "Hạ gục " + number + "tướng địch", "Kill " + number + " boss enemy", KILL_BOSS, number, "10000_GOLD", 500);
     }
     private static GameArchie ShareFacebook50(int number)
     {
-        GameArchie task = new GameArchie("FACEBOOK", "Chia sẻ trên Facebook " + number + "lần", "Share on Facebook " + number + " turn", SHARE, number, "150_DIAMOND", 250);
-        return task;
+        return new GameArchie("FACEBOOK", "Chia sẻ trên Facebook " + number + "lần", "Share on Facebook " + number + " turn", SHARE, number, "150_DIAMOND", 250);
     }
     private static GameArchie ShareFacebook150(int number)
     {
-        GameArchie task = new GameArchie("FACEBOOK", "Chia sẻ trên Facebook " + number + "lần", "Share on Facebook " + number + " turn", SHARE, number, "500_DIAMOND", 500);
-        return task;
+        return new GameArchie("FACEBOOK", "Chia sẻ trên Facebook " + number + "lần", "Share on Facebook " + number + " turn", SHARE, number, "500_DIAMOND", 500);
     }
     private static GameArchie ShareFacebook500(int number)
     {
-        GameArchie task = new GameArchie("FACEBOOK", "Chia sẻ trên Facebook " + number + "lần", "Share on Facebook " + number + " turn", SHARE, number, "1500_DIAMOND", 750);
-        return task;
+        return new GameArchie("FACEBOOK", "Chia sẻ trên Facebook " + number + "lần", "Share on Facebook " + number + " turn", SHARE, number, "1500_DIAMOND", 750);
     }
     /// <summary>
     /// The invite builders use INVITE as the category and as the key. Neither is added to either
@@ -284,110 +262,89 @@ public class TASKDEFINE
     /// </summary>
     private static GameArchie Invite100(int number)
     {
-        GameArchie task = new GameArchie(INVITE, "Mời bạn chơi " + number + " lần", "Invite friends play game " + number + " turn", INVITE, number, "150_DIAMOND", 500);
-        return task;
+        return new GameArchie(INVITE, "Mời bạn chơi " + number + " lần", "Invite friends play game " + number + " turn", INVITE, number, "150_DIAMOND", 500);
     }
     private static GameArchie Invite200(int number)
     {
-        GameArchie task = new GameArchie(INVITE, "Mời bạn chơi " + number + " lần", "Invite friends play game " + number + " turn", INVITE, number, "300_DIAMOND", 750);
-        return task;
+        return new GameArchie(INVITE, "Mời bạn chơi " + number + " lần", "Invite friends play game " + number + " turn", INVITE, number, "300_DIAMOND", 750);
     }
     private static GameArchie CollectGold1000(int number)
     {
-        GameArchie task = new GameArchie("COLLECTOR", "Thu thập " + number + " vàng", "Collect " + number + " gold", COLLECT_GOLD, number, "500_GOLD", 250);
-        return task;
+        return new GameArchie("COLLECTOR", "Thu thập " + number + " vàng", "Collect " + number + " gold", COLLECT_GOLD, number, "500_GOLD", 250);
     }
     private static GameArchie CollectGold10000(int number)
     {
-        GameArchie task = new GameArchie("COLLECTOR", "Thu thập " + number + " vàng", "Collect " + number + " gold", COLLECT_GOLD, number, "5000_GOLD", 500);
-        return task;
+        return new GameArchie("COLLECTOR", "Thu thập " + number + " vàng", "Collect " + number + " gold", COLLECT_GOLD, number, "5000_GOLD", 500);
     }
     private static GameArchie CollectGold100000(int number)
     {
-        GameArchie task = new GameArchie("COLLECTOR", "Thu thập " + number + " vàng", "Collect " + number + " gold", COLLECT_GOLD, number, "15000_GOLD", 750);
-        return task;
+        return new GameArchie("COLLECTOR", "Thu thập " + number + " vàng", "Collect " + number + " gold", COLLECT_GOLD, number, "15000_GOLD", 750);
     }
     private static GameArchie CollectDiamond1000(int number)
     {
-        GameArchie task = new GameArchie("COLLECTOR", "Thu thập " + number + " kim cương", "Collect " + number + " diamond", COLLECT_DIAMOND, number, "500_DIAMOND", 250);
-        return task;
+        return new GameArchie("COLLECTOR", "Thu thập " + number + " kim cương", "Collect " + number + " diamond", COLLECT_DIAMOND, number, "500_DIAMOND", 250);
     }
     private static GameArchie CollectDiamond10000(int number)
     {
-        GameArchie task = new GameArchie("COLLECTOR", "Thu thập " + number + " kim cương", "Collect " + number + " diamond", COLLECT_DIAMOND, number, "5000_DIAMOND", 500);
-        return task;
+        return new GameArchie("COLLECTOR", "Thu thập " + number + " kim cương", "Collect " + number + " diamond", COLLECT_DIAMOND, number, "5000_DIAMOND", 500);
     }
     private static GameArchie CollectDiamond100000(int number)
     {
-        GameArchie task = new GameArchie("COLLECTOR", "Thu thập " + number + " kim cương", "Collect " + number + " diamond", COLLECT_DIAMOND, number, "15000_DIAMOND", 750);
-        return task;
+        return new GameArchie("COLLECTOR", "Thu thập " + number + " kim cương", "Collect " + number + " diamond", COLLECT_DIAMOND, number, "15000_DIAMOND", 750);
     }
     private static GameArchie CollectPowerUp(int number)
     {
-        GameArchie task = new GameArchie("COLLECTOR", "Thu thập " + number + " thẻ hỗ trợ", "Collect " + number + " card support", COLLECT_POWERUP, number, "5000_GOLD", 750);
-        return task;
+        return new GameArchie("COLLECTOR", "Thu thập " + number + " thẻ hỗ trợ", "Collect " + number + " card support", COLLECT_POWERUP, number, "5000_GOLD", 750);
     }
     private static GameArchie CollectItemSupport200(int number)
     {
-        GameArchie task = new GameArchie("COLLECTOR", "Thu thập " + number + " vật phẩm hỗ trợ", "Collect " + number + " item support", COLLECT_ITEM_SUPPORT, number, "5000_GOLD", 750);
-        return task;
+        return new GameArchie("COLLECTOR", "Thu thập " + number + " vật phẩm hỗ trợ", "Collect " + number + " item support", COLLECT_ITEM_SUPPORT, number, "5000_GOLD", 750);
     }
     private static GameArchie CollectSuperCard500(int number)
     {
-        GameArchie task = new GameArchie("COLLECTOR", "Thu thập " + number + " thẻ nhân vật", "Collect " + number + " card hero", CARD_HERO, number, "5000_GOLD", 1000);
-        return task;
+        return new GameArchie("COLLECTOR", "Thu thập " + number + " thẻ nhân vật", "Collect " + number + " card hero", CARD_HERO, number, "5000_GOLD", 1000);
     }
     private static GameArchie CollectPet6(int number)
     {
-        GameArchie task = new GameArchie("COLLECTOR", "Thu thập " + number + " thú cưỡi", "Collect " + number + " pet", COLLECT_PET, number, "100_DIAMOND", 500);
-        return task;
+        return new GameArchie("COLLECTOR", "Thu thập " + number + " thú cưỡi", "Collect " + number + " pet", COLLECT_PET, number, "100_DIAMOND", 500);
     }
     private static GameArchie CollectHero10(int number)
     {
-        GameArchie task = new GameArchie("COLLECTOR", "Thu thập " + number + " nhân vật", "Collect " + number + " hero", COLLECT_HERO, number, "100_DIAMOND", 500);
-        return task;
+        return new GameArchie("COLLECTOR", "Thu thập " + number + " nhân vật", "Collect " + number + " hero", COLLECT_HERO, number, "100_DIAMOND", 500);
     }
     /// <summary>
     /// This builder is not added to either list, so COLLECT_SKILL has no active task.
     /// </summary>
     private static GameArchie CollectSkill15(int number)
     {
-        GameArchie task = new GameArchie("COLLECTOR", "Sở hữu " + number + " loại kỹ năng", "Collect " + number + " type skill", COLLECT_SKILL, number, "150_DIAMOND", 500);
-        return task;
+        return new GameArchie("COLLECTOR", "Sở hữu " + number + " loại kỹ năng", "Collect " + number + " type skill", COLLECT_SKILL, number, "150_DIAMOND", 500);
     }
     private static GameArchie CollectTypeBoom6(int number)
     {
-        GameArchie task = new GameArchie("COLLECTOR", "Sở hữu " + number + " loại bom", "Collect " + number + " type boom", COLLECT_TYPE_BOOM, number, "100_DIAMOND", 500);
-        return task;
+        return new GameArchie("COLLECTOR", "Sở hữu " + number + " loại bom", "Collect " + number + " type boom", COLLECT_TYPE_BOOM, number, "100_DIAMOND", 500);
     }
     private static GameArchie CollectEffectBoom6(int number)
     {
-        GameArchie task = new GameArchie("COLLECTOR", "Sở hữu " + number + " hiệu ứng bom", "Collect " + number + " effect boom", COLLECT_EFFECT_BOOM, number, "100_DIAMOND", 500);
-        return task;
+        return new GameArchie("COLLECTOR", "Sở hữu " + number + " hiệu ứng bom", "Collect " + number + " effect boom", COLLECT_EFFECT_BOOM, number, "100_DIAMOND", 500);
     }
     private static GameArchie CollectPassMap50(int number)
     {
-        GameArchie task = new GameArchie("COLLECTOR", "Phá đảo " + number + " ván đấu", "Pass " + number + " match", PASS_MATCH, number, "1000_GOLD", 1000);
-        return task;
+        return new GameArchie("COLLECTOR", "Phá đảo " + number + " ván đấu", "Pass " + number + " match", PASS_MATCH, number, "1000_GOLD", 1000);
     }
     private static GameArchie Play100(int number)
     {
-        GameArchie task = new GameArchie("PLAY", "Chơi " + number + " ván đấu", "Play " + number + " match", PLAY_MATCH, number, "5000_GOLD", 1000);
-        return task;
+        return new GameArchie("PLAY", "Chơi " + number + " ván đấu", "Play " + number + " match", PLAY_MATCH, number, "5000_GOLD", 1000);
     }
     private static GameArchie Play500(int number)
     {
-        GameArchie task = new GameArchie("PLAY", "Chơi " + number + " ván đấu", "Play " + number + " match", PLAY_MATCH, number, "10000_GOLD", 2000);
-        return task;
+        return new GameArchie("PLAY", "Chơi " + number + " ván đấu", "Play " + number + " match", PLAY_MATCH, number, "10000_GOLD", 2000);
     }
     private static GameArchie Play1000(int number)
     {
-        GameArchie task = new GameArchie("PLAY", "Chơi " + number + " ván đấu", "Play " + number + " match", PLAY_MATCH, number, "15000_GOLD", 3000);
-        return task;
+        return new GameArchie("PLAY", "Chơi " + number + " ván đấu", "Play " + number + " match", PLAY_MATCH, number, "15000_GOLD", 3000);
     }
     private static GameArchie WatchVideo100(int number)
     {
-        GameArchie task = new GameArchie("WATCH", "Xem video " + number + "  lần", "Watch video " + number + " turn", WATCH_VIDEO, number, "250_DIAMOND", 1000);
-        return task;
+        return new GameArchie("WATCH", "Xem video " + number + "  lần", "Watch video " + number + " turn", WATCH_VIDEO, number, "250_DIAMOND", 1000);
     }
 }
