@@ -355,10 +355,7 @@ public class UIController : MonoBehaviour
 		item.init();
 		item.addAmount(10);
 		Player player = new Player();
-		player.name = "ROCKY".Trim(new char[]
-		{
-			' '
-		});
+		player.name = "ROCKY";
 		player.init();
 		player.addPercent(10);
 		this.setGold(2000);
@@ -385,14 +382,8 @@ public class UIController : MonoBehaviour
 		}
 		string heroName = PlayerPrefs.GetString("SELECTED_HERO");
 		// Spaces are trimmed for the sprite paths only; the Player below gets the untrimmed name.
-		string logoPath = "Logo/" + heroName.Trim(new char[]
-		{
-			' '
-		});
-		string heroPath = "Reward/Hero/" + heroName.Trim(new char[]
-		{
-			' '
-		});
+		string logoPath = "Logo/" + heroName.Trim(' ');
+		string heroPath = "Reward/Hero/" + heroName.Trim(' ');
 		this.imgAvatarDefault.sprite = Resources.Load<Sprite>(logoPath);
 		this.imgPlayerBottom.sprite = Resources.Load<Sprite>(heroPath);
 		this.spFaceBook = this.imgAvatarDefault.sprite;
