@@ -151,18 +151,15 @@ public class GameSave : MonoBehaviour
 
 
         nameHero = PlayerPrefs.GetString("SELECTED_HERO");
-        string soundSet_M = PlayerPrefs.GetString("AUDIO_MUSIC");
         // Music and sound are on only for "ON", as AudioControl and SettingController write them;
         // the joystick only for "True". A missing key returns an empty string from PlayerPrefs, so
         // a fresh install starts with all three off even though the fields default to true.
-        audioMusic = soundSet_M.Equals("ON") ? true : false;
+        audioMusic = PlayerPrefs.GetString("AUDIO_MUSIC").Equals("ON");
 
-        string soundSet_S = PlayerPrefs.GetString("AUDIO_SOUND");
-        audioSound = soundSet_S.Equals("ON") ? true : false;
+        audioSound = PlayerPrefs.GetString("AUDIO_SOUND").Equals("ON");
 
 
-        string soundSet_JOY = PlayerPrefs.GetString("USE_JOYSTICK");
-        useJoystick = soundSet_JOY.Equals("True") ? true : false;
+        useJoystick = PlayerPrefs.GetString("USE_JOYSTICK").Equals("True");
 
 
         // Repeats part of the reset above; these counters are zeroed again after the preferences

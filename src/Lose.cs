@@ -70,9 +70,7 @@ public class Lose : MonoBehaviour
         Player player = new Player();
         player.name = PlayerPrefs.GetString("SELECTED_HERO").Trim(' ');
         player.init();  
-        int beforeLevel = player.level; 
         player.addExp(exp); 
-        int afterLevel = player.level;
         txtLevel.text = (player.level + 1).ToString();
         sliderExp.fillAmount = player.getValueInSlide();
         txtSliderExp.text = player.exp + "/" + player.getExpNext();

@@ -95,10 +95,7 @@ public class PassMapController : MonoBehaviour {
         pl.name = PlayerPrefs.GetString ("SELECTED_HERO").Trim (' ');
         pl.init ();
 
-        // The level before and after gaining exp is captured here but not read afterwards.
-        int levelBefore = pl.level;
         pl.addExp (exp);
-        int levelAfter = pl.level;
 
         // pl.level is shown plus one, so it is treated as zero-based.
         txtLevel.text = (pl.level + 1).ToString ();

@@ -165,9 +165,7 @@ public class Win : MonoBehaviour
 		pl = new Player();
 		pl.name = PlayerPrefs.GetString("SELECTED_HERO").Trim(' ');
 		pl.init();
-		int oldLevel = pl.level;
 		pl.addExp(exp);
-		int New_Level = pl.level;
 		txtLevel.text = (pl.level +1).ToString();
 		sliderExp.fillAmount = pl.getValueInSlide();
 		txtSliderExp.text = pl.exp + "/" + pl.getExpNext();
