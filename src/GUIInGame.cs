@@ -63,7 +63,7 @@ public class GUIInGame : MonoBehaviour
     float x, y;
 
     int randomRow;
-    int randomCol;
+    int randomColt;
     public int killedEnemy = 0;
 
     [SerializeField] GameObject mapParent;
@@ -697,8 +697,8 @@ public class GUIInGame : MonoBehaviour
     void randomPortInMap()
     {
         randomRow = Random.Range(1, GameSetup.ins.totalRow - 1);
-        randomCol = Random.Range(1, GameSetup.ins.totalColt - 1);
-        if (GameSetup.ins.returnMapLoad(randomRow, randomCol) != GameSave.mapToGo)
+        randomColt = Random.Range(1, GameSetup.ins.totalColt - 1);
+        if (GameSetup.ins.returnMapLoad(randomRow, randomColt) != GameSave.mapToGo)
         {
             randomPortInMap();
         }
@@ -724,7 +724,7 @@ public class GUIInGame : MonoBehaviour
             // Lower rows get a lower sorting order and a more negative z, so they draw in front of
             // higher rows, matching the grid's layering.
             sort.sortingOrder = -randomRow;
-            float[] xy = GameSetup.getXYFromROWCOLT(randomRow, randomCol);
+            float[] xy = GameSetup.getXYFromROWCOLT(randomRow, randomColt);
             x = xy[0];
             y = xy[1];
             Vector2 tgPos = trans.localPosition;
@@ -732,7 +732,7 @@ public class GUIInGame : MonoBehaviour
             tgPos.y = y;
             trans.localPosition = new Vector3(tgPos.x, tgPos.y, -randomRow + 1);
             // The chosen cell is marked with mapToGo again after the portal is placed there.
-            GameSetup.ins.setMapLoader(randomRow, randomCol, GameSave.mapToGo);
+            GameSetup.ins.setMapLoader(randomRow, randomColt, GameSave.mapToGo);
         }
     }
 

@@ -206,11 +206,11 @@ public class PlayerNPC : MonoBehaviour
     public int curCol;
 
     private int randomRow = 0;
-    private int randomCol = 0;
+    private int randomColt = 0;
 
     private string _pet = string.Empty;
 
-    private Transform transfomThis;
+    private Transform thisTransform;
 
     private bool isTriggerWithMapLoader = false;
     public BoxCollider2D box2D;
@@ -263,7 +263,7 @@ public class PlayerNPC : MonoBehaviour
     public void Start()
     {
         souce = GetComponent<AudioSource>();
-        transfomThis = gameObject.transform;
+        thisTransform = gameObject.transform;
         if (isAlive)
         {
             animator = GetComponent<Animator>();
@@ -603,8 +603,8 @@ public class PlayerNPC : MonoBehaviour
         {
             // Scripted moves (isMove false) pull the player 7 units per step toward newPosition
             // and return control once within 3 units.
-            transfomThis.localPosition = Vector2.MoveTowards(transfomThis.localPosition, newPosition, 7f);
-            if (Vector2.Distance(transfomThis.localPosition, newPosition) < 3)
+            thisTransform.localPosition = Vector2.MoveTowards(thisTransform.localPosition, newPosition, 7f);
+            if (Vector2.Distance(thisTransform.localPosition, newPosition) < 3)
             {
                 returnMove();
             }
@@ -692,7 +692,7 @@ public class PlayerNPC : MonoBehaviour
             if (!isTriggerLeu)
             {
                 sortGroup.sortingOrder = -rc[0];
-                transfomThis.localPosition = new Vector3(transfomThis.localPosition.x, transfomThis.localPosition.y, -rc[0]);
+                thisTransform.localPosition = new Vector3(thisTransform.localPosition.x, thisTransform.localPosition.y, -rc[0]);
                 if (havePet())
                 {
                     // The pet uses twice the rank so it keeps its own order relative to the rider.
@@ -936,7 +936,7 @@ public class PlayerNPC : MonoBehaviour
             {
                 // The player is hidden at scale 0 until appearNPCNewPosition places them and sets
                 // the scale to 1.5.
-                transfomThis.localScale = Vector3.zero;
+                thisTransform.localScale = Vector3.zero;
                 randomPosInMap();
             }
             if (coll.tag == "objTo" && tag == "Player")
@@ -948,7 +948,7 @@ public class PlayerNPC : MonoBehaviour
                 speed = 0;
 
                 AI_UFO_To to = coll.GetComponent<AI_UFO_To>();
-                transfomThis.localPosition = GameSetup.allObjMap[to.row, to.col].transform.localPosition;
+                thisTransform.localPosition = GameSetup.allObjMap[to.row, to.col].transform.localPosition;
             }
         }
     }
@@ -958,12 +958,12 @@ public class PlayerNPC : MonoBehaviour
         // Random.Range with ints excludes the maximum, so picks fall in 1..total-2 and never land
         // on the border rows or columns.
         randomRow = Random.Range(1, GameSetup.ins.totalRow - 1);
-        randomCol = Random.Range(1, GameSetup.ins.totalColt - 1);
+        randomColt = Random.Range(1, GameSetup.ins.totalColt - 1);
 
 
         // Retries by recursion until a walkable cell is hit. A map with no such interior cell
         // would never stop recursing.
-        if (GameSetup.ins.returnMapLoad(randomRow, randomCol) != GameSave.mapToGo)
+        if (GameSetup.ins.returnMapLoad(randomRow, randomColt) != GameSave.mapToGo)
         {
             randomPosInMap();
         }
@@ -975,8 +975,8 @@ public class PlayerNPC : MonoBehaviour
 
     void appearNPCNewPosition()
     {
-        transfomThis.localPosition = GameSetup.allObjMap[randomRow, randomCol].transform.localPosition;
-        transfomThis.localScale = new Vector2(1.5f, 1.5f);
+        thisTransform.localPosition = GameSetup.allObjMap[randomRow, randomColt].transform.localPosition;
+        thisTransform.localScale = new Vector2(1.5f, 1.5f);
     }
 
     public void checkStatusDie()
@@ -1389,7 +1389,7 @@ public class PlayerNPC : MonoBehaviour
         {
             GameObject obj = GameObject.Instantiate(listObject[i], Vector3.zero, Quaternion.identity);
             Transform objTransform = obj.transform;
-            objTransform.SetParent(transfomThis.parent);
+            objTransform.SetParent(thisTransform.parent);
             objTransform.localPosition = go.transform.localPosition;
 
             AIObject bt = obj.GetComponent<AIObject>();
@@ -1442,32 +1442,32 @@ public class PlayerNPC : MonoBehaviour
     public void randomBoomInMap()
     {
         randomRow = Random.Range(1, GameSetup.ins.totalRow - 1);
-        randomCol = Random.Range(1, GameSetup.ins.totalColt - 1);
+        randomColt = Random.Range(1, GameSetup.ins.totalColt - 1);
 
 
-        if (GameSetup.ins.returnMapLoad(randomRow, randomCol) != GameSave.mapToGo)
+        if (GameSetup.ins.returnMapLoad(randomRow, randomColt) != GameSave.mapToGo)
         {
             randomBoomInMap();
         }
         else
         {
             this.randomBoomInMapSuccess();
-            GameSetup.ins.setMapLoader(randomRow, randomCol, GameSave.mapToGo);
+            GameSetup.ins.setMapLoader(randomRow, randomColt, GameSave.mapToGo);
         }
     }
     private void randomBoomInMapSuccess()
     {
-        GameObject objBTM = GameObject.Instantiate(GameSave.ins.prefabsPosBoomAuto, GameSetup.allObjMap[randomRow, randomCol].transform.localPosition, Quaternion.identity);
+        GameObject objBTM = GameObject.Instantiate(GameSave.ins.prefabsPosBoomAuto, GameSetup.allObjMap[randomRow, randomColt].transform.localPosition, Quaternion.identity);
         Transform objBTMTransform = objBTM.transform;
         objBTMTransform.SetParent(transform.parent);
-        objBTMTransform.localPosition = GameSetup.allObjMap[randomRow, randomCol].transform.localPosition;
+        objBTMTransform.localPosition = GameSetup.allObjMap[randomRow, randomColt].transform.localPosition;
 
         int[] _rc = GameSetup.getRCFromObj(objBTM);
         objBTM.GetComponentInChildren<SpriteRenderer>().sortingOrder = -_rc[0];
 
         // A marker shows first, and the real bomb appears 2 s later at the same cell, after which
         // the marker is destroyed.
-        this.StartCoroutine(appearBoomRandom(2f, GameSetup.allObjMap[randomRow, randomCol].transform, objBTM, randomRow, randomCol));
+        this.StartCoroutine(appearBoomRandom(2f, GameSetup.allObjMap[randomRow, randomColt].transform, objBTM, randomRow, randomColt));
     }
     IEnumerator appearBoomRandom(float times, Transform _trans, GameObject _go, int _row, int _col)
     {
